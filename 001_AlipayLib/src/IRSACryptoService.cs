@@ -1,0 +1,7 @@
+namespace AlipayLib
+{
+    public interface IRSACryptoService
+    {
+        string Sign(string content, string privateKey);
+    }
+}

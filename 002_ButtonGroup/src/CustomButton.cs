@@ -1,0 +1,11 @@
+/*
+ * A Button subclass that adds no members of its own.
+ */
+using Xamarin.Forms;
+
+namespace ButtonGroup
+{
+    public class CustomButton : Button
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace LoginModule
+{
+    public class MainPageViewModel
+    {
+        public MainPageViewModel()
+        {
+        }
+    }
+}

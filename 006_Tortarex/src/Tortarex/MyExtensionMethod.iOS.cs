@@ -1,0 +1,7 @@
+using Xamarin.Forms;
+using Exx.Services;
+using Masked;
+
+namespace Tortarex
+{
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Exx.Controller;
+using FFImageLoading.Forms;
+using Xamarin.Forms;
+using Ex.Droid.Implementations;
+
+namespace Tortarex
+{
+    public class myImageSlider:View
+    {
+
+        public float dWidth;
+        public float dHeight;
+        public float pcHeight;
+        
+
+        public List<myImageSliderPage> Pages = new List<myImageSliderPage>();
+    }
+    public class myImageSliderPage
+    {
+
+        public myImageSliderPage_OnClicked dgOnClicked;
+        public string imageUrl;
+        public string OnUrlComm;
+
+        public void OnClick()
+        {
+            dgOnClicked(OnUrlComm);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace Tortarex
+{
+    public class myZoomScrollView : ScrollView
+    {
+        public byte[] bbImageData;
+        public myZoomScrollView( byte[] bbImage)
+        {
+            bbImageData = bbImage;
+        }
+      
+    }
+}
