@@ -71,8 +71,12 @@ namespace ButtonGroup
             base.OnBindingContextChanged();
             var vm = (ItemViewModel)BindingContext;
             if (vm.Color != null) _layout.Children.Remove(_marker);
-            MinimumWidthRequest = vm.PrefferedSize.Width;
-            HeightRequest = vm.PrefferedSize.Height;
+            // A view model without a preferred size keeps the sizes the template gave this view.
+            if (vm.PrefferedSize != Size.Zero)
+            {
+                MinimumWidthRequest = vm.PrefferedSize.Width;
+                HeightRequest = vm.PrefferedSize.Height;
+            }
             BackgroundColor = vm.BackgroundColor ?? Color.Transparent;
             var color = vm.Color ?? SelectedColor;
             _label.SetBinding(Label.TextColorProperty, new Binding("IsSelected", converter: new BoolToColorConverter { TrueColor = color, FalseColor = RegularTextColor }));

@@ -12,6 +12,29 @@ namespace ButtonGroup
         private Label label;
         public event EventHandler BecameInvisible;
 
+        public TooltipView()
+        {
+            label = new Label
+            {
+                TextColor = Color.White,
+                FontSize = 12,
+                HorizontalTextAlignment = TextAlignment.Center
+            };
+
+            Content = new Frame
+            {
+                BackgroundColor = Color.FromHex("#CC222222"),
+                CornerRadius = 4,
+                HasShadow = false,
+                Padding = new Thickness(8, 4),
+                Content = label
+            };
+
+            var tapGesture = new TapGestureRecognizer();
+            tapGesture.Tapped += TapGesture_Tapped;
+            GestureRecognizers.Add(tapGesture);
+        }
+
         private void TapGesture_Tapped(object sender, EventArgs e)
         {
             IsVisible = false;

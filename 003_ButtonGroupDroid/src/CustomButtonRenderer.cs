@@ -1,6 +1,7 @@
 using Android.Animation;
 using Android.OS;
 using Android.Views;
+using ButtonGroup;
 using ButtonGroup.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

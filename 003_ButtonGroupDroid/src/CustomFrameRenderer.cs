@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Android.Content;
 using Android.Graphics.Drawables;
+using ButtonGroup;
 using ButtonGroup.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

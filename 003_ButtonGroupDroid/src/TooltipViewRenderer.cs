@@ -1,3 +1,4 @@
+using ButtonGroup;
 using ButtonGroup.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
