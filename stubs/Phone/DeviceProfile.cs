@@ -33,5 +33,50 @@ namespace Stubs
 		public bool PlayServicesAvailable = true;
 		/// <summary>Permissions the user has already granted (Android names without prefix, e.g. Camera).</summary>
 		public HashSet<string> GrantedPermissions = new HashSet<string> { "Internet", "Location" };
+
+		// Read by the stand-in of Alipay's device-information library (stubs/Java/AlipayDeviceInfo.cs).
+		public string Imsi = "460001234567890";
+		public string SimSerial = "89860012345678901234";
+		public string VoiceMailNumber = "+8613800000001";
+		public string VoiceMailTag = "Voicemail";
+		public string NetworkType = "WIFI";
+		public bool WifiEncrypted = true;
+		public int WifiRssi = -55;
+		public int CellId = 10561;
+		public int Lac = 9365;
+		public int CellRssi = -85;
+		public bool GpsOn = true;
+		public string BluetoothMac = "02:00:00:00:00:02";
+		public bool BluetoothOn = false;
+		public string CpuHardware = "arm";
+		public string CpuName = "AArch64 Processor rev 4 (aarch64)";
+		public string CpuSerial = "0000000000000000";
+		public int CpuCount = 8;
+		public int CpuMaxFrequencyKHz = 1958400;
+		public string KernelVersion = "3.10.84";
+		public long MemoryBytes = 3L << 30;
+		public long InternalStorageBytes = 32L << 30;
+		public long SdCardBytes = 25L << 30;
+		public string CameraPreviewSize = "1920x1080";
+		public string[] Sensors = { "Accelerometer", "Gyroscope", "Magnetic field", "Light", "Proximity" };
+		public string[] SystemApps = { "com.android.settings", "com.android.phone" };
+		public bool Rooted = false;
+		public string OsName = "Linux";
+		/// <summary>System properties (as getprop lists them).</summary>
+		public Dictionary<string, string> SystemProperties = new Dictionary<string, string>
+		{
+			["ro.build.display.id"] = "MRA58K",
+			["ro.build.tags"] = "release-keys",
+			["ro.build.version.incremental"] = "2256973",
+			["ro.product.board"] = "standin",
+			["ro.product.device"] = "headless",
+			["ro.product.name"] = "headless",
+			["ro.serialno"] = "SI0123456789",
+			["ro.kernel.qemu"] = "0",
+			["gsm.version.baseband"] = "M8994F-2.6.30.1.26",
+			["gsm.sim.state"] = "READY,ABSENT",
+			["sys.usb.state"] = "mtp",
+			["wifi.interface"] = "wlan0"
+		};
 	}
 }
