@@ -33,5 +33,7 @@ namespace Stubs
 		public bool PlayServicesAvailable = true;
 		/// <summary>Permissions the user has already granted (Android names without prefix, e.g. Camera).</summary>
 		public HashSet<string> GrantedPermissions = new HashSet<string> { "Internet", "Location" };
+		/// <summary>Permissions the user has refused when the app asked (same names).</summary>
+		public HashSet<string> DeniedPermissions = new HashSet<string>();
 	}
 }
