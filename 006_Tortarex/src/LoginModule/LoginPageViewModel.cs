@@ -1,6 +1,6 @@
 using System;
 using Xamarin.Forms;
-using Exx.Services;
+using ButtonGroup;
 
 namespace LoginModule
 {

@@ -16,7 +16,6 @@ using Exx.Services.Droid.CustomControls;
 using FFImageLoading;
 using FFImageLoading.Config;
 using FFImageLoading.Forms.Platform;
-using SydeVia.CustomControls;
 using Plugin.Permissions;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

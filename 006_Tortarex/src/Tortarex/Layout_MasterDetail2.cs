@@ -8,7 +8,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Net;
 using Xamarin.Forms.Maps;
-using Xamarin.Forms.Maps.Android;
 using Android.OS;
 using Android.Text;
 

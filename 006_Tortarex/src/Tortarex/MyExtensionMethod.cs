@@ -4,7 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using Xamarin.Forms;
 using Exx.Services;
 using Tortarex;
-using Masked.Droid;
 
 namespace Tortarex
 {

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Exx.Services;
-using Masked;
 
 namespace Tortarex
 {

@@ -6,7 +6,6 @@ using System.Text;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using System.Net;
-using FFImageLoading.Forms;
 
 namespace Tortarex
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Xamarin.Forms;
-using FFImageLoading.Forms;
 
 namespace Tortarex
 {

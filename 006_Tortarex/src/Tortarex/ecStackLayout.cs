@@ -1,11 +1,7 @@
 using System.Net.Http;
 using Xamarin.Forms;
 using Exx.Services;
-using Exx.Services.EventArgs;
 using Exx.Services.CustomControls;
-using Exx.Services.Gallery;
-using Exx.Services.PopupDialog;
-using Exx.Services.Progress;
 using Newtonsoft.Json.Linq;
 
 namespace Tortarex

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Exx.Controller;
-using FFImageLoading.Forms;
 using Xamarin.Forms;
-using Ex.Droid.Implementations;
 
 namespace Tortarex
 {

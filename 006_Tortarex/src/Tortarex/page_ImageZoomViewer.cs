@@ -1,5 +1,4 @@
 using Android.Graphics;
-using FFImageLoading.Forms;
 using System.IO;
 using Xamarin.Forms;
 

@@ -137,7 +137,7 @@ namespace Tortarex
 							catch { }
 						} else {
 							var loginPageVM = LoginModule.ViewModelLocator.Instance.GetLoginPageViewModel ();
-							loginPageVM.UserLoggedIn += (object obj, Exx.Services.EventArgs<string> e) => {
+							loginPageVM.UserLoggedIn += (object obj, ButtonGroup.EventArgs<string> e) => {
 								GlobalVar.GUIDMMSS = e.Value;
 
 								if (File.Exists (strGUIDFile2))

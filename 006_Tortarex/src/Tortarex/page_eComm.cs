@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using Exx.Services;
 using Exx.Services.CustomControls;
 using Exx.Services.Platform;
-using FFImageLoading.Forms;
 using MyToolkit.Command;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
