@@ -78,5 +78,7 @@ namespace Stubs
 			["sys.usb.state"] = "mtp",
 			["wifi.interface"] = "wlan0"
 		};
+		/// <summary>Permissions the user has refused when the app asked (same names).</summary>
+		public HashSet<string> DeniedPermissions = new HashSet<string>();
 	}
 }
