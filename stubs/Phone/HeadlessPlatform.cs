@@ -20,6 +20,7 @@ namespace Stubs
 		List<Page> shown = new List<Page>();
 		readonly Dictionary<VisualElement, IVisualElementRenderer> renderers = new Dictionary<VisualElement, IVisualElementRenderer>();
 		readonly Android.Widget.FrameLayout decorView;
+		readonly HashSet<Cell> appeared = new HashSet<Cell>();
 		readonly Dictionary<Page, Android.Widget.FrameLayout> pageViews = new Dictionary<Page, Android.Widget.FrameLayout>();
 
 		public HeadlessPlatform(Application application, Android.Content.Context context)
@@ -140,6 +141,17 @@ namespace Stubs
 						renderer.ViewGroup.Layout(l, t, l + (int)(ve.Width * density), t + (int)(ve.Height * density));
 						parent = renderer.ViewGroup;
 					}
+				}
+				if (element is ListView list)
+				{
+					// The rows on screen appear (ItemAppearing), as the list's adapter shows them.
+					foreach (var row in ScreenPrinter.Rows(list))
+					{
+						Enable(row.Cell);
+						if (appeared.Add(row.Cell) && row.Index >= 0) list.SendCellAppearing(row.Cell);
+						if (row.Cell is ViewCell vc && vc.View != null) Visit(vc.View, parent, origin);
+					}
+					return;
 				}
 				foreach (var child in VisibleChildren(element))
 					Visit(child, parent, origin);
