@@ -84,6 +84,8 @@ namespace Android.App
 	{
 		public virtual void OnCreate() { }
 
+		public virtual Android.OS.IBinder OnBind(Intent intent) => null;
+
 		public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.NotSticky;
 
 		public void StopSelf() => Stubs.Phone.Current?.AddLog("service stopped: " + GetType().FullName);
@@ -107,6 +109,12 @@ namespace Android.Runtime
 	[AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
 	public sealed class GeneratedEnumAttribute : Attribute
 	{
+	}
+
+	/// <summary>Brings the app's generated resource ids up to date; on the stand-in phone they already are.</summary>
+	public static class ResourceIdManager
+	{
+		public static void UpdateIdValues() { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Constructor)]

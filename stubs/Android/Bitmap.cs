@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Android.Graphics.Bitmap: the stand-in phone decodes no pixels, so a
 // bitmap keeps the encoded image as it was loaded, and Compress writes that image out unchanged.
 using System.IO;
+using System.Linq;
 
 namespace Android.Graphics
 {
@@ -16,11 +17,29 @@ namespace Android.Graphics
 			return true;
 		}
 
+		/// <summary>The image's format, read from its first bytes (PNG, JPEG, GIF, BMP, WebP), or null if the bytes are no image.</summary>
+		internal static string Format(byte[] data)
+		{
+			bool Starts(params int[] magic) => data.Length >= magic.Length && magic.Select((b, i) => data[i] == b).All(x => x);
+			return Starts(0x89, 0x50, 0x4E, 0x47) ? "png" : Starts(0xFF, 0xD8, 0xFF) ? "jpeg" : Starts(0x47, 0x49, 0x46) ? "gif"
+				: Starts(0x42, 0x4D) ? "bmp" : Starts(0x52, 0x49, 0x46, 0x46) ? "webp" : null;
+		}
+
 		public sealed class CompressFormat : Java.Lang.Object
 		{
 			CompressFormat() { }
 
 			public static CompressFormat Png { get; } = new CompressFormat();
+		}
+	}
+
+	public static class BitmapFactory
+	{
+		/// <summary>The bitmap of the encoded image, or null when the bytes are no image, as Android answers.</summary>
+		public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
+		{
+			var bytes = data.Skip(offset).Take(length).ToArray();
+			return Bitmap.Format(bytes) == null ? null : new Bitmap(bytes);
 		}
 	}
 }

@@ -26,7 +26,15 @@ namespace Android.Content
 		public Java.Lang.Class Class => new Java.Lang.Class(GetType());
 
 		/// <summary>System services the stand-ins provide, by name.</summary>
-		public static readonly Dictionary<string, Func<Context, object>> SystemServices = new Dictionary<string, Func<Context, object>>();
+		public static readonly Dictionary<string, Func<Context, object>> SystemServices = new Dictionary<string, Func<Context, object>>
+		{
+			[VibratorService] = c => new Android.OS.Vibrator(),
+			[ConnectivityService] = c => new Android.Net.ConnectivityManager(),
+			[NotificationService] = c => new Android.App.NotificationManager(),
+			[LocationService] = c => LocationManager
+		};
+
+		static readonly Android.Locations.LocationManager LocationManager = new Android.Locations.LocationManager();
 
 		public virtual object GetSystemService(string name) =>
 			SystemServices.TryGetValue(name, out var make) ? make(this) : null;

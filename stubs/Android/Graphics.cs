@@ -27,6 +27,9 @@ namespace Android.Graphics.Drawables
 	{
 		public virtual Drawable Mutate() => this;
 
+		/// <summary>The colour the drawable is tinted with (DrawableCompat.SetTint).</summary>
+		public Color? Tint { get; set; }
+
 		/// <summary>What the screen shows of this drawable.</summary>
 		public virtual string Describe() => GetType().Name;
 	}

@@ -20,6 +20,11 @@ namespace Stubs
 		public string Model = "Headless Phone";
 		public string Brand = "standin";
 		public string Release = "6.0";
+		/// <summary>The app's private files folder (HOME and Environment's Personal folder, as on
+		/// Xamarin.Android); a new profile is a fresh install, the same profile keeps the app's files.</summary>
+		public string FilesDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stand-in-phone", System.Guid.NewGuid().ToString("N"), "files");
+		/// <summary>The phone's language and region: the app's culture on every thread.</summary>
+		public string Locale = "en-US";
 		public string Imei = "358240051111110";
 		public string PhoneNumber = "+8613800000000";
 		public string Operator = "46000";
@@ -31,6 +36,8 @@ namespace Stubs
 		public double Longitude = 114.0579;
 		public double Altitude = 12;
 		public bool PlayServicesAvailable = true;
+		/// <summary>Whether the phone has a working network connection (ConnectivityManager).</summary>
+		public bool NetworkConnected = true;
 		/// <summary>Permissions the user has already granted (Android names without prefix, e.g. Camera).</summary>
 		public HashSet<string> GrantedPermissions = new HashSet<string> { "Internet", "Location" };
 

@@ -25,7 +25,7 @@ namespace Stubs
 		public string Describe(int index)
 		{
 			var icon = items[index].Icon;
-			return icon == null || icon is IconDrawable ? "" : " {" + icon.Describe() + "}";
+			return icon == null || icon is IconDrawable && icon.Tint == null ? "" : " {" + icon.Describe() + (icon.Tint == null ? "" : ", tint " + icon.Tint) + "}";
 		}
 
 		class Item : Java.Lang.Object, IMenuItem

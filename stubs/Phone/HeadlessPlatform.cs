@@ -107,6 +107,7 @@ namespace Stubs
 		bool Enable(Element element)
 		{
 			bool any = false;
+			if (element is WebView web) WebViewLoader.Attach(web);
 			if (element is VisualElement ve && !ve.IsPlatformEnabled)
 			{
 				ve.IsPlatformEnabled = true;

@@ -26,6 +26,11 @@ namespace Stubs
 		public Phone()
 		{
 			Current = this;
+			System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture =
+				new System.Globalization.CultureInfo(DeviceProfile.Current.Locale);
+			Directory.CreateDirectory(DeviceProfile.Current.FilesDir);
+			Environment.SetEnvironmentVariable("HOME", DeviceProfile.Current.FilesDir);
+			Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DeviceProfile.Current.FilesDir);
 			Loop = new MainLoop();
 			Loop.AfterWork = () => Platform?.Sync();
 			Loop.Crashed = ex => AddLog("app crashed: " + ex.GetType().Name + ": " + ex.Message + (Environment.GetEnvironmentVariable("STUBS_TRACE") == null ? "" : "\n" + ex));

@@ -199,6 +199,8 @@ namespace Stubs
 					string text = web.Source is UrlWebViewSource url ? " url=" + url.Url
 						: web.Source is HtmlWebViewSource html ? $" html({(html.Html ?? "").Length} chars)" + (string.IsNullOrEmpty(html.BaseUrl) ? "" : " base=" + html.BaseUrl) : "";
 					if (WebLocation.TryGetValue(web, out var at)) text += " at=" + at;
+					var title = System.Text.RegularExpressions.Regex.Match(WebViewLoader.Of(web)?.Html ?? "", "<title>(.*?)</title>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+					if (title.Success) text += " page=\"" + title.Groups[1].Value.Trim() + "\"";
 					return text;
 				}
 				case BoxView box: return ColorText(box.Color) == "" ? "" : " color=" + ColorText(box.Color);
@@ -279,6 +281,12 @@ namespace Stubs
 		public string Link(int n, string url)
 		{
 			var web = Target<WebView>(n);
+			var loader = WebViewLoader.Of(web);
+			if (loader != null)
+			{
+				loader.Follow(url);
+				return null;
+			}
 			var source = new UrlWebViewSource { Url = url };
 			var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, source, url);
 			web.SendNavigating(navigating);

@@ -8,6 +8,7 @@
  */
 using TallaRia;
 using Xamarin.Forms;
+using ButtonGroup;
 using Xamarin.Forms.PlatformConfiguration;
 
 namespace LoginModule

@@ -4,6 +4,7 @@
  */
 using TallaRia;
 using Xamarin.Forms;
+using ButtonGroup;
 using Xamarin.Forms.PlatformConfiguration;
 
 namespace LoginModule

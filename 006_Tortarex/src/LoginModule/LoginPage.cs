@@ -1,5 +1,6 @@
 using Tortarex.LoginService;
 using Xamarin.Forms;
+using ButtonGroup;
 
 namespace LoginModule
 {
@@ -22,7 +23,7 @@ namespace LoginModule
 			_viewModel = viewModel;
 			BindingContext = _viewModel;
 
-			this.Setup(hasTopGradient: true);
+			this.Setup(showBorderForProgress: true);
 
 			//Layout
 			View closeView = GetCloseView();
@@ -61,7 +62,7 @@ namespace LoginModule
 		{
 			var button = new ImageButton {
 				HorizontalOptions = LayoutOptions.Start,
-				ImageSource = ImageSource.FromFile("cross"),
+				Source = ImageSource.FromFile("cross"),
 				Padding = new Thickness(5)
 			};
 			button.Clicked += (sender, e) => Navigation.PopModalAsync();
@@ -155,7 +156,7 @@ namespace LoginModule
 					Constraint.Constant(100),
 					Constraint.Constant(20)
 				);
-				var btn = new ImageButton { HorizontalOptions = LayoutOptions.Center, ImageSource = ImageSource.FromFile("wechat"), IsVisible = false };
+				var btn = new ImageButton { HorizontalOptions = LayoutOptions.Center, Source = ImageSource.FromFile("wechat"), IsVisible = false };
 				var stackLayout = new StackLayout 
 				{ 
 					VerticalOptions = LayoutOptions.End,

@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using ButtonGroup;
 
 namespace LoginModule
 {
@@ -10,7 +11,7 @@ namespace LoginModule
 			BackgroundColor = Colors.BackgroundGray;
 			BindingContext = _viewModel;
 
-			this.Setup(hasTopGradient:false);
+			this.Setup(showBorderForProgress:false);
 
 			Title = TallaRia.Extension.t("Register");
 			Padding = new Thickness(0, 30);

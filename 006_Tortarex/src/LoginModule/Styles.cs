@@ -7,6 +7,7 @@
  */
 using Masked.Controls;
 using Xamarin.Forms;
+using ButtonGroup;
 
 namespace LoginModule
 {

@@ -8,6 +8,7 @@
 using System;
 using Xamarin.Forms;
 using Exx.Services.CustomControls;
+using ButtonGroup;
 namespace ShopExample
 {
     public class CategoryTabView : ContentView

@@ -61,3 +61,11 @@ namespace ShopExample
   
     }
 }
+
+namespace ShopExample
+{
+    public interface IJSonService
+    {
+        Task<CMSMainPage> LoadDataAsync();
+    }
+}

@@ -28,6 +28,7 @@ using Android.Telephony;
 using Android.Locations;
 using System;
 using Org.Json;
+using Tortarex;
 using Android.Widget;
 
 namespace SydeVia

@@ -16,7 +16,7 @@ namespace Tortarex
 			InitMenu (GlobalVar.mnuItemData, GlobalVar.StartUp.renewApp);
 		}
 			
-		void InitMenu(MenuDataItem[] mnuItems, bool renewApp)
+		protected virtual void InitMenu(MenuDataItem[] mnuItems, bool renewApp)
 		{            
 			AbsoluteLayout ParentLayout = new AbsoluteLayout () {
 				VerticalOptions = LayoutOptions.FillAndExpand
@@ -49,11 +49,17 @@ namespace Tortarex
 
 			ListView listView = lstView;
 
-			listView.ItemTapped += async (sender, e) => {
+			listView.ItemTapped += (sender, e) => menuItemTapped ((Vet)e.Item, renewApp);
 
-				// how to get the attached object to event listener
-				Vet item = (Vet)e.Item;
+			AbsoluteLayout.SetLayoutBounds (lstView, new Rectangle (0f, 0f, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
+			ParentLayout.Children.Add (lstView);
 
+			this.Content = ParentLayout;
+		}
+
+		// A tap on a menu item: on its row here, or on its icon in Layout_Icon.
+		protected async void menuItemTapped (Vet item, bool renewApp)
+		{
 				// populate bounds
 				item.mItem.Bounds = this.Bounds;
 
@@ -195,12 +201,6 @@ namespace Tortarex
 					GlobalFunc.DisplayMessage ("System", "Sorry, please find an update in the AppStore");
 					break;
 				} 
-			};
-
-			AbsoluteLayout.SetLayoutBounds (lstView, new Rectangle (0f, 0f, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
-			ParentLayout.Children.Add (lstView);
-
-			this.Content = ParentLayout;
 		}			
 
 		Hashtable HashQueryString(string inputString)

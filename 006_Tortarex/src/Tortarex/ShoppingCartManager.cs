@@ -218,7 +218,7 @@ namespace Tortarex
             return curQty;
         }
 
-        public long removeItem(string cartId, string prodId, List<CMSProdOption> prodOption)
+        public long removeItem(string cartId, string prodId, List<CMSProdOption> prodOption = null)
         {
             if (string.IsNullOrWhiteSpace(cartId))
             {
@@ -287,7 +287,7 @@ namespace Tortarex
             return total;
         }
 
-        public long getQtyInCart(string cartId, string prodId, List<CMSProdOption> prodOption)
+        public long getQtyInCart(string cartId, string prodId, List<CMSProdOption> prodOption = null)
         {
             if (string.IsNullOrWhiteSpace(cartId))
             {
@@ -399,4 +399,12 @@ namespace Tortarex
             Items.Clear();
         }
     }
+}
+
+namespace Tortarex
+{
+    public delegate void cartItemAdded(string cartId, string prodId, List<CMSProdOption> prodOption);
+    public delegate void cartCleared(string cartId);
+    public delegate void cartItemremoved(string cartId, string prodId, List<CMSProdOption> prodOption);
+    public delegate void cartTotalPriceUpdated(string cartId, double total);
 }

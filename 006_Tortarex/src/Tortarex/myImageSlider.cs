@@ -26,3 +26,8 @@ namespace Tortarex
         }
     }
 }
+
+namespace Tortarex
+{
+    public delegate void myImageSliderPage_OnClicked(string strCommUrl);
+}

@@ -184,3 +184,14 @@ namespace Tortarex
 		}
     }
 }
+
+namespace Tortarex
+{
+    public enum SocialType
+    {
+        Facebook,
+        Twitter,
+        GooglePlus,
+        LinkedIn
+    }
+}

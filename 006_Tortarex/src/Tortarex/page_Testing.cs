@@ -17,7 +17,7 @@ namespace Tortarex
 		}
 		public page_Testing (MenuDataItem mnuItem, bool renewApp)
 		{
-			Button btn1 = new Button { Text = "Pay now!!!" };
+			Xamarin.Forms.Button btn1 = new Xamarin.Forms.Button { Text = "Pay now!!!" };
 
 			btn1.Clicked += (sender, e) => {
 				#region "alipay code"

@@ -893,7 +893,7 @@ namespace Tortarex
 
                     if (item.listview.TabsEnabled && item.tabs != null)
                     {
-                        if (item.listview.TabsType == enum_LvTabsType.Horizontal)
+                        if (item.listview.TabsType == enum_CMSTabsType.Horizontal)
                         {
                             ShopExample.CMSCategoryView tabBar = new ShopExample.CMSCategoryView(item.tabs, ShopExample.CMSCategoryView.enum_Orientation.Horizontal)
                             {

@@ -87,3 +87,12 @@ namespace Tortarex.LoginService
         }
     }
 }
+
+namespace Tortarex.LoginService
+{
+    /// <summary>Why the server refused a registration step.</summary>
+    public enum ErrCode
+    {
+        NumberAlreadyExists
+    }
+}
