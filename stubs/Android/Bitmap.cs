@@ -1,5 +1,7 @@
 // Stand-in for Mono.Android's Android.Graphics.Bitmap: the stand-in phone decodes no pixels, so a
 // bitmap keeps the encoded image as it was loaded, and Compress writes that image out unchanged.
+// Its size is the one a PNG's header gives; a scaled copy (CreateBitmap with a Matrix) keeps the
+// same image at the scaled size.
 using System.IO;
 using System.Linq;
 
@@ -9,7 +11,21 @@ namespace Android.Graphics
 	{
 		readonly byte[] encoded;
 
-		internal Bitmap(byte[] encoded) { this.encoded = encoded; }
+		internal Bitmap(byte[] encoded)
+		{
+			this.encoded = encoded;
+			if (Format(encoded) == "png" && encoded.Length >= 24)
+			{
+				Width = (encoded[16] << 24) | (encoded[17] << 16) | (encoded[18] << 8) | encoded[19];
+				Height = (encoded[20] << 24) | (encoded[21] << 16) | (encoded[22] << 8) | encoded[23];
+			}
+		}
+
+		public int Width { get; private set; }
+		public int Height { get; private set; }
+
+		public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height, Matrix m, bool filter) =>
+			new Bitmap(source.encoded) { Width = (int)System.Math.Round(width * m.ScaleX), Height = (int)System.Math.Round(height * m.ScaleY) };
 
 		public bool Compress(CompressFormat format, int quality, Stream stream)
 		{
@@ -30,6 +46,19 @@ namespace Android.Graphics
 			CompressFormat() { }
 
 			public static CompressFormat Png { get; } = new CompressFormat();
+			public static CompressFormat Jpeg { get; } = new CompressFormat();
+		}
+	}
+
+	public class Matrix : Java.Lang.Object
+	{
+		internal float ScaleX = 1, ScaleY = 1;
+
+		public bool PostScale(float sx, float sy)
+		{
+			ScaleX *= sx;
+			ScaleY *= sy;
+			return true;
 		}
 	}
 

@@ -15,6 +15,21 @@ using System.Collections.Generic;
 namespace Tortarex
 {
 	/// <summary>
+	/// A page as a server builds it: the same shape as eCommMainPage, with Lists of CMS items that
+	/// start empty, so that it serialises into the JSON an eCommMainPage is read from.
+	/// </summary>
+	public class CMSeCommMainPage
+	{
+		public string startupUrlComm;
+		public String headerText;
+		public bool hideHeader;
+		public List<CMSeCommMainPageItem> items = new List<CMSeCommMainPageItem>();
+		public String BackgroundImage;
+		public List<CMSeCommMainPageItem> AbsoluteItems = new List<CMSeCommMainPageItem>();
+		public List<CMSToolbarButton> toolbars = new List<CMSToolbarButton>();
+	}
+
+	/// <summary>
 	/// One node of a page tree. itemType is an enum_itemType, and the fields below each describe
 	/// one kind of control. items starts as an empty list, so a node with no children can be
 	/// iterated without a null check unless null is assigned to it.

@@ -61,6 +61,9 @@ namespace Tortarex
 			set { m_desccolor = value; descTextColor = Color.FromHex(m_desccolor); } 
 		}
 		public string descfont { get; set; }
+		public string Guid { get; set; }
+		public bool stap { get; set; }
+		public decimal Price { get; set; }
 		public lstitm(){}
 	}
 

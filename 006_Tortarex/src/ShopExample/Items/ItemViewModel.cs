@@ -9,6 +9,7 @@ using Xamarin.Forms;
 using ModernHttpClient;
 using System.Net.Http;
 using Newtonsoft.Json;
+using Tortarex;
 
 
 namespace ShopExample.Items
