@@ -3,9 +3,15 @@
 // (Navigating; the app may cancel), fetched through the proxy setting with its redirects, and
 // reported (Navigated: Success with the final address, or Failure); HTML with a base address is
 // announced and reported at that address. A link the user follows (`link n URL`) loads the same way.
+// No script runs; a page whose body's onload submits its form (an auto-posting page) has the form
+// sent with its fields, as the page's script would, and the answer is loaded the same way.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Stubs;
@@ -69,13 +75,30 @@ namespace Stubs
 						Html = html.Html;
 						ScreenPrinter.WebLocation.AddOrUpdate(web, at);
 						web.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, html, at, WebNavigationResult.Success));
+						SubmitOnLoad(html.Html ?? "");
 					});
 					break;
 			}
 		}
 
-		/// <summary>Goes to an address: Navigating, then the page is fetched and Navigated reports it.</summary>
-		public void Follow(string url)
+		/// <summary>The form of a page whose onload script submits it: sent to its action with its fields.</summary>
+		void SubmitOnLoad(string page)
+		{
+			var form = Regex.Match(page, @"<form\b([^>]*)>(.*?)</form>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+			if (!form.Success || !Regex.IsMatch(page, @"<body\b[^>]*\bonload\s*=", RegexOptions.IgnoreCase)) return;
+			string Attr(string tag, string name) =>
+				WebUtility.HtmlDecode(Regex.Match(tag, @"\b" + name + @"\s*=\s*""([^""]*)""", RegexOptions.IgnoreCase).Groups[1].Value);
+			var fields = Regex.Matches(form.Groups[2].Value, @"<input\b[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
+				.Select(i => new KeyValuePair<string, string>(Attr(i.Value, "name"), Attr(i.Value, "value"))).Where(f => f.Key != "").ToList();
+			var action = Attr(form.Groups[1].Value, "action");
+			if (Attr(form.Groups[1].Value, "method").ToLowerInvariant() == "post")
+				Follow(action, new FormUrlEncodedContent(fields));
+			else
+				Follow(action + (action.Contains("?") ? "&" : "?") + new FormUrlEncodedContent(fields).ReadAsStringAsync().Result);
+		}
+
+		/// <summary>Goes to an address: Navigating, then the page is fetched (or the form posted) and Navigated reports it.</summary>
+		public void Follow(string url, HttpContent form = null)
 		{
 			Phone.Current.Loop.Post(async () =>
 			{
@@ -83,7 +106,7 @@ namespace Stubs
 				var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, source, url);
 				web.SendNavigating(navigating);
 				if (navigating.Cancel) return;
-				var (final, html) = await Fetch(url);
+				var (final, html) = await Fetch(url, form);
 				var result = html == null ? WebNavigationResult.Failure : WebNavigationResult.Success;
 				if (html != null)
 				{
@@ -94,12 +117,12 @@ namespace Stubs
 			});
 		}
 
-		static async Task<(string, string)> Fetch(string url)
+		static async Task<(string, string)> Fetch(string url, HttpContent form)
 		{
 			try
 			{
 				if (!url.StartsWith("http://") && !url.StartsWith("https://")) return (url, null);
-				using (var response = await http.GetAsync(url).ConfigureAwait(false))
+				using (var response = await (form == null ? http.GetAsync(url) : http.PostAsync(url, form)).ConfigureAwait(false))
 				{
 					var final = response.RequestMessage.RequestUri.OriginalString;
 					if (!response.IsSuccessStatusCode) return (final, null);

@@ -1,6 +1,6 @@
 // Stand-in for the shop server: pages computed from the product table (data/shop.json) and the
-// request: a product's page, the paged list rows, search results (the %search% text), the
-// favourites, the cart (the cart JSON the app sends in the `prods` header), and the checkout page
+// request: a product's page, the paged list rows, search results (the %search% text), the item
+// list module's rows, the favourites, the cart (the cart JSON the app sends in the `prods` header), and the checkout page
 // for the `prods` form that pay-now posts, or for one product bought at once; both keep the order
 // and lead to the app's `mbzmod:alipay?...` link.
 using System;
@@ -38,6 +38,7 @@ namespace Server
 			app.MapGet("/shop/product/{id:long}", (long id) => Product(id)).RequireHost(Content.Cms);
 			app.MapGet("/shop/lv", (HttpContext ctx) => ListRows(ctx)).RequireHost(Content.Cms);
 			app.MapGet("/shop/search", (HttpContext ctx) => Content.Encrypted(List("Search: " + Q(ctx, "q"), Find(Q(ctx, "q"), "")))).RequireHost(Content.Cms);
+			app.MapGet("/shop/items", () => Content.Encrypted(Items())).RequireHost(Content.Cms);
 			app.MapGet("/shop/searchpage", (HttpContext ctx) => SearchPage(Q(ctx, "q"))).RequireHost(Content.Cms);
 			app.MapGet("/shop/favourites", (HttpContext ctx) => Content.Encrypted(List("Favourites", Lines(ctx.Request.Headers["prods"]).Select(l => l.Product)))).RequireHost(Content.Cms);
 			app.MapGet("/shop/cartlist", (HttpContext ctx) => CartList(Lines(ctx.Request.Headers["prods"]))).RequireHost(Content.Cms);
@@ -105,6 +106,22 @@ namespace Server
 			})
 		});
 
+		/// <summary>The rows of the app's item list module (an lstm): each product with its id and price;
+		/// a row without a link opens the module's own item page.</summary>
+		string Items() => Json(new
+		{
+			tt = "Products",
+			sph = "Search products",
+			ons = true,
+			itms = data.Products.Select(p => (JsonObject)p).Select(p => new
+			{
+				Guid = p["prodId"].ToString(), Price = (double)p["price"], stap = true,
+				tt = (string)p["name"], ttsize = 16, ttcolor = "#000000",
+				desc = (string)p["desc"], descsize = 12, desccolor = "#666666",
+				imgurl = (string)p["img"], iconWidth = 40, iconHeight = 40
+			})
+		});
+
 		static object Label(string text, double size = 0, string attributes = null) =>
 			new { itemType = "label", label = new { Text = text, FontSize = size, FontAttributes = attributes ?? "None" } };
 
@@ -149,7 +166,7 @@ namespace Server
 			{
 				items.Add(new { ControlID = "Size", itemType = "GroupOptionButtons", groupbutton = new
 				{
-					Spacing = 5.0, Buttons = sizes.Select(s => new { Text = s, Value = s, dWidth = 60.0, dHeight = 40.0 })
+					Spacing = 5.0, Buttons = sizes.Select(s => new { Text = s, Value = s, dWidth = 60.0, dHeight = 40.0, BackgroundColor = "#2E7D32", ToolTipText = "Size " + s })
 				} });
 				addCart += "&opctrlid=Size&mSelOp=1&errMsgNoOp=Please choose a size";
 				buyNow = "mbzmod:buynow?opctrlid=Size&mSelOp=1&errMsgNoOp=Please choose a size&url=" + Enc(Base + "buynow?prod=" + id);

@@ -102,7 +102,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && item.ProdOption.ToString().ToLower() == prodOption.ToString().ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
                     {
                         boo = true;
                         item.Qty = item.Qty + qty;
@@ -191,7 +191,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && item.ProdOption.ToString().ToLower() == prodOption.ToString().ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
                     {
                         item.Qty = item.Qty - qty;
                         if (item.Qty < 0)
@@ -242,7 +242,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && item.ProdOption.ToString().ToLower() == prodOption.ToString().ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
                     {
                         item.Qty = 0;
                         break;
@@ -310,7 +310,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && item.ProdOption.ToString().ToLower() == prodOption.ToString().ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
                     {
                         return item.Qty;
                     }

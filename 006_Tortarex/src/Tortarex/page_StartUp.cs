@@ -90,7 +90,7 @@ namespace Tortarex
 						try
 						{
 							strData = myEncryption.StringCipher.Decrypt (strData, "");
-							GlobalFunc.setMainPage (new page_eComm(Newtonsoft.Json.JsonConvert.DeserializeObject<eCommMainPage> (strData), 0));
+							GlobalFunc.setMainPage (new myNavigationPage(new page_eComm(Newtonsoft.Json.JsonConvert.DeserializeObject<eCommMainPage> (strData), 0)));
 						}
 						catch
 						{

@@ -1077,8 +1077,7 @@ namespace Tortarex
 									tasks.Remove (finishTask);
 									string strData = myTask.Result;
 									strData = myEncryption.StringCipher.Decrypt (strData);
-									mainPage = JsonConvert.DeserializeObject<eCommMainPage> (strData);
-									var pgCustomPage = new page_eComm (mainPage, long.Parse (moduleId));
+									var pgCustomPage = new page_eComm (JsonConvert.DeserializeObject<eCommMainPage> (strData), long.Parse (moduleId));
 									if (!isPopup) {
 										await Navigation.PushAsync (pgCustomPage);
 									} else {

@@ -291,8 +291,7 @@ namespace Tortarex
 
             trvStr = myEncryption.StringCipher.Decrypt(trvStr, "");
 
-            mainPage = JsonConvert.DeserializeObject<eCommMainPage>(trvStr);
-            page_eComm sv = new page_eComm(mainPage, moduleId);
+            page_eComm sv = new page_eComm(JsonConvert.DeserializeObject<eCommMainPage>(trvStr), moduleId);
             await this.Navigation.PushAsync(sv);
             progressStack.IsVisible = false;
         }
@@ -695,7 +694,7 @@ namespace Tortarex
                     {
                         if ((item.gridLeftSpan > 1) || (item.gridTopSpan > 1))
                         {
-                            g.Children.Add(item.label, item.gridLeft, item.gridLeftSpan, item.gridTop, item.gridTopSpan);
+                            g.Children.Add(item.label, item.gridLeft, item.gridLeft + item.gridLeftSpan, item.gridTop, item.gridTop + item.gridTopSpan);
                         }
                         else
                         {
@@ -727,7 +726,7 @@ namespace Tortarex
                     {
                         if ((item.gridLeftSpan > 1) || (item.gridTopSpan > 1))
                         {
-                            g.Children.Add(item.image, item.gridLeft, item.gridLeftSpan, item.gridTop, item.gridTopSpan);
+                            g.Children.Add(item.image, item.gridLeft, item.gridLeft + item.gridLeftSpan, item.gridTop, item.gridTop + item.gridTopSpan);
                         }
                         else
                         {
@@ -764,7 +763,7 @@ namespace Tortarex
                     {
                         if ((item.gridLeftSpan > 1) || (item.gridTopSpan > 1))
                         {
-                            g.Children.Add(item.slayout, item.gridLeft, item.gridLeftSpan, item.gridTop, item.gridTopSpan);
+                            g.Children.Add(item.slayout, item.gridLeft, item.gridLeft + item.gridLeftSpan, item.gridTop, item.gridTop + item.gridTopSpan);
                         }
                         else
                         {

@@ -111,6 +111,14 @@ namespace ShopExample.Items
                 // at once; on other platforms the row stays highlighted until OnAppearing clears
                 // it.
                 Device.OnPlatform(null, () => { _listView.SelectedItem = null; }, null);
+
+                if (string.IsNullOrWhiteSpace(item.urlComm))
+                {
+                    var itemPage = _itemPageFactory();
+                    itemPage.BindingContext = item;
+                    await Navigation.PushAsync(itemPage);
+                    return;
+                }
                 
                 // A NewPage navigation event carrying item.urlComm is passed to the inherited link
                 // handler, as though a web view had navigated to that URL.
