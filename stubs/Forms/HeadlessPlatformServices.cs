@@ -98,7 +98,9 @@ namespace Stubs
 			}
 		}
 
-		public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("no isolated storage on the stand-in phone");
+		/// <summary>The app's isolated storage: a folder among its files (Xamarin.Forms keeps its image cache there).</summary>
+		public IIsolatedStorageFile GetUserStoreForApplication() =>
+			new IsolatedStorage(Path.Combine(DeviceProfile.Current.FilesDir, ".config", ".isolated-storage"));
 
 		public void OpenUriAction(Uri uri) => Phone.Current.AddLog("open uri: " + uri.OriginalString);
 
@@ -158,6 +160,33 @@ namespace Stubs
 				width = Math.Max(width, lineWidth);
 			}
 			return new SizeRequest(new Size(width, lines * fontSize * 1.3));
+		}
+
+		class IsolatedStorage : IIsolatedStorageFile
+		{
+			readonly string root;
+
+			public IsolatedStorage(string root)
+			{
+				this.root = root;
+				Directory.CreateDirectory(root);
+			}
+
+			string Full(string path) => Path.Combine(root, path);
+
+			public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+
+			public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+
+			public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+
+			public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+
+			public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) =>
+				Task.FromResult<Stream>(new FileStream(Full(path), mode, access));
+
+			public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
+				Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
 		}
 
 		class HeadlessDeviceInfo : DeviceInfo

@@ -21,8 +21,10 @@ namespace Stubs
 		public string Brand = "standin";
 		public string Release = "6.0";
 		/// <summary>The app's private files folder (HOME and Environment's Personal folder, as on
-		/// Xamarin.Android); a new profile is a fresh install, the same profile keeps the app's files.</summary>
-		public string FilesDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stand-in-phone", System.Guid.NewGuid().ToString("N"), "files");
+		/// Xamarin.Android); a new profile is a fresh install, the same profile keeps the app's files.
+		/// STUBS_FILES names a folder to keep them across runs of the device.</summary>
+		public string FilesDir = System.Environment.GetEnvironmentVariable("STUBS_FILES")
+			?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stand-in-phone", System.Guid.NewGuid().ToString("N"), "files");
 		/// <summary>The phone's language and region: the app's culture on every thread.</summary>
 		public string Locale = "en-US";
 		public string Imei = "358240051111110";

@@ -199,8 +199,7 @@ namespace Stubs
 					string text = web.Source is UrlWebViewSource url ? " url=" + url.Url
 						: web.Source is HtmlWebViewSource html ? $" html({(html.Html ?? "").Length} chars)" + (string.IsNullOrEmpty(html.BaseUrl) ? "" : " base=" + html.BaseUrl) : "";
 					if (WebLocation.TryGetValue(web, out var at)) text += " at=" + at;
-					var title = System.Text.RegularExpressions.Regex.Match(WebViewLoader.Of(web)?.Html ?? "", "<title>(.*?)</title>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-					if (title.Success) text += " page=\"" + title.Groups[1].Value.Trim() + "\"";
+					return text + WebPage(WebViewLoader.Of(web)?.Html, at);
 					return text;
 				}
 				case BoxView box: return ColorText(box.Color) == "" ? "" : " color=" + ColorText(box.Color);
@@ -208,6 +207,30 @@ namespace Stubs
 				case Page page: return Quote(page.Title);
 				default: return "";
 			}
+		}
+
+		// What the user sees of a loaded page: its title, its links and its forms (a form is sent by
+		// following its action with the fields as the query).
+		static string WebPage(string html, string at)
+		{
+			if (string.IsNullOrEmpty(html)) return "";
+			var options = System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline;
+			string Strip(string h) => System.Text.RegularExpressions.Regex.Replace(h, "<.*?>", "").Trim();
+			var sb = new StringBuilder();
+			var title = System.Text.RegularExpressions.Regex.Match(html, "<title>(.*?)</title>", options);
+			if (title.Success) sb.Append(" page=\"" + Strip(title.Groups[1].Value) + "\"");
+			foreach (System.Text.RegularExpressions.Match a in System.Text.RegularExpressions.Regex.Matches(html, "<a [^>]*href=[\"']([^\"']*)[\"'][^>]*>(.*?)</a>", options))
+				sb.Append(" link[" + Strip(a.Groups[2].Value) + "]=" + System.Net.WebUtility.HtmlDecode(a.Groups[1].Value));
+			foreach (System.Text.RegularExpressions.Match f in System.Text.RegularExpressions.Regex.Matches(html, "<form [^>]*action=[\"']([^\"']*)[\"'][^>]*>(.*?)</form>", options))
+			{
+				var fields = System.Text.RegularExpressions.Regex.Matches(f.Groups[2].Value, "<input [^>]*>", options).Cast<System.Text.RegularExpressions.Match>()
+					.Select(m => (name: System.Text.RegularExpressions.Regex.Match(m.Value, "name=[\"']([^\"']*)[\"']").Groups[1].Value,
+						value: System.Text.RegularExpressions.Regex.Match(m.Value, "value=[\"']([^\"']*)[\"']").Groups[1].Value))
+					.Where(x => x.name != "");
+				var action = Uri.TryCreate(at, UriKind.Absolute, out var page) && page.Scheme.StartsWith("http") ? new Uri(page, f.Groups[1].Value).ToString() : f.Groups[1].Value;
+				sb.Append(" form=" + action + "?" + string.Join("&", fields.Select(x => x.name + "=" + Uri.EscapeDataString(x.value))));
+			}
+			return sb.ToString();
 		}
 
 		T Target<T>(int n) where T : class

@@ -147,6 +147,7 @@ namespace Server
 						if (string.IsNullOrEmpty(device))
 							return Error("Unknown device");
 						data.GpsPoints.Add(req.DeepClone());
+						Console.WriteLine("GPS from " + device + ": " + req["Latitude"] + ", " + req["Longitude"]);
 						return Ok();
 					}
 				case "UpdtPaymentStatus":

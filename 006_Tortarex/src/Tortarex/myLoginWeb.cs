@@ -157,6 +157,9 @@ namespace Tortarex
 								break;
 							}
 						}
+						// the one-time activation is kept for the next start (page_StartUp), until logout deletes it
+						if (GlobalVar.StartUp.LoginType == GlobalVar.enum_LoginType.OneTimeSMSActivation)
+							System.IO.File.WriteAllText (System.IO.Path.Combine (GlobalVar.documentsPath, "appOneTimeGUID.txt"), myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", GlobalVar.enc_Passw));
 
 						if (ExitMode == myLoginWebView.enum_ExitMode.RefreshLayout) {
 							GlobalFunc.refreshLayout ();

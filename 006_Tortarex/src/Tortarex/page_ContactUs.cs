@@ -44,7 +44,7 @@ namespace Tortarex
         private Label m_Subject;
         private Label m_EmailBody;
         private Label m_IsEmailHTML;
-        private ContentPage pg = new ContentPage();
+        private Page pg => Application.Current.MainPage;
 
         public ContactUsListViewCell()
         {

@@ -22,6 +22,7 @@ namespace Tortarex
 		Button btnReload;
 
 		ActivityIndicator actInd;
+		Task initDone;
 
 		protected override void OnAppearing ()
 		{
@@ -73,6 +74,7 @@ namespace Tortarex
 
 		private async void trdMain ()
 		{
+			await initDone;
 			if (await GlobalFunc.ReloadPublicStaticVar (Forms.Context, false)) {
 				if(!string.IsNullOrWhiteSpace(GlobalVar.StartUp.startUpPageUrl))
 				{
@@ -191,7 +193,7 @@ namespace Tortarex
 				IsRunning = false, IsVisible = false,
 				Color = GlobalFunc.HexColorCode2Color (GlobalVar.StartUp.progressTextColor)
 			};
-			Init ();
+			initDone = Init ();
 
 		}
 
