@@ -16,6 +16,7 @@ namespace Tests.SydeVia
 			Assert.Contains("Label \"About us\"", screen);
 			Assert.Contains("Label \"Members\"", screen);
 			Assert.Contains("gcm: subscribed to /topics/133", screen);
+			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(DeviceProfile.Current.FilesDir, "133", "flash133.png")));
 			Assert.DoesNotContain("crashed", screen);
 		}
 
