@@ -1,0 +1,72 @@
+using System.IO;
+using Xunit;
+
+namespace Tests.Shop
+{
+	// The cart of module 104 as the shop pages use it: the cart toolbar's count, the deals page's
+	// product rows and total, pay now, and the cart kept in CartData.txt.
+	public class CartTests
+	{
+		[Fact]
+		public void CheckoutToolbarCountsTheCartAndOpensIt()
+		{
+			using var app = new ShopPhone();
+			app.Tap("Oolong tea of the week");
+			app.Tap("Label \"M\"");
+			app.Tap("ecAddCartImage");
+			app.Tap("ecAddCartImage");
+			var screen = app.Do("back");
+			Assert.Contains("=== Tea shop ===", screen);
+			Assert.Contains("MyCart icon=cart_icon {badge 2,", screen);
+			screen = app.Do("tool 2");
+			Assert.Contains("=== My cart ===", screen);
+			Assert.Contains("ecLabel \"Oolong tea (Size:M) x2  ¥36.00\"", screen);
+		}
+
+		[Fact]
+		public void ProdInfoSimpleRowsCountIntoTheCartTotal()
+		{
+			using var app = new ShopPhone();
+			var screen = app.Tap("ecButton \"Deals\"");
+			Assert.Contains("myBigImage source=http://cms.example/img/prod5.png", screen);
+			Assert.Contains("ecButton \"Pay now\" (disabled)", screen);
+			app.Do("tap 5");    // + gift box
+			screen = app.Do("tap 10");   // + tea pot
+			Assert.Contains("ecLabel \"¥75.00\"", screen);
+			Assert.DoesNotContain("(disabled)", screen);
+			screen = app.Do("tap 3");    // - gift box
+			Assert.Contains("[4] Button \"0\"", screen);
+			Assert.Contains("ecLabel \"¥45.00\"", screen);
+		}
+
+		[Fact]
+		public void PayNowPostsTheCartToTheCheckout()
+		{
+			using var app = new ShopPhone();
+			app.Tap("ecButton \"Deals\"");
+			app.Do("tap 5");
+			app.Do("tap 10");
+			app.Do("tool 2");
+			var screen = app.Tap("ecButton \"Pay now\"");
+			Assert.Contains("page_WebBrowser", screen);
+			Assert.Contains("at=http://cms.example/shop/checkout?modid=104&guidmmss= page=\"Checkout\"", screen);
+			Assert.Contains("link[Pay with Alipay]=mbzmod:alipay?modid=104&pid=2088000000000001", screen);
+			Assert.Contains("&fees=75.00&sub=Order_T", screen);
+			Assert.Contains("&body=2_items", screen);
+		}
+
+		[Fact]
+		public void CartIsKeptAcrossARestart()
+		{
+			using var app = new ShopPhone();
+			app.Tap("Oolong tea of the week");
+			app.Tap("Label \"L\"");
+			app.Tap("ecAddCartImage");
+			app.Restart();
+			Assert.Contains("MyCart icon=cart_icon {badge 1,", app.Screen);
+			Assert.Contains("ecLabel \"Oolong tea (Size:L) x1  ¥18.00\"", app.Do("tool 2"));
+			Assert.Contains("\"ProdOption\":[{\"Key\":\"Size\",\"Value\":\"L\"}]",
+				File.ReadAllText(Path.Combine(Tortarex.GlobalVar.documentsPath, "CartData.txt")));
+		}
+	}
+}
