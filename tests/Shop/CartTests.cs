@@ -11,14 +11,14 @@ namespace Tests.Shop
 		public void CheckoutToolbarCountsTheCartAndOpensIt()
 		{
 			using var app = new ShopPhone();
-			app.Tap("Oolong tea of the week");
+			app.Tap("Oolong tea of the week", "=== Oolong tea ===");
 			app.Tap("Label \"M\"");
 			app.Tap("ecAddCartImage");
 			app.Tap("ecAddCartImage");
 			var screen = app.Do("back");
 			Assert.Contains("=== Tea shop ===", screen);
 			Assert.Contains("MyCart icon=cart_icon {badge 2,", screen);
-			screen = app.Do("tool 2");
+			screen = app.Do("tool 2", "=== My cart ===");
 			Assert.Contains("=== My cart ===", screen);
 			Assert.Contains("ecLabel \"Oolong tea (Size:M) x2  ¥36.00\"", screen);
 		}
@@ -27,7 +27,7 @@ namespace Tests.Shop
 		public void ProdInfoSimpleRowsCountIntoTheCartTotal()
 		{
 			using var app = new ShopPhone();
-			var screen = app.Tap("ecButton \"Deals\"");
+			var screen = app.Tap("ecButton \"Deals\"", "=== Deals ===");
 			Assert.Contains("myBigImage source=http://cms.example/img/prod5.png", screen);
 			Assert.Contains("ecButton \"Pay now\" (disabled)", screen);
 			app.Do("tap 5");    // + gift box
@@ -43,11 +43,11 @@ namespace Tests.Shop
 		public void PayNowPostsTheCartToTheCheckout()
 		{
 			using var app = new ShopPhone();
-			app.Tap("ecButton \"Deals\"");
+			app.Tap("ecButton \"Deals\"", "=== Deals ===");
 			app.Do("tap 5");
 			app.Do("tap 10");
-			app.Do("tool 2");
-			var screen = app.Tap("ecButton \"Pay now\"");
+			app.Do("tool 2", "=== My cart ===");
+			var screen = app.Tap("ecButton \"Pay now\"", "link[Pay with Alipay]");
 			Assert.Contains("page_WebBrowser", screen);
 			Assert.Contains("at=http://cms.example/shop/checkout?modid=104&guidmmss= page=\"Checkout\"", screen);
 			Assert.Contains("link[Pay with Alipay]=mbzmod:alipay?modid=104&pid=2088000000000001", screen);
@@ -59,12 +59,12 @@ namespace Tests.Shop
 		public void CartIsKeptAcrossARestart()
 		{
 			using var app = new ShopPhone();
-			app.Tap("Oolong tea of the week");
+			app.Tap("Oolong tea of the week", "=== Oolong tea ===");
 			app.Tap("Label \"L\"");
 			app.Tap("ecAddCartImage");
 			app.Restart();
 			Assert.Contains("MyCart icon=cart_icon {badge 1,", app.Screen);
-			Assert.Contains("ecLabel \"Oolong tea (Size:L) x1  ¥18.00\"", app.Do("tool 2"));
+			Assert.Contains("ecLabel \"Oolong tea (Size:L) x1  ¥18.00\"", app.Do("tool 2", "=== My cart ==="));
 			Assert.Contains("\"ProdOption\":[{\"Key\":\"Size\",\"Value\":\"L\"}]",
 				File.ReadAllText(Path.Combine(Tortarex.GlobalVar.documentsPath, "CartData.txt")));
 		}

@@ -25,15 +25,15 @@ namespace Tests.Shop
 			Assert.Contains("ItemListPage \"Products\"", screen);
 			Assert.Contains("AutocompletionBar placeholder='Search products'", screen);
 			Assert.Equal(5, screen.Split('\n').Count(l => l.Contains("] row")));
-			screen = app.Do("pick 2");
+			screen = app.Do("pick 2", "ItemPage");
 			Assert.Contains("ItemPage \"Green tea\"", screen);
 			Assert.Contains("Label \"Spring picked, 100 g\"", screen);
 			app.Tap("Add to cart");
 			app.Tap("Add to cart");
 			app.Do("back");
 			app.Do("type 1 oolong");
-			app.Do("enter 1");
-			app.Do("pick 2");
+			app.Do("enter 1", "Roasted");
+			app.Do("pick 2", "ItemPage");
 			app.Tap("Add to cart");
 			screen = app.Do("tool 1");
 			Assert.Contains("CartPage \"Cart\"", screen);

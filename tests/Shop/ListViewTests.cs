@@ -26,7 +26,7 @@ namespace Tests.Shop
 			Assert.DoesNotContain("Green tea", screen);
 			var lines = screen.Split('\n').ToList();
 			var row = lines.Take(lines.FindIndex(l => l.Contains("Tea pot"))).Last(l => l.Contains("] row"));
-			Assert.Contains("=== Tea pot ===", app.Do("pick " + row.Split('[', ']')[1]));   // the row's own link
+			Assert.Contains("=== Tea pot ===", app.Do("pick " + row.Split('[', ']')[1], "=== Tea pot ==="));   // the row's own link
 		}
 
 		[Fact]

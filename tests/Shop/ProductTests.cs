@@ -10,7 +10,7 @@ namespace Tests.Shop
 		static ShopPhone Oolong()
 		{
 			var app = new ShopPhone();
-			app.Tap("Oolong tea of the week");
+			app.Tap("Oolong tea of the week", "=== Oolong tea ===");
 			return app;
 		}
 
@@ -24,11 +24,11 @@ namespace Tests.Shop
 			Assert.Contains("Button \"1\"", app.Tap("Button \"-\""));
 			Assert.Contains("ecLabel \"¥18.00\"", app.Screen);
 			Assert.Contains("Image source=favorite1.png", app.Tap("favorite0.png"));
-			var screen = app.Do("tool 1");
+			var screen = app.Do("tool 1", "Label \"Oolong tea\"");
 			Assert.Contains("page_listview \"Favourites\"", screen);
 			Assert.Contains("Label \"Oolong tea\"", screen);
 			app.Do("back");
-			Assert.Contains("page_ImageZoomViewer \"Image Viewer\"", app.Tap("myBigImage"));
+			Assert.Contains("page_ImageZoomViewer \"Image Viewer\"", app.Tap("myBigImage", "Image Viewer"));
 		}
 
 		[Fact]
@@ -44,7 +44,7 @@ namespace Tests.Shop
 			Assert.Contains("ecLabel \"¥18.00\"", screen);
 			Assert.Contains("log: animation: the screenshot shrinks into the cart", screen);
 			app.Do("back");
-			app.Tap("prod3.png");   // the tea cup has no sizes
+			app.Tap("prod3.png", "=== Tea cup ===");   // the tea cup has no sizes
 			screen = app.Tap("ecAddCartImage");
 			Assert.Contains("MyCart icon=cart_icon {badge 2,", screen);
 			Assert.Contains("ecLabel \"¥24.00\"", screen);
@@ -55,10 +55,10 @@ namespace Tests.Shop
 		{
 			using var app = Oolong();
 			Assert.Contains("ecOnOffButton source=http://cms.example/img/on.png", app.Tap("ecOnOffButton"));
-			Assert.Contains("Label \"Oolong tea\"", app.Do("tool 1"));
+			Assert.Contains("Label \"Oolong tea\"", app.Do("tool 1", "Label \"Oolong tea\""));
 			app.Do("back");
 			Assert.Contains("ecOnOffButton source=http://cms.example/img/off.png", app.Tap("ecOnOffButton"));
-			Assert.DoesNotContain("Oolong tea", app.Do("tool 1"));
+			Assert.DoesNotContain("Oolong tea", app.Do("tool 1", "page_listview \"Favourites\""));
 		}
 
 		[Fact]
@@ -67,7 +67,7 @@ namespace Tests.Shop
 			using var app = Oolong();
 			app.Tap("Label \"M\"");
 			app.Tap("ecAddCartImage");
-			var screen = app.Tap("ecCartImage");
+			var screen = app.Tap("ecCartImage", "=== My cart ===");
 			Assert.Contains("=== My cart ===", screen);
 			Assert.Contains("ecLabel \"Oolong tea (Size:M) x1  ¥18.00\"", screen);
 			Assert.Contains("ecLabel \"Total ¥18.00\"", screen);
@@ -79,10 +79,10 @@ namespace Tests.Shop
 			using var app = Oolong();
 			Assert.Contains("dialog: [alert] Please choose a size", app.Tap("ecButton \"Add to cart\""));
 			app.Do("back");
-			app.Tap("Oolong tea of the week");
+			app.Tap("Oolong tea of the week", "=== Oolong tea ===");
 			app.Tap("Label \"L\"");
 			Assert.Contains("MyCart icon=cart_icon {badge 1,", app.Tap("ecButton \"Add to cart\""));
-			Assert.Contains("ecLabel \"Oolong tea (Size:L) x1  ¥18.00\"", app.Do("tool 2"));
+			Assert.Contains("ecLabel \"Oolong tea (Size:L) x1  ¥18.00\"", app.Do("tool 2", "=== My cart ==="));
 			app.Do("back");   // the size buttons of the product's page are still read after the cart page
 			app.Tap("Label \"M\"");
 			var screen = app.Tap("ecButton \"Add to cart\"");
@@ -96,9 +96,9 @@ namespace Tests.Shop
 			using var app = Oolong();
 			Assert.Contains("dialog: [alert] Please choose a size", app.Tap("ecButton \"Buy now\""));
 			app.Do("back");
-			app.Tap("Oolong tea of the week");
+			app.Tap("Oolong tea of the week", "=== Oolong tea ===");
 			app.Tap("Label \"L\"");
-			var screen = app.Tap("ecButton \"Buy now\"");
+			var screen = app.Tap("ecButton \"Buy now\"", "page=\"Checkout\"");
 			Assert.Contains("WebView url=http://cms.example/shop/buynow?prod=2&formdata=Size%3DL", screen);
 			Assert.Contains("page=\"Checkout\"", screen);
 			Assert.Contains("&fees=18.00&", screen);
@@ -110,12 +110,12 @@ namespace Tests.Shop
 			using var app = Oolong();
 			app.Tap("Label \"M\"");
 			app.Tap("ecAddCartImage");
-			app.Do("tool 2");
+			app.Do("tool 2", "=== My cart ===");
 			var screen = app.Tap("Empty the cart");
 			Assert.Contains("=== Oolong tea ===", screen);
 			Assert.Contains("ecLabel \"¥0.00\"", screen);
 			Assert.DoesNotContain("{badge", screen);
-			Assert.Contains("Your cart is empty.", app.Do("tool 2"));
+			Assert.Contains("Your cart is empty.", app.Do("tool 2", "=== My cart ==="));
 		}
 	}
 }

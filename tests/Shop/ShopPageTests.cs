@@ -59,7 +59,7 @@ namespace Tests.Shop
 		public void TappedItemOpensItsPage(string item, string page)
 		{
 			using var app = new ShopPhone();
-			Assert.Contains(page, app.Tap(item));
+			Assert.Contains(page, app.Tap(item, page));
 			Assert.Contains("=== Tea shop ===", app.Do("back"));
 		}
 
@@ -79,7 +79,7 @@ namespace Tests.Shop
 				Thread.Sleep(500);
 				app.Do("show");
 			}
-			Assert.Contains("=== Deals ===", app.Tap("banner2.png"));
+			Assert.Contains("=== Deals ===", app.Tap("banner2.png", "=== Deals ==="));
 		}
 
 		[Fact]
@@ -87,7 +87,7 @@ namespace Tests.Shop
 		{
 			using var app = new ShopPhone();
 			app.Do("type 1 oolong");
-			var screen = app.Do("enter 1");
+			var screen = app.Do("enter 1", "Label \"Oolong tea\"");
 			Assert.Contains("page_listview \"Search: oolong\"", screen);
 			Assert.Contains("Label \"Oolong tea\"", screen);
 			Assert.DoesNotContain("Green tea", screen);
@@ -109,7 +109,7 @@ namespace Tests.Shop
 			Assert.Contains("dialog: [alert] Referral: Invalid referral code: NOPE", app.Tap("Send code"));
 			app.Do("answer OK");
 			app.Do("type 14 FRIEND2016");
-			var screen = app.Tap("Send code");
+			var screen = app.Tap("Send code", "=== Gift box ===");
 			Assert.Contains("=== Gift box ===", screen);
 			Assert.Contains("dialog: [alert] Referral: Thank you! Your friend gets a gift box.", screen);
 		}

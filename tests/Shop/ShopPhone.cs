@@ -31,6 +31,14 @@ namespace Tests.Shop
 
 		public string Do(string command) => Screen = Phone.Do(command);
 
+		/// <summary>Runs the command and waits until the screen shows what it leads to (a page
+		/// that comes after a download).</summary>
+		public string Do(string command, string expected)
+		{
+			Do(command);
+			return Until(s => s.Contains(expected));
+		}
+
 		/// <summary>Waits, a few times at most, until the screen shows what a loading list comes to.</summary>
 		public string Until(Func<string, bool> shown)
 		{
@@ -41,7 +49,11 @@ namespace Tests.Shop
 
 		/// <summary>Taps the first element whose line holds the text, or else the nearest element
 		/// that holds that line.</summary>
-		public string Tap(string text)
+		public string Tap(string text, string expected) => Do(TapCommand(text), expected);
+
+		public string Tap(string text) => Do(TapCommand(text));
+
+		string TapCommand(string text)
 		{
 			var lines = Screen.Split('\n');
 			int i = Array.FindIndex(lines, l => l.Contains(text));
@@ -50,7 +62,7 @@ namespace Tests.Shop
 				int here = lines[i].Length - lines[i].TrimStart().Length;
 				var number = Regex.Match(lines[i], @"^\s*\[(\d+)\]");
 				if (here <= indent && number.Success)
-					return Do("tap " + number.Groups[1].Value);
+					return "tap " + number.Groups[1].Value;
 				indent = Math.Min(indent, here - 1);
 			}
 			throw new InvalidOperationException("nothing to tap at \"" + text + "\" on the screen:\n" + Screen);
