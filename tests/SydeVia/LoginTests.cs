@@ -30,6 +30,7 @@ namespace Tests.SydeVia
 			var phone = App.Install(138, out var screen);
 			var mobile = "1390000" + System.DateTime.Now.Ticks % 10000;
 			screen = phone.Do("link 1 " + Form(screen).Replace("mobile=", "mobile=" + mobile));
+			System.Threading.SpinWait.SpinUntil(() => Backend.Console.Any(l => l.StartsWith("SMS to " + mobile)), 2000);
 			var code = Backend.Console.Last(l => l.StartsWith("SMS to " + mobile)).Split(' ').Last();
 			screen = phone.Do("link 1 " + Form(screen).Replace("code=", "code=" + code));
 			Assert.Contains("Layout_List \"Tortarex SMS\"", screen);

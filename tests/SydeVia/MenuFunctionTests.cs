@@ -89,11 +89,11 @@ namespace Tests.SydeVia
 			var before = Reports();
 			using var phone = App.Install(135, out var screen);
 			Assert.Contains("log: location: gps updates every 60 s or 1 m", screen);
-			Assert.Equal(before + 1, Reports());
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => Reports() == before + 1, 2000));
 
 			Assert.Contains("log: location: updates stopped", phone.Do("back"));
 			Assert.Contains("log: location: gps updates", phone.Do("show"));
-			Assert.Equal(before + 2, Reports());
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => Reports() == before + 2, 2000));
 		}
 
 		[Fact]
