@@ -317,8 +317,12 @@ namespace Tortarex
 					GlobalVar.masterPage.IsPresented = true;
 				} else if (sToken [1].ToLower () == "mmclose") {
 					GlobalVar.masterPage.IsPresented = false;
-				} else if (sToken [1].ToLower () == "mmshare" || sToken [1].ToLower () == "aglogin") {
+				} else if (sToken [1].ToLower () == "mmshare") {
+				} else if (sToken [1].ToLower () == "aglogin") {
+					await this.Navigation.PushAsync (new page_AgentLogin ());
 				} else if (sToken [1].ToLower () == "clist") {
+					if (GlobalVar.agentSettings != null)
+						await this.Navigation.PushAsync (new page_AgentClientList (GlobalVar.agentSettings.AppInfo));
 				}
 				else if (sToken [1].ToLower () == "back") {					
 					await this.Navigation.PopAsync ();

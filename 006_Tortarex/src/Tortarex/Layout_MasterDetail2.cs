@@ -969,11 +969,13 @@ namespace Tortarex
 				
 				else if (sToken[1].ToLower() == "aglogin")
 				{
+					await this.Navigation.PushAsync(new page_AgentLogin());
 				}
 				else if (sToken[1].ToLower() == "clist")
 				{
 					if (GlobalVar.agentSettings != null)
 					{
+						await this.Navigation.PushAsync(new page_AgentClientList(GlobalVar.agentSettings.AppInfo));
 					}
 				}
 				else if (sToken[1].ToLower() == "back")

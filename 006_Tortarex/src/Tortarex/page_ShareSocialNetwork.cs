@@ -107,7 +107,7 @@ namespace Tortarex
 				var tap_gesture = new TapGestureRecognizer();
 				tap_gesture.Tapped += async (object sender, EventArgs e) =>
 				{
-					if (Navigation.ModalStack.Count >= 2) {
+					if (Navigation.ModalStack.Count >= 1) {
 						await Navigation.PopModalAsync();
 					} else {
 					await Navigation.PopAsync();

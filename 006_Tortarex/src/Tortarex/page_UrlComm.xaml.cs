@@ -1107,17 +1107,18 @@ namespace Tortarex
 						if (sToken [0].ToLower () == "mbzmod") {
 							e.Cancel = true;
 							if (sToken [1].ToLower () == "mmauto") {
-								GlobalVar.masterPage.IsPresented = !GlobalVar.masterPage.IsPresented;
+								GlobalVar.masterPage?.IsPresented = !GlobalVar.masterPage.IsPresented;
 							} else if (sToken [1].ToLower () == "mmopen") {
-								GlobalVar.masterPage.IsPresented = true;
+								GlobalVar.masterPage?.IsPresented = true;
 							} else if (sToken [1].ToLower () == "mmclose") {
-								GlobalVar.masterPage.IsPresented = false;
+								GlobalVar.masterPage?.IsPresented = false;
 							} else if (sToken [1].ToLower () == "mmshare") {
 
 							} else if (sToken [1].ToLower () == "aglogin") {
-
+								await Navigation.PushAsync (new page_AgentLogin ());
 							} else if (sToken [1].ToLower () == "clist") {
-
+								if (GlobalVar.agentSettings != null)
+									await Navigation.PushAsync (new page_AgentClientList (GlobalVar.agentSettings.AppInfo));
 							} else if (sToken [1].ToLower () == "back") {
 								await Navigation.PopAsync ();
 							} else if (sToken [1].ToLower () == "backauto") {
@@ -1184,7 +1185,7 @@ namespace Tortarex
 									switch (dtItem.func) {
 									case "0": {
 											var cp = new page_WebView (dtItem, renewApp);
-											GlobalVar.masterPage.IsPresented = false;
+											GlobalVar.masterPage?.IsPresented = false;
 											await Navigation.PushAsync (cp);
 											break;
 										}
@@ -1201,7 +1202,7 @@ namespace Tortarex
 										break;
                                     case "4": {
 											var cp = new page_eComm (dtItem, renewApp);
-											GlobalVar.masterPage.IsPresented = false;
+											GlobalVar.masterPage?.IsPresented = false;
 											await Navigation.PushAsync (cp);
 											break;
 										}
@@ -1283,7 +1284,7 @@ namespace Tortarex
 										break;
 									case "801": {
 											var cp = new page_ExWebView (dtItem, renewApp);
-											GlobalVar.masterPage.IsPresented = false;
+											GlobalVar.masterPage?.IsPresented = false;
 											await Navigation.PushAsync (cp);
 											break;
 										}
@@ -1336,7 +1337,7 @@ namespace Tortarex
 										break;
 									case "15": {
 											var cp = new page_ContactUs (dtItem, renewApp);
-											GlobalVar.masterPage.IsPresented = false;
+											GlobalVar.masterPage?.IsPresented = false;
 											await Navigation.PushAsync (cp);
 											break;
 										}
@@ -1347,19 +1348,19 @@ namespace Tortarex
 										}
 									case "998": {
 											var cp = new page_SystemInfo (dtItem, renewApp);
-											GlobalVar.masterPage.IsPresented = false;
+											GlobalVar.masterPage?.IsPresented = false;
 											await Navigation.PushAsync (cp);
 											break;
 										}
 									case "995": {
 											var cp = new page_LayoutConfig4Demo (dtItem, renewApp);
-											GlobalVar.masterPage.IsPresented = false;
+											GlobalVar.masterPage?.IsPresented = false;
 											await Navigation.PushAsync (cp);
 											break;
 										}
 									case "1001": {
 											var cp = new page_TileCalculator (dtItem, renewApp);
-											GlobalVar.masterPage.IsPresented = false;
+											GlobalVar.masterPage?.IsPresented = false;
 											await Navigation.PushAsync (cp);
 											break;
 										}
