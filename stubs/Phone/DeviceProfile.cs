@@ -38,6 +38,8 @@ namespace Stubs
 		public double Longitude = 114.0579;
 		public double Altitude = 12;
 		public bool PlayServicesAvailable = true;
+		/// <summary>How often Google Play services renewed the app's push token (the `token` command).</summary>
+		public int PushTokenRenewals;
 		/// <summary>Whether the phone has a working network connection (ConnectivityManager).</summary>
 		public bool NetworkConnected = true;
 		/// <summary>Permissions the user has already granted (Android names without prefix, e.g. Camera).</summary>

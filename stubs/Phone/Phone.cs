@@ -140,7 +140,7 @@ namespace Stubs
 
 		string Run(string verb, string rest)
 		{
-			if (InBackground && verb != "push") Resume();
+			if (InBackground && verb != "push" && verb != "token") Resume();
 			switch (verb)
 			{
 				case "tap": return printer.Tap(Number(rest));
@@ -163,7 +163,8 @@ namespace Stubs
 				case "back": return Back();
 				case "menu": return Menu();
 				case "push": return Push(rest);
-				default: return "unknown command " + verb + " (tap, type, enter, pick, toggle, link, tool, answer, back, menu, push, wait, show, quit)";
+				case "token": return RenewToken();
+				default: return "unknown command " + verb + " (tap, type, enter, pick, toggle, link, tool, answer, back, menu, push, token, wait, show, quit)";
 			}
 		}
 
@@ -235,6 +236,18 @@ namespace Stubs
 			data.PutString("badge", parts.ElementAtOrDefault(2));
 			var instance = Activator.CreateInstance(service);
 			service.GetMethod("OnMessageReceived", BindingFlags.Public | BindingFlags.Instance).Invoke(instance, new object[] { "gcm", data });
+			return null;
+		}
+
+		// Google Play services renew the app's push token and tell its InstanceID listener service.
+		string RenewToken()
+		{
+			var service = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException) { return new Type[0]; } })
+				.FirstOrDefault(t => !t.IsAbstract && IsSubclass(t, "Android.Gms.Gcm.Iid.InstanceIDListenerService"));
+			if (service == null) return "no token listener in this app";
+			DeviceProfile.Current.PushTokenRenewals++;
+			var instance = Activator.CreateInstance(service, true);
+			service.GetMethod("OnTokenRefresh", BindingFlags.Public | BindingFlags.Instance).Invoke(instance, null);
 			return null;
 		}
 

@@ -32,6 +32,12 @@ namespace Stubs
 			public int Group, Index;
 		}
 
+		internal class TableRow
+		{
+			public TableView Table;
+			public int Section, Index;
+		}
+
 		public string Print(Phone phone, List<string> log, ref int logShown, List<Prompt> prompts)
 		{
 			targets.Clear();
@@ -107,6 +113,20 @@ namespace Stubs
 					}
 					sb.AppendLine(new string(' ', depth * 2 + 2) + "[" + Number(row) + "] row" + CellText(row.Cell));
 					if (row.Cell is ViewCell vc && vc.View != null) PrintElement(sb, vc.View, depth + 2, platform);
+				}
+				return;
+			}
+			if (element is TableView table)
+			{
+				for (int s = 0; s < table.Root.Count; s++)
+				{
+					sb.AppendLine(new string(' ', depth * 2 + 2) + "section" + Quote(table.Root[s].Title));
+					for (int i = 0; i < table.Root[s].Count; i++)
+					{
+						var cell = table.Root[s][i];
+						sb.AppendLine(new string(' ', depth * 2 + 2) + "[" + Number(new TableRow { Table = table, Section = s, Index = i }) + "] row" + CellText(cell));
+						if (cell is ViewCell vc && vc.View != null) PrintElement(sb, vc.View, depth + 2, platform);
+					}
 				}
 				return;
 			}
@@ -239,12 +259,12 @@ namespace Stubs
 			return targets[n - 1] as T ?? throw new ArgumentException("[" + n + "] is a " + Name(targets[n - 1]) + ", not a " + typeof(T).Name);
 		}
 
-		static string Name(object o) => o is Row ? "list row" : o.GetType().Name;
+		static string Name(object o) => o is Row ? "list row" : o is TableRow ? "table row" : o.GetType().Name;
 
 		public string Tap(int n)
 		{
 			var target = Target<object>(n);
-			if (target is Row row) return Pick(n);
+			if (target is Row || target is TableRow) return Pick(n);
 			var view = (View)target;
 			if (!view.IsEnabled) return "[" + n + "] is disabled";
 			switch (view)
@@ -283,6 +303,11 @@ namespace Stubs
 
 		public string Pick(int n)
 		{
+			if (Target<object>(n) is TableRow cell)
+			{
+				((ITableViewController)cell.Table).Model.RowSelected(cell.Section, cell.Index);
+				return null;
+			}
 			var row = Target<Row>(n);
 			if (!row.List.IsEnabled) return "the list is disabled";
 			if (row.List.IsGroupingEnabled) row.List.NotifyRowTapped(row.Group, row.Index, row.Cell);

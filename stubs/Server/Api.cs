@@ -82,6 +82,7 @@ namespace Server
 						if (string.IsNullOrEmpty(device) || string.IsNullOrEmpty(token) || data.App(appId) == null)
 							return Error("Device, app and push token are needed");
 						data.PushTokens[device] = token;
+						Console.WriteLine("Push token of " + device + ": " + token);
 						return Ok();
 					}
 				case "StatusDownload":

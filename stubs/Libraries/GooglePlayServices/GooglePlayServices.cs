@@ -1,7 +1,8 @@
 // Stand-in for Google Play services (Xamarin.GooglePlayServices.Base and .Gcm): availability comes
 // from the device profile, InstanceID gives this device's token for a sender, topic subscriptions
-// go to the device log, and the device's `push` command hands a message to the app's
-// GcmListenerService (stubs/Phone/Phone.cs).
+// go to the device log, the device's `push` command hands a message to the app's
+// GcmListenerService and its `token` command renews the token and tells the app's
+// InstanceIDListenerService (stubs/Phone/Phone.cs).
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -65,14 +66,15 @@ namespace Android.Gms.Gcm.Iid
 
 		public static InstanceID GetInstance(Context context) => new InstanceID();
 
-		/// <summary>This app's token on this device for the sender: the same until the app's identity changes.</summary>
+		/// <summary>This app's token on this device for the sender: the same until the app's identity changes or the token is renewed.</summary>
 		public string GetToken(string authorizedEntity, string scope, Bundle extras)
 		{
 			if (string.IsNullOrEmpty(authorizedEntity)) throw new IOException("INVALID_SENDER");
 			var profile = Stubs.DeviceProfile.Current;
 			using (var sha = SHA256.Create())
 			{
-				var hash = sha.ComputeHash(Encoding.UTF8.GetBytes(profile.AndroidId + "|" + profile.PackageName + "|" + authorizedEntity + "|" + scope));
+				var hash = sha.ComputeHash(Encoding.UTF8.GetBytes(profile.AndroidId + "|" + profile.PackageName + "|" + authorizedEntity + "|" + scope
+					+ (profile.PushTokenRenewals > 0 ? "|" + profile.PushTokenRenewals : "")));
 				return Convert.ToBase64String(hash).TrimEnd('=').Replace('+', '-').Replace('/', '_');
 			}
 		}
