@@ -157,6 +157,7 @@ namespace Server
 						if (string.IsNullOrEmpty(docNo) || !data.Orders.TryGetValue(docNo, out var order))
 							return Error("Unknown order: " + docNo);
 						order["status"] = Str(req, "strStatus");
+						Console.WriteLine("Payment status of " + docNo + ": " + order["status"]);
 						return Ok();
 					}
 				case "NLogin":

@@ -275,7 +275,7 @@ namespace Server
 				};
 			}
 			var alipay = data.Shop["alipay"];
-			string pay = "mbzmod:alipay?modid=" + modid + "&pid=" + alipay["partner"] + "&appid=" + alipay["appid"] + "&pkey=" + alipay["pkey"] +
+			string pay = "mbzmod:alipay?modid=" + modid + "&pid=" + alipay["partner"] + "&appid=" + alipay["appid"] + "&pkey=" + Enc((string)alipay["pkey"]) +
 				"&docno=" + docNo + "&fees=" + total.ToString("0.00", CultureInfo.InvariantCulture) +
 				"&sub=Order_" + docNo + "&body=" + lines.Sum(l => l.Qty) + "_items";
 			var html = new StringBuilder("<p>Order " + docNo + "</p><table>");

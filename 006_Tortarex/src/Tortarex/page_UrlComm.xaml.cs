@@ -882,7 +882,7 @@ namespace Tortarex
 
 							string aliPrivateKey = "";
 							if (tmpHash ["pkey"] != null)
-								aliPrivateKey = tmpHash ["pkey"].ToString ();
+								aliPrivateKey = WebUtility.UrlDecode(tmpHash ["pkey"].ToString ());
 
 							string strDocNo = "";
 							if (tmpHash ["docno"] != null)
