@@ -106,7 +106,10 @@ namespace Stubs
 				var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, source, url);
 				web.SendNavigating(navigating);
 				if (navigating.Cancel) return;
-				var (final, html) = await Fetch(url, form);
+				MainLoop.BeginExternal();
+				string final, html;
+				try { (final, html) = await Fetch(url, form); }
+				finally { MainLoop.EndExternal(); }
 				var result = html == null ? WebNavigationResult.Failure : WebNavigationResult.Success;
 				if (html != null)
 				{

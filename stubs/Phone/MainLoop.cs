@@ -11,13 +11,14 @@ namespace Stubs
 	public sealed class MainLoop : SynchronizationContext
 	{
 		readonly object gate = new object();
-		readonly Queue<Action> queue = new Queue<Action>();
+		readonly Queue<(Action action, bool timer)> queue = new Queue<(Action, bool)>();
 		readonly List<(DateTime due, TimeSpan interval, Func<bool> callback)> timers = new List<(DateTime, TimeSpan, Func<bool>)>();
 		readonly Thread thread;
 		bool stopped;
 		bool executing;
 		DateTime lastActivity = DateTime.UtcNow;
 		static int httpInFlight;
+		static long lastExternalEnd;
 
 		/// <summary>Runs after each piece of work once the queue is empty (the platform's redraw).</summary>
 		public Action AfterWork;
@@ -33,7 +34,7 @@ namespace Stubs
 					listener.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
 					{
 						if (e.Key.EndsWith(".Start")) Interlocked.Increment(ref httpInFlight);
-						else if (e.Key.EndsWith(".Stop")) Interlocked.Decrement(ref httpInFlight);
+						else if (e.Key.EndsWith(".Stop")) EndExternal();
 					}), (name, a, b) => name.StartsWith("System.Net.Http.HttpRequestOut"));
 			}));
 		}
@@ -46,20 +47,28 @@ namespace Stubs
 
 		public bool IsMainThread => Thread.CurrentThread == thread;
 
+		/// <summary>Work of the phone's own outside the main thread (a page loading) that the device waits for, as for a request.</summary>
+		public static void BeginExternal() => Interlocked.Increment(ref httpInFlight);
+
+		public static void EndExternal()
+		{
+			// What finished outside may yet post its continuation: the settle time starts again.
+			Interlocked.Exchange(ref lastExternalEnd, DateTime.UtcNow.Ticks);
+			Interlocked.Decrement(ref httpInFlight);
+		}
+
 		public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
 
 		public override void Send(SendOrPostCallback d, object state) => Invoke(() => d(state));
 
 		public override SynchronizationContext CreateCopy() => this;
 
-		public void Post(Action action) => Enqueue(action, true);
-
-		void Enqueue(Action action, bool isActivity)
+		public void Post(Action action)
 		{
 			lock (gate)
 			{
-				queue.Enqueue(action);
-				if (isActivity) lastActivity = DateTime.UtcNow;
+				queue.Enqueue((action, false));
+				lastActivity = DateTime.UtcNow;
 				Monitor.PulseAll(gate);
 			}
 		}
@@ -105,7 +114,8 @@ namespace Stubs
 				{
 					var now = DateTime.UtcNow;
 					bool idle = queue.Count == 0 && !executing && Volatile.Read(ref httpInFlight) <= 0;
-					if (idle && now - lastActivity >= settle) return true;
+					var last = new DateTime(Math.Max(lastActivity.Ticks, Interlocked.Read(ref lastExternalEnd)), DateTimeKind.Utc);
+					if (idle && now - last >= settle) return true;
 					if (now >= end) return false;
 					Monitor.Wait(gate, 20);
 				}
@@ -126,7 +136,7 @@ namespace Stubs
 			SetSynchronizationContext(this);
 			while (true)
 			{
-				Action next;
+				(Action action, bool timer) next;
 				lock (gate)
 				{
 					while (true)
@@ -138,11 +148,11 @@ namespace Stubs
 							var t = timers[i];
 							if (t.due > now) continue;
 							timers.RemoveAt(i--);
-							queue.Enqueue(() =>
+							queue.Enqueue((() =>
 							{
 								if (t.callback())
 									lock (gate) timers.Add((DateTime.UtcNow + t.interval, t.interval, t.callback));
-							});
+							}, true));
 						}
 						if (queue.Count > 0) break;
 						var wait = 1000;
@@ -153,12 +163,14 @@ namespace Stubs
 					next = queue.Dequeue();
 					executing = true;
 				}
-				try { next(); }
+				try { next.action(); }
 				catch (Exception ex) { Crashed?.Invoke(ex); }
 				bool empty;
 				lock (gate)
 				{
 					executing = false;
+					// Work that ran long counts as activity until it ends, as what it started may still come back.
+					if (!next.timer) lastActivity = DateTime.UtcNow;
 					empty = queue.Count == 0;
 				}
 				if (empty && AfterWork != null)
