@@ -166,6 +166,21 @@ namespace Android.App
 			public AlertDialog Create() => new AlertDialog();
 		}
 	}
+
+	/// <summary>A progress (busy) dialog over the app: the device log tells when it shows and when it closes.</summary>
+	public class ProgressDialog : Java.Lang.Object
+	{
+		public ProgressDialog(Context context) { }
+
+		public bool Indeterminate { get; set; }
+		public Android.Views.Window Window { get; } = new Android.Views.Window();
+
+		public void SetCancelable(bool cancelable) { }
+
+		public void Show() => Stubs.Phone.Current?.AddLog("progress dialog shown" + (Window.Background is Android.Graphics.Drawables.ColorDrawable c && c.Color.A == 0 ? " (spinner only)" : ""));
+
+		public void Dismiss() => Stubs.Phone.Current?.AddLog("progress dialog closed");
+	}
 }
 
 namespace Android.Content

@@ -27,6 +27,10 @@ namespace Android.Views
 		public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
 
 		public void ClearFlags(WindowManagerFlags flags) => Flags &= ~flags;
+
+		public Android.Graphics.Drawables.Drawable Background { get; private set; }
+
+		public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable) => Background = drawable;
 	}
 
 	public interface IViewParent : Android.Runtime.IJavaObject

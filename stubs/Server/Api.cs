@@ -170,7 +170,13 @@ namespace Server
 						if (!IsMobile(username))
 							return Error("Please fill in mobile no.");
 						if (data.User(appId, username) != null)
-							return Ok(new JsonObject { ["ErrCode"] = "NumberAlreadyExists" });
+						{
+							// a refusal the app answers itself (it offers the forgotten-password page)
+							var known = Error("This mobile no. is already registered");
+							known["showErr2MobileUser"] = false;
+							known["ErrCode"] = "NumberAlreadyExists";
+							return known;
+						}
 						string code = data.NewCode(6);
 						data.Codes[appId + ":" + username] = code;
 						data.Sms(username, "Your verification code is " + code);

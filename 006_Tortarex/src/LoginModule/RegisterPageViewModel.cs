@@ -61,10 +61,11 @@ public class RegisterPageViewModel : PageViewModelBase
 				var result = await _loginService.GetVerificationCodeAsync (Username);
 				IsBusy = false;
 
-					// Status 1 with NumberAlreadyExists shows an alert that offers recovery, and
-					// recovery opens only if the user accepts. Status 1 with any other code does
-					// nothing. A null result or any other status opens the confirmation page.
-					if (result!=null && result.status == 1)
+					// A refusal with NumberAlreadyExists shows an alert that offers recovery, and
+					// recovery opens only if the user accepts. Any other refusal does nothing (its
+					// error was shown). Status 1, or null while the last code is still valid, opens
+					// the confirmation page.
+					if (result!=null && result.status != 1)
 					{
 							if (result.ErrCode== Tortarex.LoginService.ErrCode.NumberAlreadyExists){
 								if (await DialogService.Instance.ShowAcceptAlertAsync("手机号已被注册，您可尝试找回密码","","找回密码","取消")){

@@ -7,10 +7,12 @@ namespace Tortarex
 	{
 		public myApp (ContentPage pg)
 		{
+			LoginModule.Styles.Setup (this);
 			MainPage = pg;
 		}
 		public myApp (NavigationPage pg)
 		{
+			LoginModule.Styles.Setup (this);
 			MainPage = pg;
 		}
 	}

@@ -699,7 +699,7 @@ namespace Tortarex
 							case GlobalVar.enum_LoginType.OneTimeSMSActivation:
 								if (System.IO.File.Exists (strGUIDFile)) {
 									try {
-										string strJSon = myEncryption.StringCipher.Decrypt (System.IO.File.ReadAllText (strGUIDFile), "YOUR_CIPHER_KEY");
+										string strJSon = myEncryption.StringCipher.Decrypt (System.IO.File.ReadAllText (strGUIDFile), GlobalVar.enc_Passw);
 										string[] tokens = strJSon.Split ('|');
 										GlobalVar.GUIDMMSS = tokens [0];
 										GlobalFunc.refreshLayout ();
@@ -726,7 +726,7 @@ namespace Tortarex
                                 {
                                     try
                                     {
-                                        string strJSon = myEncryption.StringCipher.Decrypt(System.IO.File.ReadAllText(strGUIDFile2), "YOUR_CIPHER_KEY");
+                                        string strJSon = myEncryption.StringCipher.Decrypt(System.IO.File.ReadAllText(strGUIDFile2), GlobalVar.enc_Passw);
                                         string[] tokens = strJSon.Split('|');
 										GlobalVar.GUIDMMSS = tokens [0];
 										GlobalFunc.refreshLayout ();
@@ -743,7 +743,7 @@ namespace Tortarex
                                         }
                                         var fs = new System.IO.FileStream(strGUIDFile2,System.IO.FileMode.OpenOrCreate,System.IO.FileAccess.ReadWrite);
                                         var sw = new System.IO.StreamWriter(fs);
-                                        sw.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", "YOUR_CIPHER_KEY"));
+                                        sw.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", GlobalVar.enc_Passw));
                                         sw.Close();
                                         sw.Dispose();
                                         fs.Close();
