@@ -89,15 +89,16 @@ namespace LoginModule
 
             _cts?.Cancel();
             _cts = new CancellationTokenSource();
+            var token = _cts.Token;
 
             Task.Run(async () => {
                 while (true) {
-                    if (_cts.IsCancellationRequested) break;
+                    if (token.IsCancellationRequested) break;
                     await Task.Delay(TimeSpan.FromSeconds(1));
                     // This check after the delay stops the loop once the counter reaches zero;
                     // starting from 60, it takes about sixty one-second ticks to reach 0 and end.
                     if (VerificationCodeCountdown == 0 ||
-                        _cts.IsCancellationRequested) {
+                        token.IsCancellationRequested) {
                         break;
                     }
                     // The decrement runs on the main thread because the property change it raises
