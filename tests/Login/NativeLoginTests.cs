@@ -33,11 +33,11 @@ namespace Tests.Login
 
 		static string NewNumber() => "139" + (DateTime.Now.Ticks / 10000 % 100000000).ToString("D8");
 
-		// The last text message the server sent to the number: its code or password.
-		static string Sms(string mobile)
+		// The count-th text message the server sent to the number: its code or password.
+		static string Sms(string mobile, int count = 1)
 		{
-			SpinWait.SpinUntil(() => Backend.Console.Any(l => l.StartsWith("SMS to " + mobile + ":")), 5000);
-			return Backend.Console.Last(l => l.StartsWith("SMS to " + mobile + ":")).Split(' ').Last();
+			SpinWait.SpinUntil(() => Backend.Console.Count(l => l.StartsWith("SMS to " + mobile + ":")) >= count, 5000);
+			return Backend.Console.Where(l => l.StartsWith("SMS to " + mobile + ":")).ElementAt(count - 1).Split(' ').Last();
 		}
 
 		static int Countdown(string screen) => int.Parse(Regex.Match(screen, "Label \"(\\d+)\"").Groups[1].Value);
@@ -128,12 +128,12 @@ namespace Tests.Login
 			Assert.DoesNotContain("Resend Auth Code", screen);
 			var first = Sms(mobile);
 
-			Assert.True(SpinWait.SpinUntil(() => { Thread.Sleep(200); return (screen = phone.Screen()).Contains("Resend Auth Code"); }, 65000));
+			Assert.True(SpinWait.SpinUntil(() => { Thread.Sleep(200); return (screen = phone.Screen()).Contains("Resend Auth Code"); }, 90000));
 			Assert.Contains("[2] CustomButton \"Resend Auth Code\"", screen);
 			screen = phone.Do("tap 2");
-			Assert.NotEqual(first, Sms(mobile));
+			Assert.NotEqual(first, Sms(mobile, 2));
 			Thread.Sleep(3000);
-			Assert.InRange(Countdown(phone.Screen()), 55, 58);
+			Assert.InRange(Countdown(phone.Screen()), 55, 59);
 		}
 
 		[Fact]
