@@ -113,7 +113,8 @@ namespace Stubs
 				while (true)
 				{
 					var now = DateTime.UtcNow;
-					bool idle = queue.Count == 0 && !executing && Volatile.Read(ref httpInFlight) <= 0;
+					// Work queued to the thread pool (a request about to start, a continuation) is work going on too.
+					bool idle = queue.Count == 0 && !executing && Volatile.Read(ref httpInFlight) <= 0 && ThreadPool.PendingWorkItemCount == 0;
 					var last = new DateTime(Math.Max(lastActivity.Ticks, Interlocked.Read(ref lastExternalEnd)), DateTimeKind.Utc);
 					if (idle && now - last >= settle) return true;
 					if (now >= end) return false;
