@@ -220,7 +220,6 @@ namespace Stubs
 						: web.Source is HtmlWebViewSource html ? $" html({(html.Html ?? "").Length} chars)" + (string.IsNullOrEmpty(html.BaseUrl) ? "" : " base=" + html.BaseUrl) : "";
 					if (WebLocation.TryGetValue(web, out var at)) text += " at=" + at;
 					return text + WebPage(WebViewLoader.Of(web)?.Html, at);
-					return text;
 				}
 				case BoxView box: return ColorText(box.Color) == "" ? "" : " color=" + ColorText(box.Color);
 				case Frame frame: return ColorText(frame.BorderColor) == "" ? "" : " outline=" + ColorText(frame.BorderColor);
