@@ -201,11 +201,13 @@ namespace Server
 			}));
 		}
 
-		/// <summary>Rows for a page's listview: one page of the products of a category or search.</summary>
+		/// <summary>Rows for a page's listview: one page of the products of a category or search; a
+		/// search without a page, which the app loads once, gets all of its matches.</summary>
 		IResult ListRows(HttpContext ctx)
 		{
 			int.TryParse(Q(ctx, "page"), out int page);
-			var rows = Find(Q(ctx, "q"), Q(ctx, "cat")).Skip(Math.Max(page - 1, 0) * pageSize).Take(pageSize)
+			bool all = page == 0 && !string.IsNullOrEmpty(Q(ctx, "q"));
+			var rows = Find(Q(ctx, "q"), Q(ctx, "cat")).Skip(Math.Max(page - 1, 0) * pageSize).Take(all ? int.MaxValue : pageSize)
 				.Select(p => Row(p, p["name"] + "  " + Price((double)p["price"])));
 			return Content.Encrypted(Json(new { itemType = "listview", items = rows }));
 		}

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Login
 {
-	// The native login (LoginModule) of app 139: the list layout behind LoginType NativeLogin.
+	// The native login (LoginModule) of app 139 (LoginType NativeLogin): at start and through the app's pages' links.
 	// LoginPage: [1] mobile no. [2] password [3] Login [4] Forgot password? [5] Register [6] close.
 	public class NativeLoginTests : IDisposable
 	{
@@ -156,26 +156,32 @@ namespace Tests.Login
 			Assert.Contains(Menu, phone.Do("tap 3"));
 		}
 
-		[Fact]
-		public void CloseButtonLeavesTheLoginWithoutASession()
+		// The list layout's own logout row only ends the session. The About page (row 1) links to the
+		// menu's items as the app's pages do: mbzmod:112 logout, mbzmod:118 a login-required page.
+		static Phone SignedOut()
 		{
-			using var phone = App.Install(139, out var screen);
-			Assert.Contains(Login, phone.Do("tap 6"));
-
-			phone.Do("type 1 13800000002");
-			phone.Do("type 2 native123");
-			phone.Do("tap 3");
-			phone.Do("pick 12");
-			screen = phone.Do("tap 6");
-			Assert.Contains(Menu, screen);
-			Assert.Contains(Login, phone.Do("pick 18"));
+			var phone = SignedIn();
+			Assert.Contains("dialog: [alert] Logout: Logout successful", phone.Do("pick 12"));
+			phone.Do("answer OK");
+			return phone;
 		}
 
 		[Fact]
-		public void LogoutBringsTheLoginBackAndForgetsTheSession()
+		public void CloseButtonLeavesTheLoginWithoutASession()
+		{
+			using var phone = SignedOut();
+			phone.Do("pick 1");
+			Assert.Contains(Login, phone.Do("link 1 mbzmod:118"));
+			Assert.Contains("page_WebView \"About us\"", phone.Do("tap 6"));
+			Assert.Contains(Login, phone.Do("link 1 mbzmod:118"));
+		}
+
+		[Fact]
+		public void LogoutLinkBringsTheLoginBackAndForgetsTheSession()
 		{
 			var phone = SignedIn();
-			var screen = phone.Do("pick 12");
+			phone.Do("pick 1");
+			var screen = phone.Do("link 1 mbzmod:112");
 			Assert.Contains(Login, screen);
 			Assert.Contains("modal 1", screen);
 
@@ -184,25 +190,26 @@ namespace Tests.Login
 		}
 
 		[Fact]
-		public void LoginRequiredItemOpensAfterTheNativeLogin()
+		public void LoginRequiredLinkOpensAfterTheNativeLogin()
 		{
-			using var phone = SignedIn();
-			phone.Do("pick 12");
-			phone.Do("tap 6");
-			Assert.Contains(Login, phone.Do("pick 18"));
+			using var phone = SignedOut();
+			Assert.Contains("page_Login", phone.Do("pick 18"));
+			phone.Do("back");
+			phone.Do("pick 1");
+			Assert.Contains(Login, phone.Do("link 1 mbzmod:118"));
 			phone.Do("type 1 13800000002");
 			phone.Do("type 2 native123");
-			phone.Do("tap 3");
-			Assert.Matches("page_WebView \"Members\"[\\s\\S]*members.html\\?guidmmss=[0-9a-f-]{36}", phone.Do("pick 18"));
+			Assert.Contains("page_WebView \"About us\"", phone.Do("tap 3"));
+			Assert.Matches("page_WebView \"Members\"[\\s\\S]*members.html\\?guidmmss=[0-9a-f-]{36}", phone.Do("link 1 mbzmod:118"));
 		}
 
 		[Fact]
 		public void StartupLinkSignsInForTheNextStart()
 		{
 			var phone = SignedIn();
-			phone.Do("pick 12");
-			phone.Do("tap 6");
 			phone.Do("pick 1");
+			phone.Do("link 1 mbzmod:112");
+			phone.Do("tap 6");
 			Assert.Contains(Login, phone.Do("link 1 mbzmod:startup"));
 			phone.Do("type 1 13800000002");
 			phone.Do("type 2 native123");

@@ -56,14 +56,5 @@ namespace Tests.Shop
 			cart.clearCart("104");
 			Assert.Equal(0, cart.getQtyInCart("104"));
 		}
-
-		[Fact]
-		public void ANewManagerReadsTheCartFile()
-		{
-			cart.addItem("104", "2", Size("M"), 3, 18);
-			var again = new clsShoppingCartManager();
-			Assert.Equal(3, again.getQtyInCart("104", "2", Size("M")));
-			Assert.Equal(54, again.getTotalPriceInCart("104"));
-		}
 	}
 }

@@ -4,7 +4,7 @@ using Xunit;
 namespace Tests.Shop
 {
 	// The cart of module 104 as the shop pages use it: the cart toolbar's count, the deals page's
-	// product rows and total, pay now, and the cart kept in CartData.txt.
+	// product rows and total, and the cart kept in CartData.txt (pay now: Tests.Payment.AlipayTests).
 	public class CartTests
 	{
 		[Fact]
@@ -37,22 +37,6 @@ namespace Tests.Shop
 			screen = app.Do("tap 3");    // - gift box
 			Assert.Contains("[4] Button \"0\"", screen);
 			Assert.Contains("ecLabel \"¥45.00\"", screen);
-		}
-
-		[Fact]
-		public void PayNowPostsTheCartToTheCheckout()
-		{
-			using var app = new ShopPhone();
-			app.Tap("ecButton \"Deals\"", "=== Deals ===");
-			app.Do("tap 5");
-			app.Do("tap 10");
-			app.Do("tool 2", "=== My cart ===");
-			var screen = app.Tap("ecButton \"Pay now\"", "link[Pay with Alipay]");
-			Assert.Contains("page_WebBrowser", screen);
-			Assert.Contains("at=http://cms.example/shop/checkout?modid=104&guidmmss= page=\"Checkout\"", screen);
-			Assert.Contains("link[Pay with Alipay]=mbzmod:alipay?modid=104&pid=2088000000000001", screen);
-			Assert.Contains("&fees=75.00&sub=Order_T", screen);
-			Assert.Contains("&body=2_items", screen);
 		}
 
 		[Fact]

@@ -28,6 +28,7 @@ namespace Tests.Shop
 			screen = app.Do("pick 2", "ItemPage");
 			Assert.Contains("ItemPage \"Green tea\"", screen);
 			Assert.Contains("Label \"Spring picked, 100 g\"", screen);
+			Assert.Contains("Label \"12.5\"", screen);   // its price
 			app.Tap("Add to cart");
 			app.Tap("Add to cart");
 			app.Do("back");

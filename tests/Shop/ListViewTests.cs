@@ -37,11 +37,12 @@ namespace Tests.Shop
 			var screen = app.Until(s => Rows(s) == 5);
 			Assert.Equal(5, Rows(screen));   // three pages of two rows, each asked for as the last row appears
 			Assert.Contains("ecLabel \"Gift box  ¥30.00\"", screen);
-			app.Do("type 1 pot");
+			app.Do("type 1 o");
 			app.Do("enter 1");
-			screen = app.Until(s => Rows(s) == 1);
-			Assert.Equal(1, Rows(screen));
+			screen = app.Until(s => Rows(s) == 4);
+			Assert.Equal(4, Rows(screen));   // all the matches at once: a search has no pages
 			Assert.Contains("ecLabel \"Tea pot  ¥45.00\"", screen);
+			Assert.DoesNotContain("ecLabel \"Green tea", screen);
 			app.Do("type 1 ");
 			app.Do("enter 1");
 			Assert.Equal(5, Rows(app.Until(s => Rows(s) == 5)));   // an empty search refreshes the list

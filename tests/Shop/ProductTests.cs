@@ -57,6 +57,8 @@ namespace Tests.Shop
 			Assert.Contains("ecOnOffButton source=http://cms.example/img/on.png", app.Tap("ecOnOffButton"));
 			Assert.Contains("Label \"Oolong tea\"", app.Do("tool 1", "Label \"Oolong tea\""));
 			app.Do("back");
+			app.Do("back");
+			Assert.Contains("Image source=favorite1.png", app.Tap("Oolong tea of the week", "=== Oolong tea ==="));   // the heart's favourite is the toggle's
 			Assert.Contains("ecOnOffButton source=http://cms.example/img/off.png", app.Tap("ecOnOffButton"));
 			Assert.DoesNotContain("Oolong tea", app.Do("tool 1", "page_listview \"Favourites\""));
 		}

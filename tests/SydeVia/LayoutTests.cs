@@ -41,6 +41,7 @@ namespace Tests.SydeVia
 			var html = phone.Loop.Invoke(() => WebViews(phone.Application.MainPage).Select(w => ((HtmlWebViewSource)w.Source).Html).First(h => h.Contains("<title>Tortarex")));
 			Assert.Contains("Device 135_" + DeviceProfile.Current.AndroidId, html);
 			Assert.True(File.Exists(Path.Combine(detail, "css", "style.css")) && File.Exists(Path.Combine(detail, "img", "banner.png")));
+			Assert.True(File.Exists(Path.Combine(detail, "css", "bg.png")));   // the css, copied from the master's download, brings its pictures
 			screen = phone.Do("menu");
 			Assert.Contains("page=\"Menu\"", screen);
 
@@ -56,6 +57,7 @@ namespace Tests.SydeVia
 			using var phone = App.Install(136, out var screen);
 
 			Assert.Contains("page_eComm \"Tea shop\"", screen);
+			Assert.Contains("toolbar: <1> Favorite", screen);   // the page loaded from its URL gets its toolbars
 			screen = phone.Do("menu");
 			Assert.Contains("page_eComm \"Menu\"", screen);
 			screen = phone.Do("tap " + Number(screen, "ecStackLayout") );

@@ -34,6 +34,9 @@ namespace Tests.SydeVia
 			Assert.Contains("page_WebView \"About us\"", screen);
 			Assert.Contains("WebView url=http://cms.example/html/about.html", screen);
 			Assert.Contains("page=\"About us\"", screen);
+			// the page's background is kept in its own file, beside the menu's
+			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Tortarex.GlobalVar.documentsPath, "page0bg.png")));
+			Assert.True(System.IO.File.Exists(Tortarex.GlobalVar.bgImgFile));
 		}
 
 		[Fact]
@@ -171,20 +174,9 @@ namespace Tests.SydeVia
 			phone.Do("type 1 4");
 			phone.Do("type 2 3");
 			phone.Do("type 3 0.3");
+			Assert.Contains("Label \"Please fill in the four sizes\"", phone.Do("tap 5"));
 			phone.Do("type 4 0.3");
 			Assert.Contains("Label \"Tiles needed: 134\"", phone.Do("tap 5"));
-		}
-
-		[Fact]
-		public void TileCalculatorCountsOnlyWholeTilesAndAsksForMissingSizes()
-		{
-			using var phone = MasterDetail("116", out _);
-			phone.Do("type 1 4");
-			phone.Do("type 2 3");
-			phone.Do("type 3 0.5");
-			Assert.Contains("Label \"Please fill in the four sizes\"", phone.Do("tap 5"));
-			phone.Do("type 4 0.5");
-			Assert.Contains("Label \"Tiles needed: 48\"", phone.Do("tap 5"));
 		}
 
 		[Fact]

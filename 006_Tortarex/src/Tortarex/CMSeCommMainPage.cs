@@ -20,11 +20,9 @@ namespace Tortarex
 	/// </summary>
 	public class CMSeCommMainPage
 	{
-		public string startupUrlComm;
 		public String headerText;
 		public bool hideHeader;
 		public List<CMSeCommMainPageItem> items = new List<CMSeCommMainPageItem>();
-		public String BackgroundImage;
 		public List<CMSeCommMainPageItem> AbsoluteItems = new List<CMSeCommMainPageItem>();
 		public List<CMSToolbarButton> toolbars = new List<CMSToolbarButton>();
 	}

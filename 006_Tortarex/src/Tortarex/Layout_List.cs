@@ -57,15 +57,6 @@ namespace Tortarex
 			this.Content = ParentLayout;
 		}
 
-		// The native login over this page (LoginType NativeLogin), as page_UrlComm shows it.
-		async System.Threading.Tasks.Task showNativeLogin ()
-		{
-			var _vm = LoginModule.ViewModelLocator.Instance.GetLoginPageViewModel ();
-			_vm.UserLoggedIn += (obj, ee) => GlobalVar.GUIDMMSS = ee.Value;
-			await this.Navigation.PushModalAsync (new NavigationPage (new LoginModule.LoginPage (_vm, GlobalVar.StartUp.LoginLogo, GlobalVar.LanguageName,
-				GlobalVar.APPID, "http://api.appserver.example/api", "YOUR_CIPHER_KEY")));
-		}
-
 		// A tap on a menu item: on its row here, or on its icon in Layout_Icon.
 		protected async void menuItemTapped (Vet item, bool renewApp)
 		{
@@ -74,10 +65,6 @@ namespace Tortarex
 
 				// login required systems
 				if (item.mItem.loginRequired == true && GlobalVar.StartUp.LoginNeeded == true && string.IsNullOrEmpty (GlobalVar.GUIDMMSS)) {
-					if (GlobalVar.StartUp.LoginType == GlobalVar.enum_LoginType.NativeLogin) {
-						await showNativeLogin ();
-						return;
-					}
 					page_Login login_page = new page_Login ();
 					login_page.ExitMode = Tortarex.myLoginWebView.enum_ExitMode.PopModal;
 					await this.Navigation.PushModalAsync (login_page);
@@ -104,11 +91,6 @@ namespace Tortarex
 					} else {						
 						GlobalVar.GUIDMMSS = "";
 
-						if (GlobalVar.StartUp.LoginType == GlobalVar.enum_LoginType.NativeLogin) {
-							System.IO.File.Delete (System.IO.Path.Combine (GlobalVar.documentsPath, "appOneTimeGUID.txt"));
-							await showNativeLogin ();
-							return;
-						}
 						if (GlobalVar.StartUp.LoginNeeded == true && GlobalVar.StartUp.LoginOnStartUp == true) {								
 							page_Login login_page = new page_Login ();
 							login_page.ExitMode = Tortarex.myLoginWebView.enum_ExitMode.PopModal;

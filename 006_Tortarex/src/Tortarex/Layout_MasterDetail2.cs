@@ -234,6 +234,7 @@ namespace Tortarex
 									}
 									System.IO.File.Copy(downloadCache[strFilePath].ToString(), strSubFolder);
 								}
+								strData = System.IO.File.ReadAllText(strSubFolder);
 							}
 						}
 						catch

@@ -74,6 +74,12 @@ namespace Tortarex
             }
         }
 
+        // The options as compared: none (null) and an empty list are the same.
+        static string optionKey(List<CMSProdOption> prodOption)
+        {
+            return (prodOption == null || prodOption.Count == 0) ? "[]" : JsonConvert.SerializeObject(prodOption).ToLower();
+        }
+
         public long addItem(string cartId, string prodId, List<CMSProdOption> prodOption, long qty, double dUnitPrice)
         {
             if(string.IsNullOrWhiteSpace(cartId))
@@ -102,7 +108,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && optionKey(item.ProdOption) == optionKey(prodOption))
                     {
                         boo = true;
                         item.Qty = item.Qty + qty;
@@ -191,7 +197,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && optionKey(item.ProdOption) == optionKey(prodOption))
                     {
                         item.Qty = item.Qty - qty;
                         if (item.Qty < 0)
@@ -242,7 +248,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && optionKey(item.ProdOption) == optionKey(prodOption))
                     {
                         item.Qty = 0;
                         break;
@@ -310,7 +316,7 @@ namespace Tortarex
                 }
                 else
                 {
-                    if (item.ProdId.ToLower() == prodId.ToLower() && JsonConvert.SerializeObject(item.ProdOption).ToLower() == JsonConvert.SerializeObject(prodOption).ToLower())
+                    if (item.ProdId.ToLower() == prodId.ToLower() && optionKey(item.ProdOption) == optionKey(prodOption))
                     {
                         return item.Qty;
                     }

@@ -66,14 +66,13 @@ namespace Tortarex
 
 						if (download == true)
 						{
-							String tmpFilePath = Path.Combine(GlobalVar.documentsPath, "page" + mnuItem.menuNoCount + "bgtmp" + ".png");
 							WebClient client = new WebClient();
 							byte[] data = client.DownloadData(mnuItem.bgimage);
-							if (File.Exists(GlobalVar.bgImgFile))
-								File.Delete(GlobalVar.bgImgFile);
-							File.WriteAllBytes(tmpFilePath, data);
+							if (File.Exists(filePath))
+								File.Delete(filePath);
+							File.WriteAllBytes(filePath, data);
 							client.Dispose();
-							mnuItem.bgimage = tmpFilePath;
+							mnuItem.bgimage = filePath;
 						}
 					}
 					catch (Exception ex)

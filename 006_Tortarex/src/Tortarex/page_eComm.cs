@@ -160,6 +160,7 @@ namespace Tortarex
                     trvStr = myEncryption.StringCipher.Decrypt(trvStr, "");
 
                     mainPage = JsonConvert.DeserializeObject<eCommMainPage>(trvStr);
+                    InsertToolBarItem();
                 }
                 catch (Exception exp)
                 {

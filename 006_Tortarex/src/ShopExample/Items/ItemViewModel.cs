@@ -16,7 +16,7 @@ namespace ShopExample.Items
 {
 	public class ItemViewModel
 	{
-		public decimal Price;
+		public decimal Price { get; set; }
 		public string Guid { get; private set; }
 		public Color ttTextColor { get; set; }
 		public Color descTextColor { get; set; }
@@ -113,6 +113,7 @@ namespace ShopExample.Items
 			Cart = _orderService.Cart;
 
 			Guid = item.Guid;
+			Price = item.Price;
 			desc = item.desc;
 			desccolor = item.desccolor;
 			descfont = item.descfont;
