@@ -2,7 +2,7 @@
  * Renders one button of the group as a framed cell. Its label text and outline switch colour with
  * the bound ItemViewModel's IsSelected, and a corner marker shows when selected unless the item
  * has its own colour. When measured, the row width is split among as many equally wide buttons as
- * fit, and each result is cached per width constraint.
+ * fit, and each result is cached per width constraint, minimum width, spacing and item count.
  */
 using Xamarin.Forms;
 
@@ -90,7 +90,8 @@ namespace ButtonGroup
 
         protected override SizeRequest OnSizeRequest(double widthConstraint, double heightConstraint)
         {
-            if (!dict.TryGetValue(widthConstraint, out int newWidthConstraint))
+            var key = (widthConstraint, MinimumWidthRequest, Spacing, ((WrapLayout)Parent.Parent).Children.Count);
+            if (!dict.TryGetValue(key, out int newWidthConstraint))
             {
                 // Number of items based on the requested size.
                 var itemsCount = (int)(widthConstraint / (MinimumWidthRequest + Spacing));
@@ -108,17 +109,17 @@ namespace ButtonGroup
                 // per row. With 5 children that stays 3, so each button gets 360 / 3 - 12 = 108.
                 newWidthConstraint = (int)widthConstraint / itemsCount - Spacing;
 
-                dict[widthConstraint] = newWidthConstraint;
+                dict[key] = newWidthConstraint;
             }
 
             return base.OnSizeRequest(newWidthConstraint, heightConstraint);
         }
 
         /// <summary>
-        /// Static, so one cached width per constraint value is reused by every ItemView, whatever
-        /// its own Spacing or minimum width.
+        /// Static, so one cached width is reused by every ItemView measured with the same
+        /// constraint, minimum width, spacing and item count.
         /// </summary>
-        static System.Collections.Generic.Dictionary<double, int> dict = new System.Collections.Generic.Dictionary<double, int>();
+        static System.Collections.Generic.Dictionary<(double, double, int, int), int> dict = new System.Collections.Generic.Dictionary<(double, double, int, int), int>();
 
         public int Spacing
         {

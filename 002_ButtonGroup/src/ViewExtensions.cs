@@ -31,14 +31,14 @@ namespace ButtonGroup
         {
             var recognizer = view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
 
-            // A view that already has a tap recognizer keeps it unchanged, so the action is
-            // attached at most once per view.
+            // A view that already has a tap recognizer gets the action on that recognizer, so
+            // one recognizer runs every action attached to the view.
             if (recognizer == null)
             {
                 recognizer = new TapGestureRecognizer();
-                recognizer.Tapped += action.Invoke;
                 view.GestureRecognizers.Add(recognizer);
             }
+            recognizer.Tapped += action.Invoke;
         }
     }
 }
