@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using Xamarin.Forms;
@@ -40,7 +41,7 @@ namespace AlipayLib
             if (!string.IsNullOrWhiteSpace(Body))
                 context["body"] = Body;
             if (TotalFee != null)
-                context["total_fee"] = TotalFee.ToString();
+                context["total_fee"] = TotalFee.Value.ToString(CultureInfo.InvariantCulture);
             if (!string.IsNullOrWhiteSpace(NotifyURL))
                 context["notify_url"] = NotifyURL;
             if (!string.IsNullOrWhiteSpace(Service))
@@ -55,6 +56,12 @@ namespace AlipayLib
                 context["show_url"] = ShowURL;
             if (!string.IsNullOrWhiteSpace(AppID))
                 context["app_id"] = AppID;
+            if (!string.IsNullOrWhiteSpace(AppEnv))
+                context["appenv"] = AppEnv;
+            if (GoodsType != null)
+                context["goods_type"] = GoodsType.ToString();
+            if (RnCheck != null)
+                context["rn_check"] = RnCheck.Value ? "T" : "F";
 
             foreach (var kvp in OutContext)
                 context[kvp.Key] = kvp.Value;
