@@ -25,8 +25,9 @@ namespace Stubs
 		/// STUBS_FILES names a folder to keep them across runs of the device.</summary>
 		public string FilesDir = System.Environment.GetEnvironmentVariable("STUBS_FILES")
 			?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stand-in-phone", System.Guid.NewGuid().ToString("N"), "files");
-		/// <summary>The phone's language and region: the app's culture on every thread.</summary>
-		public string Locale = "en-US";
+		/// <summary>The phone's language and region: the app's culture on every thread. STUBS_LOCALE
+		/// names another (de-DE writes decimal commas).</summary>
+		public string Locale = System.Environment.GetEnvironmentVariable("STUBS_LOCALE") ?? "en-US";
 		public string Imei = "358240051111110";
 		public string PhoneNumber = "+8613800000000";
 		public string Operator = "46000";

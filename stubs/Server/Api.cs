@@ -1,7 +1,8 @@
 // Stand-in for the app's API, `GET /api/GetData/Get?type=&content=` on the API hosts. Type and
 // content come encrypted with one of the app's keys (myEncryption.StringCipher); the reply is the
-// JSON answer encrypted with the same key, sent as a bare JSON string literal. Each message type
-// works on the server's state (Data); wrong input gets the app's error reply.
+// JSON answer encrypted with the same key, sent as a bare JSON string literal ending in a line
+// break. Each message type works on the server's state (Data); wrong input gets the app's error
+// reply.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -49,7 +50,7 @@ namespace Server
 			{
 				reply = Error("Bad request: " + ex.Message);
 			}
-			return Results.Text("\"" + StringCipher.Encrypt(reply.ToJsonString(Content.JsonOptions), key) + "\"", "application/json");
+			return Results.Text("\"" + StringCipher.Encrypt(reply.ToJsonString(Content.JsonOptions), key) + "\"\n", "application/json");
 		}
 
 		JsonObject Handle(string type, JsonObject req)
