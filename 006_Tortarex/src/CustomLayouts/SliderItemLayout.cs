@@ -62,7 +62,7 @@ namespace CustomLayouts
 			tapGestureRecognizer.Tapped += async (s, e) =>
 			{
 				string cmd = OnUrlComm;
-				if (cmd.StartsWith("mbzmod:"))
+				if (cmd != null && cmd.StartsWith("mbzmod:"))
 				{
 					// Removes the seven characters of the mbzmod: prefix. For example,
 					// "mbzmod:cpp?url=x&modid=5" becomes "cpp?url=x&modid=5"; removing "cpp?" then

@@ -11,7 +11,7 @@ namespace LoginModule
     {
         public static IEnumerable<Element> AllParents(this Element element)
         {
-            var parent = element.Parent;
+            var parent = element;
             while (true) {
                 parent = parent.Parent;
                 if (parent == null) {

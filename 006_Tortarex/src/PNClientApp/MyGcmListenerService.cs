@@ -27,9 +27,8 @@ namespace PNClientApp
 
     			SendNotification(title, message);
 
-				// Parsed after the notification is shown, so a missing or non-numeric badge still
-				// leaves the notification in place but skips the count update.
-				int badgeNumber = int.Parse(data.GetString("badge"));
+				// A missing or non-numeric badge counts as 0.
+				int.TryParse(data.GetString("badge"), out int badgeNumber);
 
 				if (!GlobalVar.IsAppActive)
 				{

@@ -126,7 +126,7 @@ namespace SydeVia
                     var wrappedIcon = DrawableCompat.Wrap(icon);
                     icon.Mutate();
                     DrawableCompat.SetTint(wrappedIcon, Color.White.ToAndroid());
-                    item.SetIcon(icon);
+                    item.SetIcon(wrappedIcon);
                 }
             }
         }
@@ -194,8 +194,8 @@ namespace SydeVia
                         string[] zz = strData.Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
                         foreach (var ww in zz)
                         {
-                            char[] kvSplitter = new char[] { '"', '=', '"' };
-                            var xx = ww.Split(kvSplitter, StringSplitOptions.RemoveEmptyEntries);
+                            string[] kvSplitter = new string[] { "\"=\"" };
+                            var xx = ww.Split(kvSplitter, StringSplitOptions.None);
                             if (xx.Length == 2)
                                 GlobalVar.language.Add(xx[0].ToLower().TrimStart(new Char[] { '"' }), xx[1].TrimEnd(new Char[] { '"' }));
                         }
@@ -246,7 +246,7 @@ namespace SydeVia
                     GlobalVar.DeviceUserInterface = MyDevice;
                     GlobalVar.AppVersion = appContext.PackageManager.GetPackageInfo(appContext.PackageName, 0).VersionName;
                     s = appContext.PackageManager.GetPackageInfo(appContext.PackageName, 0).VersionCode;
-                    GlobalVar.OSVersion = s.ToString();
+                    GlobalVar.OSVersion = Build.VERSION.Release;
 
                     var metrics = Resources.DisplayMetrics;
                     GlobalVar.screenWidth = ConvertPixelsToDp(metrics.WidthPixels);

@@ -15,7 +15,7 @@ namespace Tortarex
         {
             try
             {
-                WebClient client = new WebClient();
+                using WebClient client = new WebClient();
                 string strData = Encoding.UTF8.GetString(client.DownloadData(url));
                 client.Dispose();
                 strData = myEncryption.StringCipher.Decrypt(strData, "");

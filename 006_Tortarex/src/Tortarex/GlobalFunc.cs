@@ -194,7 +194,7 @@ namespace Tortarex
                                     {
                                         using (var stream = await client.GetStreamAsync(GlobalVar.FlashImgURL))
                                         {
-                                            using (var fileStream = new FileStream(GlobalVar.FlashImgPath, FileMode.OpenOrCreate))
+                                            using (var fileStream = new FileStream(GlobalVar.FlashImgPath, FileMode.Create))
                                             {
                                                 await stream.CopyToAsync(fileStream);
                                             }
@@ -219,7 +219,7 @@ namespace Tortarex
                                         {
                                             using (var stream = await client.GetStreamAsync(GlobalVar.FlashImgURL))
                                             {
-                                                using (var fileStream = new FileStream(GlobalVar.FlashImgPath, FileMode.OpenOrCreate))
+                                                using (var fileStream = new FileStream(GlobalVar.FlashImgPath, FileMode.Create))
                                                 {
                                                     await stream.CopyToAsync(fileStream);
                                                 }
@@ -377,7 +377,7 @@ namespace Tortarex
                     if ((!string.IsNullOrEmpty(GlobalVar.StartUp.bgImgUrl)) & isNewFileDl)
                     {
                         GlobalVar.bgImgFile = localFilePath;
-                        WebClient prvWc = new WebClient();
+                        using WebClient prvWc = new WebClient();
                         byte[] binData = prvWc.DownloadData(GlobalVar.StartUp.bgImgUrl);
                         if (File.Exists(GlobalVar.bgImgFile))
                         {
@@ -412,7 +412,7 @@ namespace Tortarex
                     }
                     if (need2renewMenuData)
                     {
-                        WebClient prvWc = new WebClient();
+                        using WebClient prvWc = new WebClient();
                         byte[] binData = prvWc.DownloadData(xmlPath);
                         File.WriteAllBytes(GlobalVar.menuItemPath, binData);
                         prvWc.Dispose();
@@ -460,7 +460,7 @@ namespace Tortarex
                                     strLocalIconPath = Path.Combine(GlobalVar.documentsPath, "tablogo" + itm.menuNoCount + ".png");
                                     if ((!File.Exists(strLocalIconPath)) | GlobalVar.StartUp.renewApp)
                                     {
-                                        WebClient prvWc = new WebClient();
+                                        using WebClient prvWc = new WebClient();
                                         byte[] binData = prvWc.DownloadData(itm.logo);
                                         if (File.Exists(strLocalIconPath))
                                         {
@@ -487,7 +487,7 @@ namespace Tortarex
                                     strLocalx2IconPath = Path.Combine(GlobalVar.documentsPath, "tablogo" + itm.menuNoCount + "@x2.png");
                                     if ((!File.Exists(strLocalx2IconPath)) | GlobalVar.StartUp.renewApp)
                                     {
-                                        WebClient prvWc = new WebClient();
+                                        using WebClient prvWc = new WebClient();
                                         byte[] binData = prvWc.DownloadData(itm.logox2);
                                         if (File.Exists(strLocalx2IconPath))
                                         {
@@ -514,7 +514,7 @@ namespace Tortarex
                                     strLocalRightIconPath = Path.Combine(GlobalVar.documentsPath, "tabRightIcon" + itm.menuNoCount + ".png");
                                     if ((!File.Exists(strLocalRightIconPath)) | GlobalVar.StartUp.renewApp)
                                     {
-                                        WebClient prvWc = new WebClient();
+                                        using WebClient prvWc = new WebClient();
                                         byte[] binData = prvWc.DownloadData(itm.righticon);
                                         if (File.Exists(strLocalRightIconPath))
                                         {
@@ -664,8 +664,8 @@ namespace Tortarex
 
         public static string getHttpData(string strUrl)
         {
-            WebResponse webResponse = System.Net.WebRequest.Create(strUrl).GetResponse();
-            var appServerRespDataStream = new StreamReader(webResponse.GetResponseStream());
+            using WebResponse webResponse = System.Net.WebRequest.Create(strUrl).GetResponse();
+            using var appServerRespDataStream = new StreamReader(webResponse.GetResponseStream());
             string strResult = appServerRespDataStream.ReadToEnd();
             appServerRespDataStream.Close();
             appServerRespDataStream.Dispose();
@@ -748,6 +748,11 @@ namespace Tortarex
                 if (loginResp != null)
                 {
                     GlobalVar.GUIDMMSS = loginResp.GUIDMMSS;
+                }
+                else
+                {
+                    strErrMessage = "Please try again later.";
+                    isError = true;
                 }
             }
             catch (WebException ex)

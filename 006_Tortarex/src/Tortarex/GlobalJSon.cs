@@ -101,7 +101,7 @@ namespace Tortarex
             try
             {
                 var restApi = new RestClient(string.Format("{0}/GetData/Get?type={1}&content={2}", "http://api.service.example/api", WebUtility.UrlEncode(myEncryption.StringCipher.Encrypt(servType.ToString(), "YOUR_PASSPHRASE")), WebUtility.UrlEncode(myEncryption.StringCipher.Encrypt(req, "YOUR_PASSPHRASE"))));
-                string res = restApi.MakeRequest().Replace("\\", string.Empty);
+                string res = restApi.MakeRequest().Replace("\\", string.Empty).Trim();
                 return myEncryption.StringCipher.Decrypt(res.Trim().Substring(1, res.Length - 2), "YOUR_PASSPHRASE");
             }
             catch (Exception ex)
@@ -129,6 +129,7 @@ namespace Tortarex
             string res = "{";
             foreach (System.Reflection.PropertyInfo pro in req.GetType().GetProperties())
             {
+                if (pro.GetIndexParameters().Length > 0) continue;
                 var val = pro.GetValue(req, null);
                 if (pro.PropertyType.ToString() == "System.String")
                 {
@@ -136,30 +137,31 @@ namespace Tortarex
                     if (ctrl)
                     {
                         ctrl = false;
-                        res += pro.Name + ":\"" + val + "\"";
+                        res += "\"" + pro.Name + "\":\"" + val + "\"";
                     }
                     else
-                        res += ("," + pro.Name + ":\"" + val + "\"");
+                        res += (",\"" + pro.Name + "\":\"" + val + "\"");
                 }
                 else if (pro.PropertyType.ToString() == "System.Single")
                 {
+                    val = Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture);
                     if (ctrl)
                     {
                         ctrl = false;
-                        res += pro.Name + ":" + val;
+                        res += "\"" + pro.Name + "\":" + val;
                     }
                     else
-                        res += ("," + pro.Name + ":" + val);
+                        res += (",\"" + pro.Name + "\":" + val);
                 }
                 else if (pro.PropertyType.ToString() == "System.Int64")
                 {
                     if (ctrl)
                     {
                         ctrl = false;
-                        res += pro.Name + ":" + val;
+                        res += "\"" + pro.Name + "\":" + val;
                     }
                     else
-                        res += ("," + pro.Name + ":" + val);
+                        res += (",\"" + pro.Name + "\":" + val);
                 }
                 else if (pro.PropertyType.ToString() == "System.DateTime")
                 {
@@ -167,62 +169,64 @@ namespace Tortarex
                     if (ctrl)
                     {
                         ctrl = false;
-                        res += pro.Name + ":\"" + val + "\"";
+                        res += "\"" + pro.Name + "\":\"" + val + "\"";
                     }
                     else
-                        res += ("," + pro.Name + ":\"" + val + "\"");
+                        res += (",\"" + pro.Name + "\":\"" + val + "\"");
                 }
                 else if (pro.PropertyType.ToString() == "System.Double")
                 {
+                    val = Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture);
                     if (ctrl)
                     {
                         ctrl = false;
-                        res += pro.Name + ":" + val;
+                        res += "\"" + pro.Name + "\":" + val;
                     }
                     else
-                        res += ("," + pro.Name + ":" + val);
+                        res += (",\"" + pro.Name + "\":" + val);
                 }
                 else if (pro.PropertyType.ToString() == "System.Int32")
                 {
                     if (ctrl)
                     {
                         ctrl = false;
-                        res += pro.Name + ":" + val;
+                        res += "\"" + pro.Name + "\":" + val;
                     }
                     else
-                        res += ("," + pro.Name + ":" + val);
+                        res += (",\"" + pro.Name + "\":" + val);
                 }
                 else if (pro.PropertyType.ToString() == "System.Boolean")
                 {
+                    val = val.ToString().ToLowerInvariant();
                     if (ctrl)
                     {
                         ctrl = false;
-                        res += pro.Name + ":" + val;
+                        res += "\"" + pro.Name + "\":" + val;
                     }
                     else
-                        res += ("," + pro.Name + ":" + val);
+                        res += (",\"" + pro.Name + "\":" + val);
                 }
                 else
                 {
-                    if (val.GetType().GetProperties().Length == 0)
+                    if (val == null || val.GetType().GetProperties().Length == 0)
                     {
                         if (ctrl)
                         {
                             ctrl = false;
-                            res += (pro.Name + ":" + val);
+                            res += ("\"" + pro.Name + "\":" + (val ?? "null"));
                         }
                         else
-                            res += ("," + pro.Name + ":" + val);
+                            res += (",\"" + pro.Name + "\":" + (val ?? "null"));
                     }
                     else                        
                     {
                         if (ctrl)
                         {
                             ctrl = false;
-                            res += (pro.Name + ":" + class2JSon(val, iLevelControl + 1));
+                            res += ("\"" + pro.Name + "\":" + class2JSon(val, iLevelControl + 1));
                         }
                         else
-                            res += ("," + pro.Name + ":" + class2JSon(val, iLevelControl + 1));
+                            res += (",\"" + pro.Name + "\":" + class2JSon(val, iLevelControl + 1));
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Xamarin.Forms;
 using System.Collections.Generic;
 using ZXing.Mobile;
@@ -78,6 +79,11 @@ namespace Tortarex
 				case "0":                    
 					page_WebView normalWeb_page = new page_WebView (item.mItem, renewApp);					
 					await this.Navigation.PushAsync(normalWeb_page);
+					break;
+				// maps
+				case "1":
+					page_maps maps_page = new page_maps (item.mItem, renewApp);
+					await this.Navigation.PushAsync (maps_page);
 					break;
 				// extended web access
 				case "801":
@@ -249,7 +255,7 @@ namespace Tortarex
 		{
 			string strUrl = e.Url;
 			try{				
-				string strBuffer=strUrl.ToLower();
+				string strBuffer=strUrl;
 				if (strBuffer.StartsWith ("mbzmod:") == true) {
 					e.Cancel = true;
 					strBuffer=strBuffer.Substring (7);
@@ -277,7 +283,7 @@ namespace Tortarex
 						string stTitle = (HT["title"] == null)?"":WebUtility.UrlDecode (HT ["title"].ToString ());
 						string stDetail = (HT["detail"] == null)?"":WebUtility.UrlDecode (HT ["detail"].ToString ());
 
-						page_mapsEx newPage = new page_mapsEx (double.Parse(stLat), double.Parse(stLon), stTitle, stDetail);
+						page_mapsEx newPage = new page_mapsEx (double.Parse(stLat, CultureInfo.InvariantCulture), double.Parse(stLon, CultureInfo.InvariantCulture), stTitle, stDetail);
 						await this.Navigation.PushAsync (newPage);
 						return;
 					}
@@ -304,7 +310,9 @@ namespace Tortarex
 						return;
 					}
 				}
-			} catch {
+			} catch (Exception ex) {
+				GlobalFunc.DisplayMessage ("Sorry!!!", ex.Message);
+				return;
 			}		
 
 			string[] sToken=strUrl.Split(':');
@@ -508,11 +516,11 @@ namespace Tortarex
                     ImageSource = new FileImageSource { File = item.logo },
                     name = item.name,
                     namefont = item.namefont,
-                    namefontsize = double.Parse(item.namefontsize),
+                    namefontsize = double.Parse(item.namefontsize, CultureInfo.InvariantCulture),
 					namefontcolor = GlobalFunc.HexColorCode2Color(item.namefontcolor),
                     desc = item.desc,
 					descfont = item.descfont,
-					descfontsize = double.Parse(item.descfontsize),
+					descfontsize = double.Parse(item.descfontsize, CultureInfo.InvariantCulture),
 					descfontcolor = GlobalFunc.HexColorCode2Color(item.descfontcolor),
                     descVisible = true
                 };

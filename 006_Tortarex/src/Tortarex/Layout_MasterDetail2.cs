@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
@@ -820,7 +821,7 @@ namespace Tortarex
 						{
 							detail = "";
 						}
-						page_mapsEx pgMapEx = new page_mapsEx(double.Parse(lat), double.Parse(lon), title, detail);
+						page_mapsEx pgMapEx = new page_mapsEx(double.Parse(lat, CultureInfo.InvariantCulture), double.Parse(lon, CultureInfo.InvariantCulture), title, detail);
 
 						await this.Navigation.PushAsync(pgMapEx);
 
@@ -1286,7 +1287,7 @@ namespace Tortarex
 				}
 				else
 				{
-					var client = new WebClient();
+					using var client = new WebClient();
 					string data;
 					try
 					{
@@ -1340,7 +1341,7 @@ namespace Tortarex
 				}
 				else
 				{
-					var client = new WebClient();
+					using var client = new WebClient();
 					string data;
 					try
 					{

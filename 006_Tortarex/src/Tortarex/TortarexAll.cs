@@ -103,7 +103,7 @@ namespace Tortarex
 
         }
 
-        protected override void OnAppearing()
+        protected override async void OnAppearing()
         {
             base.OnAppearing();
             Forms.SetTitleBarVisibility(AndroidTitleBarVisibility.Default);
@@ -121,14 +121,14 @@ namespace Tortarex
                 {
                     url = url + "?guidmmss=" + GlobalVar.GUIDMMSS;
                 }
-                url = url + "&did=" + Uri.EscapeUriString(GlobalVar.deviceId) +
+                url = url + "&did=" + Uri.EscapeDataString(GlobalVar.deviceId) +
                     "&sw=" + GlobalVar.screenWidth + "&sh=" + GlobalVar.screenHeight +
-                    "&di=" + Uri.EscapeUriString(GlobalVar.DeviceUserInterface) +
-                    "&ost=" + Uri.EscapeUriString(GlobalVar.OSType) +
-                    "&osv=" + Uri.EscapeUriString(GlobalVar.OSVersion) +
-                    "&mn=" + Uri.EscapeUriString(GlobalVar.strMobileNo) +
-                    "&em=" + Uri.EscapeUriString(GlobalVar.strEmail) +
-                    "&cn=" + Uri.EscapeUriString(GlobalVar.strCustName) +
+                    "&di=" + Uri.EscapeDataString(GlobalVar.DeviceUserInterface) +
+                    "&ost=" + Uri.EscapeDataString(GlobalVar.OSType) +
+                    "&osv=" + Uri.EscapeDataString(GlobalVar.OSVersion) +
+                    "&mn=" + Uri.EscapeDataString(GlobalVar.strMobileNo) +
+                    "&em=" + Uri.EscapeDataString(GlobalVar.strEmail) +
+                    "&cn=" + Uri.EscapeDataString(GlobalVar.strCustName) +
                     "&bw=" + base.Bounds.Width + "&bh=" + base.Bounds.Height;
                 try
                 {
@@ -139,7 +139,7 @@ namespace Tortarex
                             client.Headers.Add(m_postkey, m_postdata);
                         }
 
-                        var buffer = client.DownloadData(url);
+                        var buffer = await client.DownloadDataTaskAsync(url);
                         client.Dispose();
                         string str = UTF8Encoding.UTF8.GetString(buffer);
                         str = myEncryption.StringCipher.Decrypt(str, "");
@@ -245,7 +245,7 @@ namespace Tortarex
             this.BeginRefresh();
             try
             {
-                filter = filter.ToLower();
+                filter = (filter ?? "").ToLower();
                 if (string.IsNullOrWhiteSpace(filter))
                 {
                     if (this.IsGroupingEnabled)
@@ -261,11 +261,11 @@ namespace Tortarex
                 }
 
                 if (this.IsGroupingEnabled) {
-                    var sortedList = new ObservableCollection<Grouping<string, lstitm>>((m_itms.Where(x => (x.tt.ToLower().Contains(filter) || x.desc.ToLower().Contains(filter)))).OrderBy(monkey => monkey.tt.ToUpper()).GroupBy(monkey => monkey.NameSort).Select(monkeyGroup => new Grouping<string, lstitm>(monkeyGroup.Key, monkeyGroup)));
+                    var sortedList = new ObservableCollection<Grouping<string, lstitm>>((m_itms.Where(x => (x.tt.ToLower().Contains(filter) || (x.desc ?? "").ToLower().Contains(filter)))).OrderBy(monkey => monkey.tt.ToUpper()).GroupBy(monkey => monkey.NameSort).Select(monkeyGroup => new Grouping<string, lstitm>(monkeyGroup.Key, monkeyGroup)));
                     this.ItemsSource = sortedList;
                 } else
                 {
-                    this.ItemsSource = m_itms.Where(x => (x.tt.ToLower().Contains(filter) || x.desc.ToLower().Contains(filter)));
+                    this.ItemsSource = m_itms.Where(x => (x.tt.ToLower().Contains(filter) || (x.desc ?? "").ToLower().Contains(filter)));
                 }
             }
             catch

@@ -9,7 +9,7 @@ namespace Tortarex
 			
 		}
         public static readonly BindableProperty mItemProperty =
-          BindableProperty.Create<myImageCell, MenuDataItem>(p =>
+          BindableProperty.Create<myImage, MenuDataItem>(p =>
               p.mItem, default(MenuDataItem));
 
         public MenuDataItem mItem

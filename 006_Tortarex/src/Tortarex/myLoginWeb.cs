@@ -40,8 +40,9 @@ namespace Tortarex
 
 		public override bool ShouldOverrideUrlLoading (global::Android.Webkit.WebView view, string url)
 		{
-			if (url.StartsWith ("https://")) {
-				shouldOverride = true;
+			shouldOverride = url.StartsWith ("https://");
+			if (shouldOverride) {
+				view.LoadUrl (url);
 			}
 			return shouldOverride;
 		}
@@ -85,7 +86,7 @@ namespace Tortarex
 			Uri successUri;
 			if (Uri.TryCreate (successUrl, UriKind.Absolute, out successUri))
 				return url.StartsWith (successUrl, StringComparison.OrdinalIgnoreCase);
-			return url.ToLower ().IndexOf (successUrl.ToLower ()) >= 0;
+			return !string.IsNullOrEmpty (successUrl) && url.ToLower ().IndexOf (successUrl.ToLower ()) >= 0;
 		}
 	}
 
@@ -178,7 +179,7 @@ namespace Tortarex
 					else {
 						strURL += "?";
 					}
-					strURL += "did=" + Uri.EscapeUriString(GlobalVar.deviceId) + "&sw=" + GlobalVar.screenWidth + "&sh=" + GlobalVar.screenHeight + "&di=" + Uri.EscapeUriString(GlobalVar.DeviceUserInterface) + "&ost=" + Uri.EscapeUriString(GlobalVar.OSType) + "&osv=" + Uri.EscapeUriString(GlobalVar.OSVersion) + "&mn=" + Uri.EscapeUriString(GlobalVar.strMobileNo) + "&em=" + Uri.EscapeUriString(GlobalVar.strEmail) + "&cn=" + Uri.EscapeUriString(GlobalVar.strCustName) + "&aid=" + GlobalVar.APPID;
+					strURL += "did=" + Uri.EscapeDataString(GlobalVar.deviceId) + "&sw=" + GlobalVar.screenWidth + "&sh=" + GlobalVar.screenHeight + "&di=" + Uri.EscapeDataString(GlobalVar.DeviceUserInterface) + "&ost=" + Uri.EscapeDataString(GlobalVar.OSType) + "&osv=" + Uri.EscapeDataString(GlobalVar.OSVersion) + "&mn=" + Uri.EscapeDataString(GlobalVar.strMobileNo) + "&em=" + Uri.EscapeDataString(GlobalVar.strEmail) + "&cn=" + Uri.EscapeDataString(GlobalVar.strCustName) + "&aid=" + GlobalVar.APPID;
 					wv.Source = strURL;
 				}
 
@@ -207,7 +208,7 @@ namespace Tortarex
 			Uri successUri;
 			if (Uri.TryCreate (successUrl, UriKind.Absolute, out successUri))
 				return url.StartsWith (successUrl, StringComparison.OrdinalIgnoreCase);
-			return url.ToLower ().IndexOf (successUrl.ToLower ()) >= 0;
+			return !string.IsNullOrEmpty (successUrl) && url.ToLower ().IndexOf (successUrl.ToLower ()) >= 0;
 		}
 
 	}

@@ -40,7 +40,7 @@ namespace Tortarex
 					else {
 						url += "?";
 					}
-					url += "did=" + Uri.EscapeUriString(GlobalVar.deviceId) + "&sw=" + GlobalVar.screenWidth + "&sh=" + GlobalVar.screenHeight + "&di=" + Uri.EscapeUriString(GlobalVar.DeviceUserInterface) + "&ost=" + Uri.EscapeUriString(GlobalVar.OSType) + "&osv=" + Uri.EscapeUriString(GlobalVar.OSVersion) + "&mn=" + Uri.EscapeUriString(GlobalVar.strMobileNo) + "&em=" + Uri.EscapeUriString(GlobalVar.strEmail) + "&cn=" + Uri.EscapeUriString(GlobalVar.strCustName) + "&aid=" + GlobalVar.APPID;
+					url += "did=" + Uri.EscapeDataString(GlobalVar.deviceId) + "&sw=" + GlobalVar.screenWidth + "&sh=" + GlobalVar.screenHeight + "&di=" + Uri.EscapeDataString(GlobalVar.DeviceUserInterface) + "&ost=" + Uri.EscapeDataString(GlobalVar.OSType) + "&osv=" + Uri.EscapeDataString(GlobalVar.OSVersion) + "&mn=" + Uri.EscapeDataString(GlobalVar.strMobileNo) + "&em=" + Uri.EscapeDataString(GlobalVar.strEmail) + "&cn=" + Uri.EscapeDataString(GlobalVar.strCustName) + "&aid=" + GlobalVar.APPID;
 					webView.LoadUrl(url);
 				}
 

@@ -48,7 +48,7 @@ namespace Tortarex
                     {
                         hash["txtDomain"] = txtDomain.Text;
                         hash["txtLogin"] = txtLogin.Text;
-                        hash["txtPassword"] = txtPassword.Text;
+                        hash.Remove("txtPassword");   // the password is not kept on the device
                         iniFile.SaveData(hash);
 
                         DataStruc_AgentSettingsReq req = new DataStruc_AgentSettingsReq() {domain= txtDomain.Text ,username=txtLogin.Text,password=txtPassword.Text};
@@ -59,7 +59,7 @@ namespace Tortarex
                             if (!System.IO.File.Exists(logoFile))
                             {
                                 try { 
-                                    WebClient wClient = new WebClient();
+                                    using WebClient wClient = new WebClient();
                                     byte[] dataLogo = (wClient.DownloadData(GlobalVar.agentSettings.logoUrl));
                                     System.IO.File.WriteAllBytes(logoFile, dataLogo);
                                     wClient.Dispose();
@@ -81,7 +81,10 @@ namespace Tortarex
                         }
                     }
                 }
-                catch{}
+                catch (Exception ex)
+                {
+                    GlobalFunc.DisplayMessage("Login", ex.Message);
+                }
             };
 
             Image logo = new Image();
@@ -156,7 +159,7 @@ namespace Tortarex
                         string[] lines = m_FileContent.Split('\n');
                         foreach (string line in lines)
                         {
-                            string[] items = line.Split('=');
+                            string[] items = line.Split('=', 2);
                             if (items.Length == 2)
                             {
                                 m_hash.Add(items[0], items[1]);

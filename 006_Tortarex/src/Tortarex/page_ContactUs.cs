@@ -203,8 +203,9 @@ namespace Tortarex
 
                     Xamarin.Forms.Forms.Context.StartActivity(Android.Content.Intent.CreateChooser(email, "Send email"));
                 }
-                catch
+                catch (Exception ex)
                 {
+                    GlobalFunc.DisplayMessage("Sorry!!!", ex.Message);
                 }
             };
 

@@ -106,7 +106,7 @@ namespace Tortarex
 				btnClose.IsVisible = false;
 				try
 				{
-					WebClient client = new WebClient();
+					using WebClient client = new WebClient();
 					String downloadString = client.DownloadString(m_strUrl);
 					client.Dispose();
 
@@ -144,6 +144,7 @@ namespace Tortarex
 				{
 					lbl.IsVisible = false;
 					activitySpinner.IsVisible = false;
+					wv.IsVisible = false;
 					btnReload.IsVisible = true;
 					btnClose.IsVisible = true;
 

@@ -20,8 +20,7 @@ namespace Tortarex
         public static Image bytesToImage(byte[] imageBytes)
         {
            Image image = new Image();
-            Stream stream = new MemoryStream(imageBytes);
-             image.Source = ImageSource.FromStream(() => stream);
+             image.Source = ImageSource.FromStream(() => new MemoryStream(imageBytes));
             return image;
         }
         public page_ImageZoomViewer(byte[] bbImageData)

@@ -161,6 +161,7 @@ namespace Tortarex
             m_stkButton.Children.Add(btnIcon);
             m_stkButton.Children.Add(btnList);
             m_stkButton.Children.Add(btnMasterDetail);
+            m_stkButton.Children.Add(btnCarousel);
             m_stkButton.Children.Add(btnBoxIcon);
             m_stkButton.Children.Add(btnBoxList);
             m_stkButton.Children.Add(btnTabTop);

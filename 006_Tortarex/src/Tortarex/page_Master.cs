@@ -66,7 +66,7 @@ namespace Tortarex
 
 						if (download == true)
 						{
-							WebClient client = new WebClient();
+							using WebClient client = new WebClient();
 							byte[] data = client.DownloadData(mnuItem.bgimage);
 							if (File.Exists(filePath))
 								File.Delete(filePath);

@@ -26,7 +26,7 @@ namespace Tortarex
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
             try
             {
-                WebClient client = new WebClient();
+                using WebClient client = new WebClient();
                 string strData = Encoding.UTF8.GetString(client.DownloadData(mnuItem.url));
                 client.Dispose();
                 lstm photos = JsonConvert.DeserializeObject<lstm>(myEncryption.StringCipher.Decrypt(strData, ""));

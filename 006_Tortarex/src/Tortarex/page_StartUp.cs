@@ -34,7 +34,7 @@ namespace Tortarex
 		{
 			int receivedBytes = 0;
 			int totalBytes = -1;
-			WebClient client = new WebClient();
+			using WebClient client = new WebClient();
 			string strDataReceived = "";
 			try {
 				using (var stream = await client.OpenReadTaskAsync(url))
@@ -112,7 +112,11 @@ namespace Tortarex
 								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile1), "YOUR_ENCRYPTION_KEY").Split ('|') [0];
 								GlobalFunc.refreshLayout ();
 							}
-							catch { }
+							catch {
+								// a token that can't be read is dropped: the start goes on as without one
+								File.Delete (strGUIDFile1);
+								trdMain ();
+							}
 						}
 						else {
 							page_Login page = new page_Login();
@@ -136,7 +140,11 @@ namespace Tortarex
 								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile2), "YOUR_ENCRYPTION_KEY").Split ('|') [0];
 								GlobalFunc.refreshLayout ();
 							}
-							catch { }
+							catch {
+								// a token that can't be read is dropped: the start goes on as without one
+								File.Delete (strGUIDFile2);
+								trdMain ();
+							}
 						} else {
 							var loginPageVM = LoginModule.ViewModelLocator.Instance.GetLoginPageViewModel ();
 							loginPageVM.UserLoggedIn += (object obj, ButtonGroup.EventArgs<string> e) => {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -40,7 +41,7 @@ namespace Tortarex
 		public async Task<string> GetBytesPOST(string url, string postkey, string postdata, CancellationToken cancelToken, IProgress<DownloadBytesProgress> progressIndicator) {
 			int receivedBytes = 0;
 			int totalBytes = -1;
-			var client = new WebClient();
+			using var client = new WebClient();
 			client.Headers.Add (postkey, postdata);
 			String strDataReceived = "";
 			try {
@@ -68,13 +69,13 @@ namespace Tortarex
 
 				return strDataReceived;
 			} catch {
-				return "";
+				throw;	// the command's handler shows what went wrong
 			}
 		}
 		public async Task<string> GetBytes(string url, CancellationToken cancelToken, IProgress<DownloadBytesProgress> progressIndicator) {
 			int receivedBytes = 0;
 			int totalBytes = -1;
-			var client = new WebClient();
+			using var client = new WebClient();
 			String strDataReceived = "";
 			try {
 				using (Stream stream = await client.OpenReadTaskAsync (url)) {
@@ -101,13 +102,13 @@ namespace Tortarex
 
 				return strDataReceived;
 			} catch {
-				return "";
+				throw;	// the command's handler shows what went wrong
 			}
 		}
 		public async Task<byte[]> downloadImage2Bytes(string url, CancellationToken cancelToken, IProgress<DownloadBytesProgress> progressIndicator) {
 			int receivedBytes = 0;
 			int totalBytes = -1;
-			var client = new WebClient();
+			using var client = new WebClient();
 			MemoryStream ms = new MemoryStream();
 			try {
 				using (Stream stream = await client.OpenReadTaskAsync (url)) {
@@ -138,6 +139,10 @@ namespace Tortarex
 		}
 		AlipayResp interpretAlipayResponseCode(string inputString) {
 			var tmpAlipayResp = new AlipayResp ();
+			// only the resultStatus={...} part of the SDK's reply holds the code
+			var iStatus = inputString.IndexOf ("resultStatus={");
+			if (iStatus >= 0)
+				inputString = inputString.Substring (iStatus + 14, inputString.IndexOf ("}", iStatus) - iStatus - 14);
 
 			if (inputString.IndexOf ("9000") >= 0)
 				tmpAlipayResp.resultStatus = 9000;
@@ -615,7 +620,7 @@ namespace Tortarex
 							if (dic ["detail"] != null) {
 								strDetail = WebUtility.UrlDecode(dic ["detail"].ToString());
 							}
-							var m = new page_mapsEx(double.Parse(strLat),double.Parse(strLon),strTitle,strDetail);
+							var m = new page_mapsEx(double.Parse(strLat, CultureInfo.InvariantCulture),double.Parse(strLon, CultureInfo.InvariantCulture),strTitle,strDetail);
 							await Navigation.PushAsync(m);
 							continue;
 						} else if (strBuffer.StartsWith ("prompt?")) {
@@ -858,7 +863,7 @@ namespace Tortarex
 							}
 
 							if (!missingOp) {
-								GlobalVar.clsCartManager.addItem (cartId, prodId, options, long.Parse (qty), double.Parse (price));
+								GlobalVar.clsCartManager.addItem (cartId, prodId, options, long.Parse (qty), double.Parse (price, CultureInfo.InvariantCulture));
 								DependencyService.Get<IPlatformRelated> ().AnimateScreenshot (null);
 								var iQty = GlobalVar.clsCartManager.getQtyInCart (cartId);
 								if (tbCart != null)
@@ -941,7 +946,7 @@ namespace Tortarex
 								SellerID = aliPartner,
 								Service = aliService,
 								OutTradeNo = strDocNo,
-								TotalFee = float.Parse(aliTotalFee),
+								TotalFee = float.Parse(aliTotalFee, CultureInfo.InvariantCulture),
 								NotifyURL = notifyUrl,
 								ItBPay = "1m",
 								Subject = aliSubject,
@@ -1039,15 +1044,15 @@ namespace Tortarex
 								} else {
 									url2load += "?guidmmss=" + GlobalVar.GUIDMMSS;
 								}
-								url2load += "&did=" + Uri.EscapeUriString(GlobalVar.deviceId) +
+								url2load += "&did=" + Uri.EscapeDataString(GlobalVar.deviceId) +
 									"&sw=" + GlobalVar.screenWidth +
 									"&sh=" + GlobalVar.screenHeight +
-									"&di=" + Uri.EscapeUriString(GlobalVar.DeviceUserInterface) +
-									"&ost=" + Uri.EscapeUriString(GlobalVar.OSType) +
-									"&osv=" + Uri.EscapeUriString(GlobalVar.OSVersion) +
-									"&mn=" + Uri.EscapeUriString(GlobalVar.strMobileNo) +
-									"&em=" + Uri.EscapeUriString(GlobalVar.strEmail) +
-									"&cn=" + Uri.EscapeUriString(GlobalVar.strCustName) +
+									"&di=" + Uri.EscapeDataString(GlobalVar.DeviceUserInterface) +
+									"&ost=" + Uri.EscapeDataString(GlobalVar.OSType) +
+									"&osv=" + Uri.EscapeDataString(GlobalVar.OSVersion) +
+									"&mn=" + Uri.EscapeDataString(GlobalVar.strMobileNo) +
+									"&em=" + Uri.EscapeDataString(GlobalVar.strEmail) +
+									"&cn=" + Uri.EscapeDataString(GlobalVar.strCustName) +
 									"&bw=" + this.Bounds.Width +
 									"&bh=" + this.Bounds.Height;
 							}
@@ -1098,6 +1103,7 @@ namespace Tortarex
 					}
 				} catch (System.Exception ex) {
 					GlobalIsError = true;
+					progressStack.IsVisible = false;
 					GlobalFunc.DisplayMessage ("Sorry!!!", ex.Message);
 				}
 				if (!GlobalIsError) {
@@ -1122,7 +1128,7 @@ namespace Tortarex
 								await Navigation.PopAsync ();
 							} else if (sToken [1].ToLower () == "backauto") {
                                 try  {
-                                    if (Navigation.ModalStack.Count > 1) {
+                                    if (Navigation.ModalStack.Count >= 1) {
                                         await Navigation.PopModalAsync();
                                    } else if (Navigation.NavigationStack.Count <= 1) {
                                         GlobalVar.masterPage.IsPresented = !GlobalVar.masterPage.IsPresented;
@@ -1210,7 +1216,7 @@ namespace Tortarex
 											var status = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera);
 											if (status != PermissionStatus.Granted)
 											{
-												if (await CrossPermissions.Current.ShouldShowRequestPermissionRationaleAsync (Permission.Location)) {
+												if (await CrossPermissions.Current.ShouldShowRequestPermissionRationaleAsync (Permission.Camera)) {
 													await DisplayAlert(Extension.t ("Camera"), Extension.t ("Access to camera is needed"), Extension.t ("OK"));
 												}
 												var results = await CrossPermissions.Current.RequestPermissionsAsync(new[] { Permission.Camera });

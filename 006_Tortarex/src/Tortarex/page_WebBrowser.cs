@@ -202,7 +202,7 @@ namespace Tortarex
                 {
                     if (m_sType == sourceType.URL)
                     {
-                        System.Net.WebClient webclient = new System.Net.WebClient();
+                        using System.Net.WebClient webclient = new System.Net.WebClient();
                         webclient.DownloadString((String)m_Data);
                         webclient.Dispose();
                         wv.Source = (String)m_Data;
@@ -234,6 +234,7 @@ namespace Tortarex
                 {
                     lbl.IsVisible = false;
                     activitySpinner.IsVisible = false;
+                    wv.IsVisible = false;
                     btnReload.IsVisible = true;
                     GlobalFunc.DisplayMessage("Sorry!!!", "Please try again later.");
                 }

@@ -43,6 +43,7 @@ namespace Tortarex
 
 					try
 					{
+						m_strUrl = url;
 						wv.Source = url;
 					}
 					catch (Exception ex)
@@ -103,7 +104,7 @@ namespace Tortarex
 				btnClose.IsVisible = false;
 				try
 				{
-					WebClient client = new WebClient();
+					using WebClient client = new WebClient();
 					String downloadString = client.DownloadString(m_strUrl);
 					client.Dispose();
 
@@ -143,6 +144,7 @@ namespace Tortarex
 				{
 					lbl.IsVisible = false;
 					activitySpinner.IsVisible = false;
+					wv.IsVisible = false;
 					btnReload.IsVisible = true;
 					btnClose.IsVisible = true;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -127,15 +128,15 @@ namespace Tortarex
                     {
                         strUrl1 += "?guidmmss=" + GlobalVar.GUIDMMSS;
                     }
-                    strUrl1 += "&did=" + Uri.EscapeUriString(GlobalVar.deviceId) +
+                    strUrl1 += "&did=" + Uri.EscapeDataString(GlobalVar.deviceId) +
                         "&sw=" + GlobalVar.screenWidth +
                         "&sh=" + GlobalVar.screenHeight +
-                        "&di=" + Uri.EscapeUriString(GlobalVar.DeviceUserInterface) +
-                        "&ost=" + Uri.EscapeUriString(GlobalVar.OSType) +
-                        "&osv=" + Uri.EscapeUriString(GlobalVar.OSVersion) +
-                        "&mn=" + Uri.EscapeUriString(GlobalVar.strMobileNo) +
-                        "&em=" + Uri.EscapeUriString(GlobalVar.strEmail) +
-                        "&cn=" + Uri.EscapeUriString(GlobalVar.strCustName) +
+                        "&di=" + Uri.EscapeDataString(GlobalVar.DeviceUserInterface) +
+                        "&ost=" + Uri.EscapeDataString(GlobalVar.OSType) +
+                        "&osv=" + Uri.EscapeDataString(GlobalVar.OSVersion) +
+                        "&mn=" + Uri.EscapeDataString(GlobalVar.strMobileNo) +
+                        "&em=" + Uri.EscapeDataString(GlobalVar.strEmail) +
+                        "&cn=" + Uri.EscapeDataString(GlobalVar.strCustName) +
                         "&bw=" + Bounds.Width +
                         "&bh=" + Bounds.Height;
 
@@ -281,20 +282,28 @@ namespace Tortarex
             progressStack.Opacity = 1;
             lblProgress.Text = "";
 
-            var tasksString = new List<Task<string>>(1);
-            var task = GetBytesPOST(strUrl, strKey, strPostData, cancellationTokenSource.Token, progressReporter);
-            tasksString.Add(task);
+            try
+            {
+                var tasksString = new List<Task<string>>(1);
+                var task = GetBytesPOST(strUrl, strKey, strPostData, cancellationTokenSource.Token, progressReporter);
+                tasksString.Add(task);
 
-            var currentTask = await Task.WhenAny(tasksString);
-            tasksString.Remove(currentTask);
+                var currentTask = await Task.WhenAny(tasksString);
+                tasksString.Remove(currentTask);
 
-            String trvStr = task.Result;
+                String trvStr = task.Result;
 
-            trvStr = myEncryption.StringCipher.Decrypt(trvStr, "");
+                trvStr = myEncryption.StringCipher.Decrypt(trvStr, "");
 
-            page_eComm sv = new page_eComm(JsonConvert.DeserializeObject<eCommMainPage>(trvStr), moduleId);
-            await this.Navigation.PushAsync(sv);
-            progressStack.IsVisible = false;
+                page_eComm sv = new page_eComm(JsonConvert.DeserializeObject<eCommMainPage>(trvStr), moduleId);
+                await this.Navigation.PushAsync(sv);
+                progressStack.IsVisible = false;
+            }
+            catch (Exception exp)
+            {
+                progressStack.IsVisible = false;
+                GlobalFunc.DisplayMessage("Sorry!!!", exp.Message);
+            }
         }
 
         void InsertToolBarItem()
@@ -635,7 +644,7 @@ namespace Tortarex
                             }
                             else
                             {
-                                item.gridlayout.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(double.Parse(w), GridUnitType.Absolute) });
+                                item.gridlayout.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(double.Parse(w, CultureInfo.InvariantCulture), GridUnitType.Absolute) });
                             }
                         }
                     }
@@ -1026,7 +1035,7 @@ namespace Tortarex
                             }
                             else
                             {
-                                item.gridlayout.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(double.Parse(w), GridUnitType.Absolute) });
+                                item.gridlayout.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(double.Parse(w, CultureInfo.InvariantCulture), GridUnitType.Absolute) });
                             }
                         }
                     }
@@ -1513,7 +1522,8 @@ namespace Tortarex
                                 DependencyService.Get<IPlatformRelated>().AnimateScreenshot();
 
                                 long qty = GlobalVar.clsCartManager.getQtyInCart(item.addcartimage.cartId);
-                                tbCart.Badge = (int)qty;
+                                if (tbCart != null)
+                                    tbCart.Badge = (int)qty;
                             }
                         }
                     };
@@ -2329,7 +2339,7 @@ namespace Tortarex
             int receivedBytes = 0;
             int totalBytes = -1;
 
-            WebClient client = new WebClient();
+            using WebClient client = new WebClient();
             client.Headers.Add(postkey, postdata);
 
             string strDataReceived = "";
@@ -2364,7 +2374,7 @@ namespace Tortarex
             }
             catch
             {
-                return "";
+                throw;   // the caller shows what went wrong
             }
         }
 
@@ -2373,7 +2383,7 @@ namespace Tortarex
             int receivedBytes = 0;
             int totalBytes = -1;
 
-            WebClient client = new WebClient();
+            using WebClient client = new WebClient();
 
             string strDataReceived = "";
             try
@@ -2407,7 +2417,7 @@ namespace Tortarex
             }
             catch
             {
-                return "";
+                throw;   // the caller shows what went wrong
             }
         }
 

@@ -45,7 +45,7 @@ namespace Tortarex
                 {
                     try
                     {
-                        WebClient wcDownloader = new WebClient();
+                        using WebClient wcDownloader = new WebClient();
                         byte[] b = wcDownloader.DownloadData(mnuItem.url);
                         wcDownloader.Dispose();
                         strMap = Encoding.UTF8.GetString(b);
@@ -221,6 +221,7 @@ namespace Tortarex
                     {
                         Spacing = 0,
                     };
+                    sLayout1.Children.Add(barLayout);
                     sLayout1.Children.Add(this.getLayout(m_mnuItem, m_renewApp));
                     this.Content = sLayout1;
                 }
@@ -252,6 +253,7 @@ namespace Tortarex
             catch (Exception exc)
             {
                 string msg = exc.Message;
+                GlobalFunc.DisplayMessage("Sorry!!!", msg);
             }
         }
         private static double distance(double lat1, double lon1, double lat2, double lon2, char unit)

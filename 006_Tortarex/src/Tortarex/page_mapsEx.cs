@@ -77,8 +77,9 @@ namespace Tortarex
                     return new StackLayout();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                GlobalFunc.DisplayMessage("Sorry!!!", ex.Message);
                 return new StackLayout();
             }
         }

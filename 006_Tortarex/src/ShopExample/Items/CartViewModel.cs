@@ -44,6 +44,7 @@ namespace ShopExample.Items
             // shown.
             var cartItemViewModel = _cartItemViewModelFactory();
 			cartItemViewModel.Init(item);
+			item.PropertyChanged += (sender, e) => RaisePropertyChanged(nameof(Summa));
 			return cartItemViewModel;
 		}
 

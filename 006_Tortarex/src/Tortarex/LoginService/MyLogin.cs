@@ -76,14 +76,14 @@ namespace Tortarex.LoginService
         {
             try
             {
-                var httpClient = new System.Net.Http.HttpClient(new NativeMessageHandler());
+                using var httpClient = new System.Net.Http.HttpClient(new NativeMessageHandler());
                 string url="";
 
                 url = string.Format("{0}/GetData/Get?type={1}&content={2}", GlobalVar.vStrTortarexAPIURL, WebUtility.UrlEncode(StringCipher.Encrypt(servType.ToString(), GlobalVar.enc_Passw)), WebUtility.UrlEncode(StringCipher.Encrypt(req, GlobalVar.enc_Passw)));
 
                 var ret2 = await httpClient.GetStringAsync(url);
                 
-                var resp = ret2.Replace("\\", string.Empty);
+                var resp = ret2.Replace("\\", string.Empty).Trim();
                 return StringCipher.Decrypt(resp.Trim().Substring(1, resp.Length - 2), GlobalVar.enc_Passw);
 
             }
