@@ -22,6 +22,17 @@ namespace Tests.ButtonGroup
 		}
 
 		[Fact]
+		public void OnTapRunsEveryActionAttachedToTheView()
+		{
+			var view = new ContentView();
+			int taps = 0;
+			global::ButtonGroup.ViewExtensions.OnTap(view, (s, e) => taps += 1);
+			global::ButtonGroup.ViewExtensions.OnTap(view, (s, e) => taps += 10);
+			view.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(view);
+			Assert.Equal(11, taps);
+		}
+
+		[Fact]
 		public void DemoStartsWithTheFiveSizeButtons()
 		{
 			var screen = phone.Start("ButtonGroup.Droid.MainActivity");

@@ -27,6 +27,9 @@ namespace Tests.Links
 
 			var screen = SignIn(phone, "agent123");
 			Assert.Contains("page_AgentClientList \"Client List\"", screen);
+			var settings = System.IO.File.ReadAllText(System.IO.Path.Combine(Stubs.DeviceProfile.Current.FilesDir, "133", "iniSettingFile.ini"));
+			Assert.Contains("txtLogin=agent", settings);
+			Assert.DoesNotContain("agent123", settings);   // no password kept on the device
 			Assert.Contains("row \"Icon (device login)\"", screen);
 			Assert.DoesNotContain("List (device login)", screen);
 			Assert.Contains("Layout_Icon \"Tortarex Icons\"", phone.Do("pick 1"));

@@ -102,6 +102,9 @@ namespace Tests.Links
 			screen = Follow(phone, links, "Tea guide popup");
 			Assert.Contains("page=\"Tea guide\"", screen);
 			Assert.Contains("modal 1", screen);
+			screen = Follow(phone, screen, "Close");   // mbzmod:backauto closes the popup
+			Assert.DoesNotContain("modal", screen);
+			Assert.Contains("page=\"Links\"", screen);
 		}
 
 		[Fact]

@@ -43,11 +43,17 @@ namespace Tests.Login
 		static int Countdown(string screen) => int.Parse(Regex.Match(screen, "Label \"(\\d+)\"").Groups[1].Value);
 
 		[Fact]
-		public void SignInIsKeptForTheNextStart()
+		public void SignInIsKeptForTheNextStartUnlessItCannotBeRead()
 		{
 			var phone = SignedIn();
-			using (phone = App.Restart(phone, out var screen))
-				Assert.Contains(Menu, screen);
+			phone = App.Restart(phone, out var screen);
+			Assert.Contains(Menu, screen);
+
+			var saved = System.IO.Path.Combine(DeviceProfile.Current.FilesDir, "139", "appOneTimeGUID.txt");
+			System.IO.File.WriteAllText(saved, "not a sign-in");
+			using (phone = App.Restart(phone, out screen))
+				Assert.Contains(Login, screen);
+			Assert.False(System.IO.File.Exists(saved));
 		}
 
 		[Fact]

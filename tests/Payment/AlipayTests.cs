@@ -56,6 +56,20 @@ namespace Tests.Payment
 		}
 
 		[Fact]
+		public void APhoneWritingDecimalCommasAddsAndPaysTheRightAmounts()
+		{
+			using var app = new ShopPhone(profile: new Stubs.DeviceProfile { Locale = "de-DE" });
+			app.Tap("banner1.png", "=== Green tea ===");
+			app.Tap("Label \"M\"");
+			Assert.Contains("ecLabel \"¥12,50\"", app.Tap("ecButton \"Add to cart\""));   // the price of the addcart link
+			app.Do("tool 2", "=== My cart ===");
+			var screen = app.Tap("ecButton \"Pay now\"", "link[Pay with Alipay]");
+			Links.LinksPage.Follow(app.Phone, screen, "Pay with Alipay");
+			app.Until(s => s.Contains("dialog: [alert] Alipay"));
+			Assert.Contains("&total_fee=\"12.5\"&", app.Phone.Log.Single(l => l.StartsWith("alipay: pay ")));
+		}
+
+		[Fact]
 		public void PaidOrderClearsTheCart()
 		{
 			Com.Alipay.Sdk.App.PayTask.ResultStatus = "9000";

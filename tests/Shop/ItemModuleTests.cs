@@ -47,6 +47,20 @@ namespace Tests.Shop
 		}
 
 		[Fact]
+		public void TheCartTotalIsAnnouncedWhenALineCountsUp()
+		{
+			var orders = new ShopExample.Cart.DefaultOrderService();
+			var cart = new CartViewModel(() => new CartItemViewModel(orders), orders);
+			var tea = new Tortarex.lstitm { Guid = "1", tt = "Green tea", ttcolor = "#000000", desccolor = "#666666", Price = 12.5m };
+			orders.Cart.AddItem(tea);
+			var announced = new System.Collections.Generic.List<string>();
+			cart.PropertyChanged += (s, e) => announced.Add(e.PropertyName);
+			orders.Cart.AddItem(tea);
+			Assert.Contains(nameof(CartViewModel.Summa), announced);
+			Assert.Equal(25m, cart.Cart.Summa);
+		}
+
+		[Fact]
 		public void AListThatCannotBeLoadedIsReported()
 		{
 			using var app = ItemList("http://cms.example/shop/none");

@@ -46,6 +46,9 @@ namespace Tests.Shop
 			app.Do("type 1 ");
 			app.Do("enter 1");
 			Assert.Equal(5, Rows(app.Until(s => Rows(s) == 5)));   // an empty search refreshes the list
+			// the page's add-to-cart image, on a page without a cart toolbar
+			Assert.DoesNotContain("Exception", app.Tap("ecAddCartImage"));
+			Assert.Equal(1, app.Phone.Loop.Invoke(() => Tortarex.GlobalVar.clsCartManager.getQtyInCart("104")));
 		}
 	}
 }

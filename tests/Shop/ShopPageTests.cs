@@ -99,6 +99,13 @@ namespace Tests.Shop
 			using var app = new ShopPhone();
 			Assert.Contains("dialog: [alert] Shop Central: 85200000001  (answers: Call Now | Cancel)",
 				app.Do("link 13 mbzmod:callto?name=Shop+Central&number=85200000001"));
+			app.Do("answer Cancel");
+
+			// a custom page that cannot be loaded: the server's answer is shown and the progress goes
+			var screen = app.Do("link 13 mbzmod:cp?url=http%3A%2F%2Fcms.example%2Fjson%2Fnone&modid=104");
+			Assert.Contains("dialog: [alert] Sorry!!!: ", screen);
+			Assert.Contains("(404) Not Found", screen);
+			Assert.DoesNotContain("ProgressBar", app.Do("answer OK"));
 		}
 
 		[Fact]

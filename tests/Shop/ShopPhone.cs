@@ -16,9 +16,9 @@ namespace Tests.Shop
 		public Phone Phone { get; private set; }
 		public string Screen { get; private set; }
 
-		public ShopPhone(long appId = 140)
+		public ShopPhone(long appId = 140, DeviceProfile profile = null)
 		{
-			Phone = App.Install(appId, out var screen);
+			Phone = App.Install(appId, out var screen, profile);
 			Screen = screen;
 		}
 

@@ -11,10 +11,10 @@ namespace Tests.Support
 {
 	public static class App
 	{
-		public static Phone Install(long appId, out string screen)
+		public static Phone Install(long appId, out string screen, DeviceProfile profile = null)
 		{
 			Backend.Start();
-			DeviceProfile.Current = new DeviceProfile();
+			DeviceProfile.Current = profile ?? new DeviceProfile();
 			File.WriteAllText(Path.Combine(System.AppContext.BaseDirectory, "Assets", "config.xml"),
 				"<configuration><setting><TortarexAppID>" + appId + "</TortarexAppID></setting></configuration>");
 			return Launch(out screen);

@@ -35,8 +35,21 @@ namespace Tests.SydeVia
 			screen = phone.Do("link 1 " + Form(screen).Replace("code=", "code=" + code));
 			Assert.Contains("Layout_List \"Tortarex SMS\"", screen);
 
+			phone = App.Restart(phone, out screen);
+			Assert.Contains("Layout_List \"Tortarex SMS\"", screen);
+
+			// an activation that cannot be read is dropped: the activation page shows again
+			System.IO.File.WriteAllText(System.IO.Path.Combine(DeviceProfile.Current.FilesDir, "138", "appOneTimeGUID.txt"), "not an activation");
 			using (phone = App.Restart(phone, out screen))
-				Assert.Contains("Layout_List \"Tortarex SMS\"", screen);
+				Assert.Contains("form=http://cms.example/otp/send", screen);
+		}
+
+		[Fact]
+		public void WebLoginWithoutASuccessAddressKeepsTheLoginForm()
+		{
+			using var phone = App.Install(141, out var screen);
+			Assert.Contains("page_Login", screen);
+			Assert.Contains("form=http://cms.example/weblogin/check", screen);
 		}
 
 		[Fact]

@@ -42,10 +42,17 @@ namespace Tests.SydeVia
 		[Fact]
 		public void Map1()
 		{
-			using var phone = MasterDetail("102", out var screen);
-			Assert.Contains("page_maps \"Our shops\"", screen);
-			Assert.Contains("SavedPin \"Shop Central\" (22.2819, 114.1581)", screen);
-			Assert.Contains("log: vibrate 100 ms", screen);
+			using (var phone = MasterDetail("102", out var screen))
+			{
+				Assert.Contains("page_maps \"Our shops\"", screen);
+				Assert.Contains("SavedPin \"Shop Central\" (22.2819, 114.1581)", screen);
+				Assert.Contains("log: vibrate 100 ms", screen);
+			}
+			using (var phone = List(2, out var screen))
+			{
+				Assert.Contains("page_maps \"Our shops\"", screen);
+				Assert.Contains("SavedPin \"Shop Central\" (22.2819, 114.1581)", screen);
+			}
 		}
 
 		[Fact]
@@ -82,6 +89,16 @@ namespace Tests.SydeVia
 			screen = phone.Do("answer NO-SUCH-CODE");
 			Assert.Contains("dialog: [alert] Scan: ", screen);
 			Assert.DoesNotContain("crashed", screen);
+		}
+
+		[Fact]
+		public void QrScan8ReplysMapLinkShowsThePlaceAsWrittenOnAPhoneWritingDecimalCommas()
+		{
+			using var phone = App.Install(133, out _, new DeviceProfile { Locale = "de-DE" });
+			phone.Do("pick 5");
+			var screen = phone.Do("answer TORTAREX-SHOP");
+			Assert.Contains("page_mapsEx", screen);
+			Assert.Contains("pins: SavedPin \"Shop Central\" (22.2819, 114.1581) Queen's Road 1", screen);
 		}
 
 		[Fact]
