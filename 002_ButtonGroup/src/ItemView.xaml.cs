@@ -97,7 +97,7 @@ namespace ButtonGroup
                 var itemsCount = (int)(widthConstraint / (MinimumWidthRequest + Spacing));
 
                 // Number of items based on the number of displayed items
-                var itemCount = ((WrapLayout)Parent.Parent).Children.Count;
+                var itemCount = key.Item4;
 
                 // The count is capped by the child count of the grandparent WrapLayout, and the
                 // cast throws if the grandparent is anything else. It is floored at 1 so the

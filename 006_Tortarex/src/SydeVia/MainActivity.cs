@@ -165,7 +165,6 @@ namespace SydeVia
             ActionBar.SetDisplayShowTitleEnabled(true);
             ActionBar.SetIcon(new ColorDrawable(Color.Transparent.ToAndroid()));
 
-            int s;
 
             Window.AddFlags(WindowManagerFlags.Fullscreen);
             Window.ClearFlags(WindowManagerFlags.ForceNotFullscreen);
@@ -245,7 +244,6 @@ namespace SydeVia
                     var appContext = this.ApplicationContext;
                     GlobalVar.DeviceUserInterface = MyDevice;
                     GlobalVar.AppVersion = appContext.PackageManager.GetPackageInfo(appContext.PackageName, 0).VersionName;
-                    s = appContext.PackageManager.GetPackageInfo(appContext.PackageName, 0).VersionCode;
                     GlobalVar.OSVersion = Build.VERSION.Release;
 
                     var metrics = Resources.DisplayMetrics;
