@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Hardware.Camera: its Size, which 005_ComAlipay's
+// Stand-in for Mono.Android's Android.Hardware.Camera: its Size, which ComAlipay's
 // DeviceInfo.CameraSizeComparator compares.
 namespace Android.Hardware
 {

@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.Runtime JNI layer (JNIEnv, JValue, JniHandleOwnership,
 // JNINativeWrapper, RegisterAttribute, JavaList<T>, JavaDictionary<K,V>), which generated bindings
-// of Java libraries (005_ComAlipay) call. There is no Java VM here: JNIEnv keeps a table of handles
+// of Java libraries (ComAlipay) call. There is no Java VM here: JNIEnv keeps a table of handles
 // to the Java side's objects (strings, classes, and instances of the Java stand-ins, such as
 // stubs/Java/AlipayDeviceInfo.cs) and calls a stand-in's method by the Java class and method name
 // that the binding looks up. A Java class is found as the stand-in type of the same full name.

@@ -1,6 +1,6 @@
 // Stand-in for the Java side of Alipay's device-information library (the vendor's Java classes
 // com.alipay.security.mobile.module.deviceinfo.DeviceInfo, EnvironmentInfo and LocationInfo, not to
-// be had), which 005_ComAlipay's bindings reach through JNIEnv (stubs/Android/Runtime.cs). Written
+// be had), which ComAlipay's bindings reach through JNIEnv (stubs/Android/Runtime.cs). Written
 // from the bindings' names: each getter gives the stand-in phone's value from the device profile.
 // Classes and methods carry the Java names, by which JNIEnv finds them.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's java.lang.Integer, java.lang.annotation.Annotation,
-// java.util.Comparator and the Java.Interop namespace, as the bindings of 005_ComAlipay name them.
+// java.util.Comparator and the Java.Interop namespace, as the bindings of ComAlipay name them.
 namespace Java.Lang
 {
 	public sealed class Integer : Object

@@ -1,5 +1,5 @@
 // Reads the phone's device information through the bindings of Alipay's device-information
-// library: `dotnet run --project 005_ComAlipay/example`. On this machine the Java side is the
+// library: `dotnet run --project ComAlipay/example`. On this machine the Java side is the
 // stand-in in stubs/, which answers from the stand-in phone's device profile.
 using System;
 using Com.Alipay.Security.Mobile.Module.Deviceinfo;
