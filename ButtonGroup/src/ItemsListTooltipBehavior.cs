@@ -72,12 +72,12 @@ namespace ButtonGroup
 
             // Example: an item at X 100 with width 80 and a tooltip of width 120 give 100 + 40 -
             // 60 + 5 = 85. That centres the tooltip over the item and shifts it 5 to the right.
-            var tooltipX = _currentView.X + ((double)_currentView.Width / 2) - ((double)_currentTooltipView.Width / 2) + 5;
+            var tooltipX = _currentView.X + (_currentView.Width / 2) - (_currentTooltipView.Width / 2) + 5;
 
             tooltipX = Math.Max(tooltipX, 2);
             // The right-edge clamp runs last, so it wins when the list is narrower than the
             // tooltip.
-            tooltipX = Math.Min(tooltipX, ((double)this._itemsList.Width + 5) - ((double)_currentTooltipView.Width));
+            tooltipX = Math.Min(tooltipX, (this._itemsList.Width + 5) - _currentTooltipView.Width);
 
             // The tooltip's bottom overlaps the item's top by 2.5.
             var tooltipY = _currentView.Y - _currentTooltipView.Height + 2.5;

@@ -91,7 +91,7 @@ namespace ButtonGroup
         protected override SizeRequest OnSizeRequest(double widthConstraint, double heightConstraint)
         {
             var key = (widthConstraint, MinimumWidthRequest, Spacing, ((WrapLayout)Parent.Parent).Children.Count);
-            if (!dict.TryGetValue(key, out int newWidthConstraint))
+            if (!widthCache.TryGetValue(key, out int newWidthConstraint))
             {
                 // Number of items based on the requested size.
                 var itemsCount = (int)(widthConstraint / (MinimumWidthRequest + Spacing));
@@ -109,7 +109,7 @@ namespace ButtonGroup
                 // per row. With 5 children that stays 3, so each button gets 360 / 3 - 12 = 108.
                 newWidthConstraint = (int)widthConstraint / itemsCount - Spacing;
 
-                dict[key] = newWidthConstraint;
+                widthCache[key] = newWidthConstraint;
             }
 
             return base.OnSizeRequest(newWidthConstraint, heightConstraint);
@@ -119,7 +119,7 @@ namespace ButtonGroup
         /// Static, so one cached width is reused by every ItemView measured with the same
         /// constraint, minimum width, spacing and item count.
         /// </summary>
-        static System.Collections.Generic.Dictionary<(double, double, int, int), int> dict = new System.Collections.Generic.Dictionary<(double, double, int, int), int>();
+        static System.Collections.Generic.Dictionary<(double, double, int, int), int> widthCache = new System.Collections.Generic.Dictionary<(double, double, int, int), int>();
 
         public int Spacing
         {
