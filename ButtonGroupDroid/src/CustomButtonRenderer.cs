@@ -20,7 +20,7 @@ namespace ButtonGroup.Droid
 				return;
 			}
 
-			if (Element.BackgroundColor == Color.Transparent && (int)Build.VERSION.SdkInt >= 21) {
+			if (Element.BackgroundColor == Color.Transparent && Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop) {
 				Control.StateListAnimator = null;
 			}
 		}

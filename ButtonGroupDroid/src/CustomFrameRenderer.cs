@@ -9,7 +9,8 @@ using Xamarin.Forms.Platform.Android;
 
 [assembly: ExportRenderer (typeof(CustomFrame), typeof(CustomFrameRenderer))]
 namespace ButtonGroup.Droid
-{	public class CustomFrameRenderer : ViewRenderer<CustomFrame, Android.Views.View>
+{
+	public class CustomFrameRenderer : ViewRenderer<CustomFrame, Android.Views.View>
 	{
 		protected override void OnElementChanged (ElementChangedEventArgs<CustomFrame> e)
 		{
@@ -25,7 +26,7 @@ namespace ButtonGroup.Droid
 			
 			GradientDrawable gradientBackground = new GradientDrawable();
 			gradientBackground.SetColor(Element.BackgroundColor.ToAndroid());
-			gradientBackground.SetCornerRadius((float) frame.CornerRadius);
+			gradientBackground.SetCornerRadius(frame.CornerRadius);
 			Background = gradientBackground;
 
 			UpdateStroke (); // update the stroke based on border width and border color after initial values are set
