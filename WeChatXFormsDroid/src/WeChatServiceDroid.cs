@@ -70,8 +70,8 @@ namespace WeChatXForms.Droid
 
                 if (message.Thumbnail != null)
                 {
-                    var bit = await GetImageFromImageSource(message.Thumbnail);
-                    msg.ThumbData = BmpToByteArray(bit);
+                    var bitmap = await GetImageFromImageSource(message.Thumbnail);
+                    msg.ThumbData = BmpToByteArray(bitmap);
                 }
 
                 SendMessageToWX.Req req = new SendMessageToWX.Req();
@@ -128,8 +128,7 @@ namespace WeChatXForms.Droid
         string BuildTransaction(string type)
         {
             var timestamp = DateTime.Now.Ticks / 10000;
-            var response = type == null ? timestamp.ToString() : type + timestamp;
-            return response;
+            return type == null ? timestamp.ToString() : type + timestamp;
         }
 
         static byte[] BmpToByteArray(Bitmap bitmap)
