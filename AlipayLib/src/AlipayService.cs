@@ -15,6 +15,6 @@ namespace AlipayLib
             return await PayInternalAsync(orderInfo, urlScheme);
         }
 
-        protected abstract Task<string> PayInternalAsync(string con, string urlScheme);
+        protected abstract Task<string> PayInternalAsync(string orderInfo, string urlScheme);
     }
 }

@@ -9,9 +9,9 @@ namespace AlipayLib.Droid
 {
     public class AlipayServiceDroid : AlipayService
     {
-        protected override Task<string> PayInternalAsync(string con, string urlScheme)
+        protected override Task<string> PayInternalAsync(string orderInfo, string urlScheme)
         {
-            return Task.Run(() => new PayTask((Android.App.Activity)Forms.Context).Pay(con, true));
+            return Task.Run(() => new PayTask((Android.App.Activity)Forms.Context).Pay(orderInfo, true));
         }
     }
 }
