@@ -30,7 +30,7 @@ namespace Java.Util
 
 namespace Java.Interop
 {
-	// 005 imports the namespace and uses none of its members: it only has to exist.
+	// ComAlipay imports the namespace and uses none of its members: it only has to exist.
 	static class Namespace
 	{
 	}

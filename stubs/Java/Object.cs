@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Java.Lang.Object and Android.Runtime.IJavaObject: the base of every
 // Java peer. Here a peer is a plain .NET object with a handle number for identity. A peer of an
-// object on the Java side (a binding such as 005's DeviceInfo) is made from a JNI handle instead
+// object on the Java side (a binding such as ComAlipay's DeviceInfo) is made from a JNI handle instead
 // and holds a global reference in JNIEnv's table (stubs/Android/Runtime.cs).
 using System;
 using System.Reflection;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.ComAlipay
 {
-	// Alipay's device information (005) read as a library user reads it: through the bindings, over
+	// Alipay's device information (ComAlipay) read as a library user reads it: through the bindings, over
 	// JNI, from the Java side, which answers with the phone's values.
 	public class DeviceInfoBindingTests : IDisposable
 	{
