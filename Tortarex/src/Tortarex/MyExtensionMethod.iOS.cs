@@ -1,6 +1,0 @@
-using Xamarin.Forms;
-using Exx.Services;
-
-namespace Tortarex
-{
-}
