@@ -140,7 +140,7 @@ namespace Tortarex
             return new CMSeCommMainPageItem  
             {   itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { Padding=0}, items= 
                     { gridLayout, new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= { 
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -176,7 +176,7 @@ namespace Tortarex
                 },
                 items =
                     {   gridLayout, new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -221,7 +221,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -247,9 +247,9 @@ namespace Tortarex
             gridLayout.gridlayout.BackgroundColor = "#fafafa";
 
             gridLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.image,
-                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * priceFontSize/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
+                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * 20/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
             gridLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.image,
-                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img2, HeightRequest= size * priceFontSize/40, WidthRequest= size}, gridLeft= 0, gridTop= 1});
+                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img2, HeightRequest= size * 20/40, WidthRequest= size}, gridLeft= 0, gridTop= 1});
 
             return new CMSeCommMainPageItem
             {
@@ -262,7 +262,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -289,7 +289,7 @@ namespace Tortarex
             gridLayout.gridlayout.BackgroundColor = "#fafafa";
 
             gridLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.image,
-                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * priceFontSize/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
+                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * 20/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
 
             return new CMSeCommMainPageItem
             {
@@ -302,7 +302,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -352,7 +352,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -809,7 +809,7 @@ namespace Tortarex
                     BackgroundColor = "#fefefe",
                     TPadding = new CMSThickness
                     {
-                        Top = priceFontSize, Left = 10, Right = 10, Bottom = 5
+                        Top = 20, Left = 10, Right = 10, Bottom = 5
                     }
                 },
                 items =
@@ -844,7 +844,7 @@ namespace Tortarex
                         itemType = enum_itemType.GroupOptionButtons,
                         groupbutton = new CMSGroupButton()
                         {
-                            Spacing =  oldPriceFontSize,
+                            Spacing =  12,
                             Buttons = {
                                 new CMSOptionButton() { Text = "S", dHeight=30, dWidth = 80, Value = "S_BLACK", ToolTipText="", BackgroundColor="#00000000"  },
                                 new CMSOptionButton() { Text = "M", dHeight=30, dWidth = 80, Value = "M_BLACK", ToolTipText=""  , BackgroundColor="#00000000"   },
@@ -869,7 +869,7 @@ namespace Tortarex
                     VerticalOptions= enum_LayoutOptions.FillAndExpend,
                     TPadding = new CMSThickness
                     {
-                        Top = priceFontSize, Left = 10, Right = 10, Bottom = 10
+                        Top = 20, Left = 10, Right = 10, Bottom = 10
                     }
                 },
                 items =
@@ -961,9 +961,9 @@ namespace Tortarex
                     VerticalOptions= enum_LayoutOptions.FillAndExpend,
                     TPadding = new CMSThickness
                     {
-                        Left = priceFontSize, Top = priceFontSize, Right = priceFontSize, Bottom = 0
+                        Left = 20, Top = 20, Right = 20, Bottom = 0
                     },
-                    Spacing= priceFontSize,
+                    Spacing= 20,
                     Orientation= CMSStackOrientation.Horizontal
                 },
                 items =
@@ -1623,7 +1623,7 @@ namespace Tortarex
                             itemType = enum_itemType.image,
                             image = new CMSImage
                             {
-                                WidthRequest=priceFontSize,  HeightRequest=priceFontSize,
+                                WidthRequest=20,  HeightRequest=20,
                                 Source = strIcon, Aspect= CMSImageAspect.AspectFit,
                                 VerticalOptions= enum_LayoutOptions.Center
                             }
@@ -1735,7 +1735,7 @@ namespace Tortarex
                 itemType = enum_itemType.stacklayout,
                 slayout = new CMSStackLayout
                 {
-                    HeightRequest = priceFontSize,
+                    HeightRequest = 20,
                     BackgroundColor= "#bc2424"
                 }
             });
