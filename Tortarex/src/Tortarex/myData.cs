@@ -602,14 +602,14 @@ namespace Tortarex
             displayObj.hideHeader = false;
 
 
-            CMSeCommMainPageItem sl4 = new CMSeCommMainPageItem();
-            sl4.itemType = enum_itemType.stacklayout;
-            sl4.slayout = new CMSStackLayout();
-            sl4.slayout.Padding = 0;
-            sl4.slayout.Spacing = 0;
-            sl4.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
-            sl4.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
-            sl4.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { HeightRequest = boundWidth/3 } });
+            CMSeCommMainPageItem stackLayout = new CMSeCommMainPageItem();
+            stackLayout.itemType = enum_itemType.stacklayout;
+            stackLayout.slayout = new CMSStackLayout();
+            stackLayout.slayout.Padding = 0;
+            stackLayout.slayout.Spacing = 0;
+            stackLayout.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
+            stackLayout.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
+            stackLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { HeightRequest = boundWidth/3 } });
 
             CMSeCommMainPageItem img = new CMSeCommMainPageItem();
             img.itemType = enum_itemType.image;
@@ -617,9 +617,9 @@ namespace Tortarex
             img.image.Source = "norecord.png";
             img.image.Opacity = 0.3;
             img.image.VerticalOptions = enum_LayoutOptions.Center; img.image.HorizontalOptions = enum_LayoutOptions.Center; img.image.WidthRequest = boundWidth / 2.2;
-            sl4.items.Add(img);
+            stackLayout.items.Add(img);
             
-            sl4.items.Add( new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout = new CMSStackLayout { HeightRequest = 30}});
+            stackLayout.items.Add( new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout = new CMSStackLayout { HeightRequest = 30}});
             CMSeCommMainPageItem lbl = new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.label,
@@ -627,8 +627,8 @@ namespace Tortarex
                 {   Text = "你暂时没有任何订单", FontSize= descFontSize, FontAttributes = CMSFontAttributes.None,
                     HorizontalOptions = enum_LayoutOptions.CenterAndExpend, TextColor= "#b0b0b0"}
             };
-            sl4.items.Add(lbl);
-            displayObj.items.Add(sl4);
+            stackLayout.items.Add(lbl);
+            displayObj.items.Add(stackLayout);
             string strJason = JsonConvert.SerializeObject(displayObj);
             return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
         }
@@ -1241,7 +1241,7 @@ namespace Tortarex
 
         public static CMSeCommMainPageItem getRecord()
         {
-            CMSeCommMainPageItem r1 = new CMSeCommMainPageItem
+            CMSeCommMainPageItem row = new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.stacklayout,
                 slayout = new CMSStackLayout
@@ -1287,7 +1287,7 @@ namespace Tortarex
                     HorizontalOptions = enum_LayoutOptions.FillAndExpend,
                     HeightRequest = 50.5,
                     BackgroundColor = "#c0c0c0"
-                }, items = { r1 }
+                }, items = { row }
             };
         }
         public static eCommMainPage getHeirarchyReport(double boundHeight, double boundWidth)
@@ -1428,9 +1428,9 @@ namespace Tortarex
         static CMSeCommMainPageItem getSingleItem(double boundWidth, double boundHeight, string prodImg, string strPrice, string strDiscountedPrice, string strDesc)
         {
             double size = (boundWidth - 15) / 2;
-            double w1 = size * 1.3;
-            double w2 = w1 * 0.3;
-            double totalH = w1 + w2;
+            double imageHeight = size * 1.3;
+            double textHeight = imageHeight * 0.3;
+            double totalH = imageHeight + textHeight;
             return new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.stacklayout,
@@ -1449,7 +1449,7 @@ namespace Tortarex
                         itemType = enum_itemType.image,
                         image = new CMSImage
                         {
-                            Source = prodImg, Aspect = CMSImageAspect.AspectFill, WidthRequest = size, HeightRequest = w1
+                            Source = prodImg, Aspect = CMSImageAspect.AspectFill, WidthRequest = size, HeightRequest = imageHeight
                         }
                     },
                     new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout = new CMSStackLayout
@@ -1722,15 +1722,15 @@ namespace Tortarex
             displayObj.headerText = "示例管理";
 
             // Need this to atleast have one child to wrap the rest of the container
-            CMSeCommMainPageItem sl3 = new CMSeCommMainPageItem();
-            sl3.itemType = enum_itemType.stacklayout;
-            sl3.slayout = new CMSStackLayout();
-            sl3.slayout.Padding = 0;
-            sl3.slayout.Spacing = 0;
-            sl3.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
-            sl3.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
-            displayObj.items.Add(sl3);
-            sl3.items.Add(new CMSeCommMainPageItem
+            CMSeCommMainPageItem stackLayout = new CMSeCommMainPageItem();
+            stackLayout.itemType = enum_itemType.stacklayout;
+            stackLayout.slayout = new CMSStackLayout();
+            stackLayout.slayout.Padding = 0;
+            stackLayout.slayout.Spacing = 0;
+            stackLayout.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
+            stackLayout.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
+            displayObj.items.Add(stackLayout);
+            stackLayout.items.Add(new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.stacklayout,
                 slayout = new CMSStackLayout
@@ -1739,7 +1739,7 @@ namespace Tortarex
                     BackgroundColor= "#bc2424"
                 }
             });
-            sl3.items.Add(new CMSeCommMainPageItem
+            stackLayout.items.Add(new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.imageslider,
                 imageslider = new CMSImageSlider
