@@ -205,7 +205,7 @@ namespace Tortarex
                                         renewFlash = 0
                                     });
                                 }
-                                catch (Exception ex8)
+                                catch (Exception ex)
                                 {
                                     tryNo = 1;
                                 }
@@ -230,7 +230,7 @@ namespace Tortarex
                                             renewFlash = 0
                                         });
                                     }
-                                    catch (Exception ex8)
+                                    catch (Exception ex)
                                     {
                                     }
                                 }
@@ -259,7 +259,7 @@ namespace Tortarex
                                 GlobalVar.StartUp.renewApp = bk_renewapp;
                                 GlobalVar.StartUp.renewFlash = bk_renewFlash;
                             }
-                            catch (Exception ex8)
+                            catch (Exception ex)
                             {
                             }
                         }
@@ -280,7 +280,7 @@ namespace Tortarex
                                 }
                                 return true;
                             }
-                            catch (Exception ex6)
+                            catch (Exception ex)
                             {
                             }
                         }
@@ -288,13 +288,13 @@ namespace Tortarex
                     }
                     else
                     {
-                        FileStream fileStream5 = new FileStream(appConfigPath, FileMode.Open);
-                        System.IO.StreamReader fileStreamReader5 = new StreamReader(fileStream5);
-                        string appSettings = fileStreamReader5.ReadToEnd();
-                        fileStreamReader5.Close();
-                        fileStreamReader5.Dispose();
-                        fileStream5.Close();
-                        fileStream5.Dispose();
+                        FileStream fileStream = new FileStream(appConfigPath, FileMode.Open);
+                        System.IO.StreamReader fileStreamReader = new StreamReader(fileStream);
+                        string appSettings = fileStreamReader.ReadToEnd();
+                        fileStreamReader.Close();
+                        fileStreamReader.Dispose();
+                        fileStream.Close();
+                        fileStream.Dispose();
                         GlobalVar.StartUp = Newtonsoft.Json.JsonConvert.DeserializeObject<DataStruc_StartUp_Resp>(appSettings);
                         if (GlobalVar.StartUp.renewApp || GlobalVar.StartUp.renewwp || GlobalVar.StartUp.renewFlash)
                         {
@@ -316,7 +316,7 @@ namespace Tortarex
                                 GlobalVar.StartUp.renewApp = bk_renewapp;
                                 GlobalVar.StartUp.renewFlash = bk_renewfl;
                             }
-                            catch (Exception ex9)
+                            catch (Exception ex)
                             {
                             }
                         }
@@ -351,7 +351,7 @@ namespace Tortarex
                         Xamarin.Forms.Forms.Context.StartService(cmdIntent);
                     }
                 }
-                catch (Exception ex7)
+                catch (Exception ex)
                 {
 
                 }
@@ -446,7 +446,6 @@ namespace Tortarex
                 {
                     try
                     {
-                        int tmpArrayLength = GlobalVar.mnuItemData.Length;
                         int index = 0;
                         foreach (MenuDataItem itm in GlobalVar.mnuItemData)
                         {
@@ -641,19 +640,16 @@ namespace Tortarex
             }
             else
             {
-                var title = strTitle;
-                var content = strMessage;
-                var cancelNotice = true;
                 var alert = new global::Android.App.Notification.Builder(Xamarin.Forms.Forms.Context)
-                    .SetAutoCancel(cancelNotice)
-                    .SetContentTitle(title)
-                    .SetContentText(content)
+                    .SetAutoCancel(true)
+                    .SetContentTitle(strTitle)
+                    .SetContentText(strMessage)
                     .SetDefaults(global::Android.App.NotificationDefaults.Sound | global::Android.App.NotificationDefaults.Vibrate)
                     .SetSmallIcon(global::Android.Resource.Drawable.SymDefAppIcon);
 
                 var resultIntent = new global::Android.Content.Intent(Xamarin.Forms.Forms.Context, typeof(SydeVia.MainActivity));
-                var stackBuilder = global::Android.App.PendingIntent.GetActivity(Xamarin.Forms.Forms.Context, 0, resultIntent, global::Android.App.PendingIntentFlags.OneShot);
-                alert.SetContentIntent(stackBuilder);
+                var pendingIntent = global::Android.App.PendingIntent.GetActivity(Xamarin.Forms.Forms.Context, 0, resultIntent, global::Android.App.PendingIntentFlags.OneShot);
+                alert.SetContentIntent(pendingIntent);
                 
                 var notification = alert.Build();
                 var notificationManager = Xamarin.Forms.Forms.Context.GetSystemService(global::Android.Content.Context.NotificationService) as global::Android.App.NotificationManager;
