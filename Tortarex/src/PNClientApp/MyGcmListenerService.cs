@@ -51,7 +51,7 @@ namespace PNClientApp
 			intent.AddFlags(ActivityFlags.ClearTop);
 			var pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.OneShot);
 			var notificationBuilder = new Notification.Builder(this)
-														.SetSmallIcon(17301651)
+														.SetSmallIcon(Android.Resource.Drawable.SymDefAppIcon)
 														.SetContentTitle(title)
 														.SetContentText(message)
 														.SetAutoCancel(true)

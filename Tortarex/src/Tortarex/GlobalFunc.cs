@@ -121,7 +121,7 @@ namespace Tortarex
                         {
                             GlobalVar.StartUp.renewApp = false;
                             IsError = true;
-                            GlobalFunc.DisplayMessage("No Internet!", "No working Internet connection is found.");
+                            GlobalFunc.DisplayMessage(GlobalVar.Msg_NoInternetTitle, GlobalVar.Msg_NoInternet);
                             break;
                         }
                         System.Threading.Thread.Sleep(1000);
@@ -364,7 +364,7 @@ namespace Tortarex
                 try
                 {
                     bool isNewFileDl = true;
-                    string localFilePath = Path.Combine(GlobalVar.documentsPath, "mainmenubg.png");
+                    string localFilePath = Path.Combine(GlobalVar.documentsPath, GlobalVar.filenameMainMenuBG);
                     if (!GlobalVar.StartUp.renewwp)
                     {
                         if (File.Exists(localFilePath))

@@ -109,7 +109,7 @@ namespace Tortarex
 						string strGUIDFile1 = Path.Combine(GlobalVar.documentsPath, "appOneTimeGUID.txt");
 						if (File.Exists (strGUIDFile1)) {
 							try {
-								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile1), "YOUR_ENCRYPTION_KEY").Split ('|') [0];
+								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile1), GlobalVar.enc_Passw).Split ('|') [0];
 								GlobalFunc.refreshLayout ();
 							}
 							catch {
@@ -137,7 +137,7 @@ namespace Tortarex
 						string strGUIDFile2 = Path.Combine(GlobalVar.documentsPath, "appOneTimeGUID.txt");
 						if (File.Exists (strGUIDFile2)) {
 							try {
-								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile2), "YOUR_ENCRYPTION_KEY").Split ('|') [0];
+								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile2), GlobalVar.enc_Passw).Split ('|') [0];
 								GlobalFunc.refreshLayout ();
 							}
 							catch {
@@ -155,7 +155,7 @@ namespace Tortarex
 
 								FileStream strmData1 = new FileStream (strGUIDFile2, FileMode.OpenOrCreate, FileAccess.Write);
 								StreamWriter wrtData1 = new StreamWriter (strmData1);
-								wrtData1.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", "YOUR_ENCRYPTION_KEY"));
+								wrtData1.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", GlobalVar.enc_Passw));
 								wrtData1.Close (); wrtData1.Dispose ();
 								strmData1.Close (); strmData1.Dispose ();
 							};
@@ -164,7 +164,7 @@ namespace Tortarex
 								GlobalVar.LanguageName, //Language to use
 								GlobalVar.APPID, //your app ID
 								"http://api.example/api", //the access URL of your server
-								"YOUR_ENCRYPTION_KEY"); //your encryption key
+								GlobalVar.enc_Passw); //your encryption key
 							await this.Navigation.PushModalAsync (new NavigationPage (loginPage));
 						}
 						break;
