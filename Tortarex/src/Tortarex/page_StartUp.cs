@@ -58,8 +58,7 @@ namespace Tortarex
 
 						if(progressIndicator != null)
 						{
-							DownloadBytesProgress i = new DownloadBytesProgress(url, receivedBytes, totalBytes);
-							progressIndicator.Report(i);
+							progressIndicator.Report(new DownloadBytesProgress(url, receivedBytes, totalBytes));
 						}
 					}
 
@@ -153,11 +152,11 @@ namespace Tortarex
 								if (File.Exists (strGUIDFile2))
 									File.Delete (strGUIDFile2);
 
-								FileStream strmData1 = new FileStream (strGUIDFile2, FileMode.OpenOrCreate, FileAccess.Write);
-								StreamWriter wrtData1 = new StreamWriter (strmData1);
-								wrtData1.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", GlobalVar.enc_Passw));
-								wrtData1.Close (); wrtData1.Dispose ();
-								strmData1.Close (); strmData1.Dispose ();
+								FileStream strmData = new FileStream (strGUIDFile2, FileMode.OpenOrCreate, FileAccess.Write);
+								StreamWriter wrtData = new StreamWriter (strmData);
+								wrtData.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", GlobalVar.enc_Passw));
+								wrtData.Close (); wrtData.Dispose ();
+								strmData.Close (); strmData.Dispose ();
 							};
 							var loginPage = new LoginModule.LoginPage (loginPageVM, 
 								GlobalVar.StartUp.LoginLogo, //Log in Image path
