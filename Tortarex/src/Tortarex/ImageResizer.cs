@@ -17,8 +17,8 @@ namespace Tortarex
             int recHeight = originalImage.Height;
             int recWidth = originalImage.Width;
 
-            float scaleWidth = ((float)width) / recWidth;
-            float scaleHeight = ((float)height) / recHeight;
+            float scaleWidth = width / recWidth;
+            float scaleHeight = height / recHeight;
 
             global::Android.Graphics.Matrix matrix = new global::Android.Graphics.Matrix();
             matrix.PostScale(scaleWidth, scaleHeight);
