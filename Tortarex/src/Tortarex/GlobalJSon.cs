@@ -125,7 +125,7 @@ namespace Tortarex
         public static string class2JSon(object req, int iLevelControl = 0)
         {
             if (iLevelControl >= 50) return "\"\"";
-            bool ctrl = true;
+            bool isFirst = true;
             string res = "{";
             foreach (System.Reflection.PropertyInfo pro in req.GetType().GetProperties())
             {
@@ -134,9 +134,9 @@ namespace Tortarex
                 if (pro.PropertyType.ToString() == "System.String")
                 {
                     if (val != null) val = encodeJSonValue(val.ToString());
-                    if (ctrl)
+                    if (isFirst)
                     {
-                        ctrl = false;
+                        isFirst = false;
                         res += "\"" + pro.Name + "\":\"" + val + "\"";
                     }
                     else
@@ -145,9 +145,9 @@ namespace Tortarex
                 else if (pro.PropertyType.ToString() == "System.Single")
                 {
                     val = Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture);
-                    if (ctrl)
+                    if (isFirst)
                     {
-                        ctrl = false;
+                        isFirst = false;
                         res += "\"" + pro.Name + "\":" + val;
                     }
                     else
@@ -155,9 +155,9 @@ namespace Tortarex
                 }
                 else if (pro.PropertyType.ToString() == "System.Int64")
                 {
-                    if (ctrl)
+                    if (isFirst)
                     {
-                        ctrl = false;
+                        isFirst = false;
                         res += "\"" + pro.Name + "\":" + val;
                     }
                     else
@@ -166,9 +166,9 @@ namespace Tortarex
                 else if (pro.PropertyType.ToString() == "System.DateTime")
                 {
                     if (val != null) val = encodeJSonValue(val.ToString());
-                    if (ctrl)
+                    if (isFirst)
                     {
-                        ctrl = false;
+                        isFirst = false;
                         res += "\"" + pro.Name + "\":\"" + val + "\"";
                     }
                     else
@@ -177,9 +177,9 @@ namespace Tortarex
                 else if (pro.PropertyType.ToString() == "System.Double")
                 {
                     val = Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture);
-                    if (ctrl)
+                    if (isFirst)
                     {
-                        ctrl = false;
+                        isFirst = false;
                         res += "\"" + pro.Name + "\":" + val;
                     }
                     else
@@ -187,9 +187,9 @@ namespace Tortarex
                 }
                 else if (pro.PropertyType.ToString() == "System.Int32")
                 {
-                    if (ctrl)
+                    if (isFirst)
                     {
-                        ctrl = false;
+                        isFirst = false;
                         res += "\"" + pro.Name + "\":" + val;
                     }
                     else
@@ -198,9 +198,9 @@ namespace Tortarex
                 else if (pro.PropertyType.ToString() == "System.Boolean")
                 {
                     val = val.ToString().ToLowerInvariant();
-                    if (ctrl)
+                    if (isFirst)
                     {
-                        ctrl = false;
+                        isFirst = false;
                         res += "\"" + pro.Name + "\":" + val;
                     }
                     else
@@ -210,9 +210,9 @@ namespace Tortarex
                 {
                     if (val == null || val.GetType().GetProperties().Length == 0)
                     {
-                        if (ctrl)
+                        if (isFirst)
                         {
-                            ctrl = false;
+                            isFirst = false;
                             res += ("\"" + pro.Name + "\":" + (val ?? "null"));
                         }
                         else
@@ -220,9 +220,9 @@ namespace Tortarex
                     }
                     else                        
                     {
-                        if (ctrl)
+                        if (isFirst)
                         {
-                            ctrl = false;
+                            isFirst = false;
                             res += ("\"" + pro.Name + "\":" + class2JSon(val, iLevelControl + 1));
                         }
                         else
