@@ -25,8 +25,7 @@ namespace Tortarex.LoginService
         {
             try
             {
-                var ret = JsonConvert.DeserializeObject<DataStruc_NLoginResp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NLogin).ConfigureAwait(false));
-                return ret;
+                return JsonConvert.DeserializeObject<DataStruc_NLoginResp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NLogin).ConfigureAwait(false));
             }
             catch (Exception ex)
             {
@@ -37,8 +36,7 @@ namespace Tortarex.LoginService
         {
             try
             {
-                var ret = JsonConvert.DeserializeObject<DataStruc_NForgotPwResp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NForgotPw).ConfigureAwait(false));
-                return ret;
+                return JsonConvert.DeserializeObject<DataStruc_NForgotPwResp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NForgotPw).ConfigureAwait(false));
             }
             catch (Exception ex)
             {
@@ -49,8 +47,7 @@ namespace Tortarex.LoginService
         {
             try
             {
-                var ret = JsonConvert.DeserializeObject<DataStruc_NReg1Resp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NReg1).ConfigureAwait(false));
-                return ret;
+                return JsonConvert.DeserializeObject<DataStruc_NReg1Resp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NReg1).ConfigureAwait(false));
             }
             catch (Exception ex)
             {
@@ -61,8 +58,7 @@ namespace Tortarex.LoginService
         {
             try
             {
-                var ret = JsonConvert.DeserializeObject<DataStruc_NReg2Resp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NReg2).ConfigureAwait(false));
-                return ret;
+                return JsonConvert.DeserializeObject<DataStruc_NReg2Resp>(await GetJSonDataAsync(JsonConvert.SerializeObject(req), GlobalVar.enum_WebServiceMsgType.NReg2).ConfigureAwait(false));
             }
             catch (Exception ex)
             {
@@ -77,13 +73,9 @@ namespace Tortarex.LoginService
             try
             {
                 using var httpClient = new System.Net.Http.HttpClient(new NativeMessageHandler());
-                string url="";
+                string url = string.Format("{0}/GetData/Get?type={1}&content={2}", GlobalVar.vStrTortarexAPIURL, WebUtility.UrlEncode(StringCipher.Encrypt(servType.ToString(), GlobalVar.enc_Passw)), WebUtility.UrlEncode(StringCipher.Encrypt(req, GlobalVar.enc_Passw)));
 
-                url = string.Format("{0}/GetData/Get?type={1}&content={2}", GlobalVar.vStrTortarexAPIURL, WebUtility.UrlEncode(StringCipher.Encrypt(servType.ToString(), GlobalVar.enc_Passw)), WebUtility.UrlEncode(StringCipher.Encrypt(req, GlobalVar.enc_Passw)));
-
-                var ret2 = await httpClient.GetStringAsync(url);
-                
-                var resp = ret2.Replace("\\", string.Empty).Trim();
+                var resp = (await httpClient.GetStringAsync(url)).Replace("\\", string.Empty).Trim();
                 return StringCipher.Decrypt(resp.Trim().Substring(1, resp.Length - 2), GlobalVar.enc_Passw);
 
             }
