@@ -136,7 +136,7 @@ namespace SydeVia
             BadgeDrawer = new BadgeDrawer(this);
             base.OnCreate(bundle);
 
-            bool proceed = false;
+            bool hasError = false;
 
             //Barcode Reader
             ZXing.Mobile.MobileBarcodeScanner.Initialize(Application);
@@ -170,7 +170,7 @@ namespace SydeVia
             Window.ClearFlags(WindowManagerFlags.ForceNotFullscreen);
 
             #region "Language"
-            if (proceed == false)
+            if (hasError == false)
             {
                 //Language
                 string CurrLanguage = System.Globalization.CultureInfo.CurrentCulture.Name;
@@ -190,13 +190,13 @@ namespace SydeVia
                     if (!string.IsNullOrWhiteSpace(strData))
                     {
                         char[] rowSplitter = new char[] { ';', '\n' };
-                        string[] zz = strData.Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
-                        foreach (var ww in zz)
+                        string[] rows = strData.Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
+                        foreach (var row in rows)
                         {
                             string[] kvSplitter = new string[] { "\"=\"" };
-                            var xx = ww.Split(kvSplitter, StringSplitOptions.None);
-                            if (xx.Length == 2)
-                                GlobalVar.language.Add(xx[0].ToLower().TrimStart(new Char[] { '"' }), xx[1].TrimEnd(new Char[] { '"' }));
+                            var keyValue = row.Split(kvSplitter, StringSplitOptions.None);
+                            if (keyValue.Length == 2)
+                                GlobalVar.language.Add(keyValue[0].ToLower().TrimStart(new Char[] { '"' }), keyValue[1].TrimEnd(new Char[] { '"' }));
                         }
                     }
                 }
@@ -204,7 +204,7 @@ namespace SydeVia
             }
             #endregion
             #region "Read configuration"
-            if (proceed == false)
+            if (hasError == false)
             {
                 try
                 {
@@ -228,21 +228,19 @@ namespace SydeVia
                 }
                 catch (Exception ex)
                 {
-                    proceed = true;
+                    hasError = true;
                     GlobalFunc.DisplayMessage("AppIDError", ex.Message);
                 }
             }
 
             #endregion
             #region "Device"
-            if (proceed == false)
+            if (hasError == false)
             {
                 try
                 {
-                    string MyDevice = "Unknown";
-
                     var appContext = this.ApplicationContext;
-                    GlobalVar.DeviceUserInterface = MyDevice;
+                    GlobalVar.DeviceUserInterface = "Unknown";
                     GlobalVar.AppVersion = appContext.PackageManager.GetPackageInfo(appContext.PackageName, 0).VersionName;
                     GlobalVar.OSVersion = Build.VERSION.Release;
 
@@ -255,13 +253,13 @@ namespace SydeVia
                 }
                 catch (Exception ex)
                 {
-                    proceed = true;
+                    hasError = true;
                     GlobalFunc.DisplayMessage("DeviceInfoError", ex.Message);
                 }
             }
             #endregion
             #region "Directory"
-            if (proceed == false)
+            if (hasError == false)
             {
                 try
                 {
@@ -278,13 +276,13 @@ namespace SydeVia
                 }
                 catch (Exception ex)
                 {
-                    proceed = true;
+                    hasError = true;
                     GlobalFunc.DisplayMessage("System", ex.Message);
                 }
             }
             #endregion
             #region "Get Device ID"
-            if (proceed == false)
+            if (hasError == false)
             {
                 try
                 {
@@ -308,14 +306,14 @@ namespace SydeVia
                 }
                 catch (Exception ex)
                 {
-                    proceed = true;
+                    hasError = true;
                     GlobalFunc.DisplayMessage("DeviceId", ex.Message);
 
                 }
             }
             #endregion
             #region "Load application"
-            if (proceed == false)
+            if (hasError == false)
             {
                 ContentPage startup = new page_StartUp();
                 GlobalVar.mainApp = new myApp(new NavigationPage(startup));
@@ -326,8 +324,7 @@ namespace SydeVia
 
         private int ConvertPixelsToDp(float pixelValue)
         {
-            var dp = (int)((pixelValue) / Resources.DisplayMetrics.Density);
-            return dp;
+            return (int)((pixelValue) / Resources.DisplayMetrics.Density);
         }
 
         public bool IsPlayServicesAvailable()
