@@ -38,8 +38,8 @@ namespace Tortarex
 
             stackLayout.items.Add(image);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -113,8 +113,8 @@ namespace Tortarex
 
             stackLayout.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getProdD1(double boundHeight, double boundWidth, string img1, string img2, string img3)
@@ -515,8 +515,8 @@ namespace Tortarex
             lv.items.Add(get1TM(boundHeight, boundWidth));
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem get1PN( string strImage, string strTitle, string strDesc)
@@ -591,8 +591,8 @@ namespace Tortarex
 
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static eCommMainPage getRecordNotFoundPage(double boundHeight, double boundWidth)
@@ -629,8 +629,8 @@ namespace Tortarex
             };
             stackLayout.items.Add(lbl);
             displayObj.items.Add(stackLayout);
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getLine()
@@ -888,8 +888,8 @@ namespace Tortarex
             mainview.items.Add(getLine());
             mainview.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { HeightRequest=70 } });
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -921,8 +921,8 @@ namespace Tortarex
             stackLayout.items.Add(map);
 
             displayObj.items.Add(stackLayout);
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getCatIcon(double boundHeight, double boundWidth, string strImg, string strName)
@@ -1034,8 +1034,8 @@ namespace Tortarex
             lv.items.Add(get1Row(boundHeight, boundWidth));
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -1170,8 +1170,8 @@ namespace Tortarex
 
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getColumnTitle()
@@ -1324,8 +1324,8 @@ namespace Tortarex
 
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -1374,8 +1374,8 @@ namespace Tortarex
 
             stackLayout.items.Add(image);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static eCommMainPage getLvWithTab(double boundHeight, double boundWidth)
@@ -1421,8 +1421,8 @@ namespace Tortarex
 
             stackLayout.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         static CMSeCommMainPageItem getSingleItem(double boundWidth, double boundHeight, string prodImg, string strPrice, string strDiscountedPrice, string strDesc)
@@ -1573,8 +1573,8 @@ namespace Tortarex
 
             stackLayout.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getMenu(string strTitle, string strOnUrlComm)
@@ -1710,8 +1710,8 @@ namespace Tortarex
 			lv.items.Add(getMenu("信息", "mbzmod:975"));
 
             stackLayout.items.Add(lv);
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -1754,8 +1754,8 @@ namespace Tortarex
                     }
                 }
             });
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 	}
