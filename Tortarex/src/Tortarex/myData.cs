@@ -38,8 +38,8 @@ namespace Tortarex
 
             stackLayout.items.Add(image);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -113,8 +113,8 @@ namespace Tortarex
 
             stackLayout.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getProdD1(double boundHeight, double boundWidth, string img1, string img2, string img3)
@@ -140,7 +140,7 @@ namespace Tortarex
             return new CMSeCommMainPageItem  
             {   itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { Padding=0}, items= 
                     { gridLayout, new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= { 
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -176,7 +176,7 @@ namespace Tortarex
                 },
                 items =
                     {   gridLayout, new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -221,7 +221,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -247,9 +247,9 @@ namespace Tortarex
             gridLayout.gridlayout.BackgroundColor = "#fafafa";
 
             gridLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.image,
-                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * priceFontSize/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
+                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * 20/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
             gridLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.image,
-                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img2, HeightRequest= size * priceFontSize/40, WidthRequest= size}, gridLeft= 0, gridTop= 1});
+                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img2, HeightRequest= size * 20/40, WidthRequest= size}, gridLeft= 0, gridTop= 1});
 
             return new CMSeCommMainPageItem
             {
@@ -262,7 +262,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -289,7 +289,7 @@ namespace Tortarex
             gridLayout.gridlayout.BackgroundColor = "#fafafa";
 
             gridLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.image,
-                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * priceFontSize/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
+                image = new CMSImage {Aspect=CMSImageAspect.AspectFill,  Source= img1, HeightRequest= size * 20/40, WidthRequest= size}, gridLeft= 0, gridTop= 0});
 
             return new CMSeCommMainPageItem
             {
@@ -302,7 +302,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -352,7 +352,7 @@ namespace Tortarex
                     {
                         gridLayout,
                         new CMSeCommMainPageItem { itemType= enum_itemType.stacklayout, slayout= new CMSStackLayout
-                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= descFontSize, BackgroundColor= "#fefefe"}, items=
+                    {   HorizontalOptions= enum_LayoutOptions.FillAndExpend, Padding= 16, BackgroundColor= "#fefefe"}, items=
                         {   new CMSeCommMainPageItem { itemType = enum_itemType.label, label = new CMSLabel { FormattedText = new CMSFormattedText { Spans= {
                                                                                                                     new CMSSpan { Text="¥209 ", ForegroundColor=priceColor, FontAttributes = CMSFontAttributes.Bold, FontSize=priceFontSize },
                                                                                                                     new CMSSpan { Text="¥399", ForegroundColor=oldPriceColor, FontSize=oldPriceFontSize , IsStrikeThrough=true }
@@ -515,8 +515,8 @@ namespace Tortarex
             lv.items.Add(get1TM(boundHeight, boundWidth));
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem get1PN( string strImage, string strTitle, string strDesc)
@@ -591,8 +591,8 @@ namespace Tortarex
 
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static eCommMainPage getRecordNotFoundPage(double boundHeight, double boundWidth)
@@ -602,14 +602,14 @@ namespace Tortarex
             displayObj.hideHeader = false;
 
 
-            CMSeCommMainPageItem sl4 = new CMSeCommMainPageItem();
-            sl4.itemType = enum_itemType.stacklayout;
-            sl4.slayout = new CMSStackLayout();
-            sl4.slayout.Padding = 0;
-            sl4.slayout.Spacing = 0;
-            sl4.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
-            sl4.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
-            sl4.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { HeightRequest = boundWidth/3 } });
+            CMSeCommMainPageItem stackLayout = new CMSeCommMainPageItem();
+            stackLayout.itemType = enum_itemType.stacklayout;
+            stackLayout.slayout = new CMSStackLayout();
+            stackLayout.slayout.Padding = 0;
+            stackLayout.slayout.Spacing = 0;
+            stackLayout.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
+            stackLayout.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
+            stackLayout.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { HeightRequest = boundWidth/3 } });
 
             CMSeCommMainPageItem img = new CMSeCommMainPageItem();
             img.itemType = enum_itemType.image;
@@ -617,9 +617,9 @@ namespace Tortarex
             img.image.Source = "norecord.png";
             img.image.Opacity = 0.3;
             img.image.VerticalOptions = enum_LayoutOptions.Center; img.image.HorizontalOptions = enum_LayoutOptions.Center; img.image.WidthRequest = boundWidth / 2.2;
-            sl4.items.Add(img);
+            stackLayout.items.Add(img);
             
-            sl4.items.Add( new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout = new CMSStackLayout { HeightRequest = 30}});
+            stackLayout.items.Add( new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout = new CMSStackLayout { HeightRequest = 30}});
             CMSeCommMainPageItem lbl = new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.label,
@@ -627,10 +627,10 @@ namespace Tortarex
                 {   Text = "你暂时没有任何订单", FontSize= descFontSize, FontAttributes = CMSFontAttributes.None,
                     HorizontalOptions = enum_LayoutOptions.CenterAndExpend, TextColor= "#b0b0b0"}
             };
-            sl4.items.Add(lbl);
-            displayObj.items.Add(sl4);
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            stackLayout.items.Add(lbl);
+            displayObj.items.Add(stackLayout);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getLine()
@@ -809,7 +809,7 @@ namespace Tortarex
                     BackgroundColor = "#fefefe",
                     TPadding = new CMSThickness
                     {
-                        Top = priceFontSize, Left = 10, Right = 10, Bottom = 5
+                        Top = 20, Left = 10, Right = 10, Bottom = 5
                     }
                 },
                 items =
@@ -844,7 +844,7 @@ namespace Tortarex
                         itemType = enum_itemType.GroupOptionButtons,
                         groupbutton = new CMSGroupButton()
                         {
-                            Spacing =  oldPriceFontSize,
+                            Spacing =  12,
                             Buttons = {
                                 new CMSOptionButton() { Text = "S", dHeight=30, dWidth = 80, Value = "S_BLACK", ToolTipText="", BackgroundColor="#00000000"  },
                                 new CMSOptionButton() { Text = "M", dHeight=30, dWidth = 80, Value = "M_BLACK", ToolTipText=""  , BackgroundColor="#00000000"   },
@@ -869,7 +869,7 @@ namespace Tortarex
                     VerticalOptions= enum_LayoutOptions.FillAndExpend,
                     TPadding = new CMSThickness
                     {
-                        Top = priceFontSize, Left = 10, Right = 10, Bottom = 10
+                        Top = 20, Left = 10, Right = 10, Bottom = 10
                     }
                 },
                 items =
@@ -888,8 +888,8 @@ namespace Tortarex
             mainview.items.Add(getLine());
             mainview.items.Add(new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout= new CMSStackLayout { HeightRequest=70 } });
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -921,8 +921,8 @@ namespace Tortarex
             stackLayout.items.Add(map);
 
             displayObj.items.Add(stackLayout);
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getCatIcon(double boundHeight, double boundWidth, string strImg, string strName)
@@ -961,9 +961,9 @@ namespace Tortarex
                     VerticalOptions= enum_LayoutOptions.FillAndExpend,
                     TPadding = new CMSThickness
                     {
-                        Left = priceFontSize, Top = priceFontSize, Right = priceFontSize, Bottom = 0
+                        Left = 20, Top = 20, Right = 20, Bottom = 0
                     },
-                    Spacing= priceFontSize,
+                    Spacing= 20,
                     Orientation= CMSStackOrientation.Horizontal
                 },
                 items =
@@ -1034,8 +1034,8 @@ namespace Tortarex
             lv.items.Add(get1Row(boundHeight, boundWidth));
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -1170,8 +1170,8 @@ namespace Tortarex
 
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getColumnTitle()
@@ -1241,7 +1241,7 @@ namespace Tortarex
 
         public static CMSeCommMainPageItem getRecord()
         {
-            CMSeCommMainPageItem r1 = new CMSeCommMainPageItem
+            CMSeCommMainPageItem row = new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.stacklayout,
                 slayout = new CMSStackLayout
@@ -1287,7 +1287,7 @@ namespace Tortarex
                     HorizontalOptions = enum_LayoutOptions.FillAndExpend,
                     HeightRequest = 50.5,
                     BackgroundColor = "#c0c0c0"
-                }, items = { r1 }
+                }, items = { row }
             };
         }
         public static eCommMainPage getHeirarchyReport(double boundHeight, double boundWidth)
@@ -1324,8 +1324,8 @@ namespace Tortarex
 
             displayObj.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -1374,8 +1374,8 @@ namespace Tortarex
 
             stackLayout.items.Add(image);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static eCommMainPage getLvWithTab(double boundHeight, double boundWidth)
@@ -1421,16 +1421,16 @@ namespace Tortarex
 
             stackLayout.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         static CMSeCommMainPageItem getSingleItem(double boundWidth, double boundHeight, string prodImg, string strPrice, string strDiscountedPrice, string strDesc)
         {
             double size = (boundWidth - 15) / 2;
-            double w1 = size * 1.3;
-            double w2 = w1 * 0.3;
-            double totalH = w1 + w2;
+            double imageHeight = size * 1.3;
+            double textHeight = imageHeight * 0.3;
+            double totalH = imageHeight + textHeight;
             return new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.stacklayout,
@@ -1449,7 +1449,7 @@ namespace Tortarex
                         itemType = enum_itemType.image,
                         image = new CMSImage
                         {
-                            Source = prodImg, Aspect = CMSImageAspect.AspectFill, WidthRequest = size, HeightRequest = w1
+                            Source = prodImg, Aspect = CMSImageAspect.AspectFill, WidthRequest = size, HeightRequest = imageHeight
                         }
                     },
                     new CMSeCommMainPageItem { itemType = enum_itemType.stacklayout, slayout = new CMSStackLayout
@@ -1573,8 +1573,8 @@ namespace Tortarex
 
             stackLayout.items.Add(lv);
 
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
         public static CMSeCommMainPageItem getMenu(string strTitle, string strOnUrlComm)
@@ -1623,7 +1623,7 @@ namespace Tortarex
                             itemType = enum_itemType.image,
                             image = new CMSImage
                             {
-                                WidthRequest=priceFontSize,  HeightRequest=priceFontSize,
+                                WidthRequest=20,  HeightRequest=20,
                                 Source = strIcon, Aspect= CMSImageAspect.AspectFit,
                                 VerticalOptions= enum_LayoutOptions.Center
                             }
@@ -1710,8 +1710,8 @@ namespace Tortarex
 			lv.items.Add(getMenu("信息", "mbzmod:975"));
 
             stackLayout.items.Add(lv);
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 
@@ -1722,24 +1722,24 @@ namespace Tortarex
             displayObj.headerText = "示例管理";
 
             // Need this to atleast have one child to wrap the rest of the container
-            CMSeCommMainPageItem sl3 = new CMSeCommMainPageItem();
-            sl3.itemType = enum_itemType.stacklayout;
-            sl3.slayout = new CMSStackLayout();
-            sl3.slayout.Padding = 0;
-            sl3.slayout.Spacing = 0;
-            sl3.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
-            sl3.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
-            displayObj.items.Add(sl3);
-            sl3.items.Add(new CMSeCommMainPageItem
+            CMSeCommMainPageItem stackLayout = new CMSeCommMainPageItem();
+            stackLayout.itemType = enum_itemType.stacklayout;
+            stackLayout.slayout = new CMSStackLayout();
+            stackLayout.slayout.Padding = 0;
+            stackLayout.slayout.Spacing = 0;
+            stackLayout.slayout.VerticalOptions = enum_LayoutOptions.FillAndExpend;
+            stackLayout.slayout.HorizontalOptions = enum_LayoutOptions.FillAndExpend;
+            displayObj.items.Add(stackLayout);
+            stackLayout.items.Add(new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.stacklayout,
                 slayout = new CMSStackLayout
                 {
-                    HeightRequest = priceFontSize,
+                    HeightRequest = 20,
                     BackgroundColor= "#bc2424"
                 }
             });
-            sl3.items.Add(new CMSeCommMainPageItem
+            stackLayout.items.Add(new CMSeCommMainPageItem
             {
                 itemType = enum_itemType.imageslider,
                 imageslider = new CMSImageSlider
@@ -1754,8 +1754,8 @@ namespace Tortarex
                     }
                 }
             });
-            string strJason = JsonConvert.SerializeObject(displayObj);
-            return JsonConvert.DeserializeObject<eCommMainPage>(strJason);
+            string strJSon = JsonConvert.SerializeObject(displayObj);
+            return JsonConvert.DeserializeObject<eCommMainPage>(strJSon);
         }
 
 	}

@@ -58,8 +58,7 @@ namespace Tortarex
 
 						if(progressIndicator != null)
 						{
-							DownloadBytesProgress i = new DownloadBytesProgress(url, receivedBytes, totalBytes);
-							progressIndicator.Report(i);
+							progressIndicator.Report(new DownloadBytesProgress(url, receivedBytes, totalBytes));
 						}
 					}
 
@@ -109,7 +108,7 @@ namespace Tortarex
 						string strGUIDFile1 = Path.Combine(GlobalVar.documentsPath, "appOneTimeGUID.txt");
 						if (File.Exists (strGUIDFile1)) {
 							try {
-								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile1), "YOUR_ENCRYPTION_KEY").Split ('|') [0];
+								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile1), GlobalVar.enc_Passw).Split ('|') [0];
 								GlobalFunc.refreshLayout ();
 							}
 							catch {
@@ -137,7 +136,7 @@ namespace Tortarex
 						string strGUIDFile2 = Path.Combine(GlobalVar.documentsPath, "appOneTimeGUID.txt");
 						if (File.Exists (strGUIDFile2)) {
 							try {
-								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile2), "YOUR_ENCRYPTION_KEY").Split ('|') [0];
+								GlobalVar.GUIDMMSS = myEncryption.StringCipher.Decrypt (File.ReadAllText(strGUIDFile2), GlobalVar.enc_Passw).Split ('|') [0];
 								GlobalFunc.refreshLayout ();
 							}
 							catch {
@@ -153,18 +152,18 @@ namespace Tortarex
 								if (File.Exists (strGUIDFile2))
 									File.Delete (strGUIDFile2);
 
-								FileStream strmData1 = new FileStream (strGUIDFile2, FileMode.OpenOrCreate, FileAccess.Write);
-								StreamWriter wrtData1 = new StreamWriter (strmData1);
-								wrtData1.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", "YOUR_ENCRYPTION_KEY"));
-								wrtData1.Close (); wrtData1.Dispose ();
-								strmData1.Close (); strmData1.Dispose ();
+								FileStream strmData = new FileStream (strGUIDFile2, FileMode.OpenOrCreate, FileAccess.Write);
+								StreamWriter wrtData = new StreamWriter (strmData);
+								wrtData.Write (myEncryption.StringCipher.Encrypt (GlobalVar.GUIDMMSS + "|", GlobalVar.enc_Passw));
+								wrtData.Close (); wrtData.Dispose ();
+								strmData.Close (); strmData.Dispose ();
 							};
 							var loginPage = new LoginModule.LoginPage (loginPageVM, 
 								GlobalVar.StartUp.LoginLogo, //Log in Image path
 								GlobalVar.LanguageName, //Language to use
 								GlobalVar.APPID, //your app ID
 								"http://api.example/api", //the access URL of your server
-								"YOUR_ENCRYPTION_KEY"); //your encryption key
+								GlobalVar.enc_Passw); //your encryption key
 							await this.Navigation.PushModalAsync (new NavigationPage (loginPage));
 						}
 						break;
