@@ -14,7 +14,7 @@ namespace Tortarex
                 m_WidthRequest = value;
                 if (m_WidthRequest > 0)
                 {
-                    base.WidthRequest = (Double)m_WidthRequest;
+                    base.WidthRequest = m_WidthRequest;
                 }
             }
             get
@@ -30,7 +30,7 @@ namespace Tortarex
                 m_HeightRequest = value;
                 if (m_HeightRequest > 0)
                 {
-                    base.HeightRequest = (Double)m_HeightRequest;
+                    base.HeightRequest = m_HeightRequest;
                 }
             }
             get
