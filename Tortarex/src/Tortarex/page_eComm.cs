@@ -119,16 +119,16 @@ namespace Tortarex
             {
                 try
                 {
-                    string strUrl1 = m_Url;
-                    if (strUrl1.IndexOf("?")>=0)
+                    string strUrl = m_Url;
+                    if (strUrl.IndexOf("?")>=0)
                     {
-                        strUrl1 += "&guidmmss=" + GlobalVar.GUIDMMSS;
+                        strUrl += "&guidmmss=" + GlobalVar.GUIDMMSS;
                     }
                     else
                     {
-                        strUrl1 += "?guidmmss=" + GlobalVar.GUIDMMSS;
+                        strUrl += "?guidmmss=" + GlobalVar.GUIDMMSS;
                     }
-                    strUrl1 += "&did=" + Uri.EscapeDataString(GlobalVar.deviceId) +
+                    strUrl += "&did=" + Uri.EscapeDataString(GlobalVar.deviceId) +
                         "&sw=" + GlobalVar.screenWidth +
                         "&sh=" + GlobalVar.screenHeight +
                         "&di=" + Uri.EscapeDataString(GlobalVar.DeviceUserInterface) +
@@ -144,11 +144,11 @@ namespace Tortarex
                     Task<string> task;
                     if (string.IsNullOrWhiteSpace(m_PostKey))
                     {
-                        task = GetBytes(strUrl1, cancellationTokenSource.Token, progressReporter);
+                        task = GetBytes(strUrl, cancellationTokenSource.Token, progressReporter);
                     }
                     else
                     {
-                        task = GetBytesPOST(strUrl1, m_PostKey, m_PostData, cancellationTokenSource.Token, progressReporter);
+                        task = GetBytesPOST(strUrl, m_PostKey, m_PostData, cancellationTokenSource.Token, progressReporter);
                     }
                     
                     tasksString.Add(task);
@@ -458,7 +458,7 @@ namespace Tortarex
                     }
                     else if (tb.toolbarType == enum_toobarType.Custom || tb.toolbarType == enum_toobarType.SocialSharing)
                     {
-                        ToolbarItem cartMenu = new ToolbarItem
+                        ToolbarItem customItem = new ToolbarItem
                         {
                             Icon = tb.iconUrl,
                             Command = new Command(() =>
@@ -472,9 +472,9 @@ namespace Tortarex
 
                         if (tb.toolbarType == enum_toobarType.SocialSharing)
                         {
-                            cartMenu.Icon = "vshare.png";
+                            customItem.Icon = "vshare.png";
                         }
-                        this.ToolbarItems.Add(cartMenu);
+                        this.ToolbarItems.Add(customItem);
                     }                
                 }
             }
