@@ -884,8 +884,8 @@ namespace Tortarex
 
                     item.listview.ItemSelected += (sender, e) =>
                     {
-                        var gp = e.SelectedItem as ShopExample.Items.lvItemViewModel;
-                        if (gp != null)
+                        var selectedItem = e.SelectedItem as ShopExample.Items.lvItemViewModel;
+                        if (selectedItem != null)
                         {
                             Device.OnPlatform(
                                 Android: () => {
@@ -893,9 +893,9 @@ namespace Tortarex
                                 }
                             );
 
-                            if (!string.IsNullOrWhiteSpace(gp.OnUrlComm))
+                            if (!string.IsNullOrWhiteSpace(selectedItem.OnUrlComm))
                             {
-                                page_UrlComm_LinkClicked(null, new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, gp.OnUrlComm));
+                                page_UrlComm_LinkClicked(null, new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, selectedItem.OnUrlComm));
                             }
                         }
                     };
