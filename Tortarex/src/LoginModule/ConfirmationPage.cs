@@ -125,7 +125,7 @@ namespace LoginModule
 
             // The 0.7 spacing leaves a thin strip of the gray page background between the white
             // controls, which works as a divider line.
-            var stack1 = new StackLayout {
+            var codeRow = new StackLayout {
                 Spacing = 0.7,
                 Orientation = StackOrientation.Horizontal,
                 Children = { codeField, CountdownStack() }
@@ -156,7 +156,7 @@ namespace LoginModule
                     },
                     new StackLayout {
                         Spacing = 0.7,
-                        Children = { stack1, passwordField } 
+                        Children = { codeRow, passwordField } 
                     }
                 }
             };
@@ -180,14 +180,14 @@ namespace LoginModule
 
         private View GetLabelView()
         {
-            var labelSms = new Label {
+            var agreeLabel = new Label {
                 FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)),
                 TextColor = Colors.Gray,
                 Text = "注册即视为同意",
                 IsVisible = false
             };
 
-            var labelSmsAnchor = new Label {
+            var termsLabel = new Label {
                 FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)),
                 TextColor = Colors.Blue,
                 Text = "示例商城服务条款",
@@ -198,7 +198,7 @@ namespace LoginModule
                 Spacing = 5,
                 Padding = new Thickness(10, 0, 0, 0),
                 Orientation = StackOrientation.Horizontal,
-                Children = { labelSms, labelSmsAnchor }
+                Children = { agreeLabel, termsLabel }
             };
         }
     }

@@ -26,9 +26,9 @@ namespace LoginModule
 
         public IProgressDialog ShowProgress(bool showBorder = false)
         {
-            var toast = CreateProgressDialog();
-            toast.Show(showBorder);
-            return toast;
+            var dialog = CreateProgressDialog();
+            dialog.Show(showBorder);
+            return dialog;
         }
 
         public async Task ShowAlertAsync(

@@ -72,8 +72,7 @@ namespace LoginModule
 
 		View GetLogoImage()
 		{
-		    var source = m_Logo;
-		    var image = new Image { Source = source };
+		    var image = new Image { Source = m_Logo };
 			return new ContentView { 
 				Padding = new Thickness(0, 0, 0, 43),
 				Content = image
@@ -141,10 +140,10 @@ namespace LoginModule
 					FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)),
 					IsVisible = false
 				};
-				var contentView = NewSeparator();
+				var separator = NewSeparator();
 				var relative = new RelativeLayout { HorizontalOptions = LayoutOptions.FillAndExpand, HeightRequest = 20 };
 				relative.Children.Add(
-					contentView,
+					separator,
 					Constraint.Constant(0),
 					Constraint.Constant(10),
 					Constraint.RelativeToParent(p => p.Width),
