@@ -22,22 +22,22 @@ namespace ShopExample.Items
             image.SetBinding(Image.SourceProperty,"imgurl");
 			// The padded ContentView moves the image 7 units down from the top of its cell.
 			Grid.Children.Add(new ContentView{Content = image, Padding = new Thickness(0, 7, 0, 0)},0,0);
-			var priceLabel = new Label
+			var titleLabel = new Label
 			{
 				HeightRequest =24,
 				TextColor = Color.FromHex("#f35e20"),
 				FontAttributes = FontAttributes.Bold,
 				FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label))
 			};
-            priceLabel.SetBinding(Label.TextProperty, "tt");
-			var nameLabel = new Label
+            titleLabel.SetBinding(Label.TextProperty, "tt");
+			var descLabel = new Label
 			{
 				HeightRequest =37,
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label))
 			};
-            nameLabel.SetBinding(Label.TextProperty, "desc");
-			Grid.Children.Add(new StackLayout {Orientation = StackOrientation.Vertical, Children = {priceLabel, nameLabel}},1,0);
+            descLabel.SetBinding(Label.TextProperty, "desc");
+			Grid.Children.Add(new StackLayout {Orientation = StackOrientation.Vertical, Children = {titleLabel, descLabel}},1,0);
 			View = Grid;
 		}
 	}

@@ -45,13 +45,13 @@ namespace ShopExample.Items
             // The star column takes the labels, and the auto column sizes to the button, so the
             // button keeps its natural width.
             priceInCartGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-            var priceBk = new Label
+            var titleLabel = new Label
             {
                 TextColor = Color.FromHex("#f35e20"),
                 FontAttributes = FontAttributes.Bold,
                 FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label))
             };
-            priceBk.SetBinding(Label.TextProperty, "tt");
+            titleLabel.SetBinding(Label.TextProperty, "tt");
             var priceLabel = new Label {
 				FontAttributes = FontAttributes.Bold,
 				HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -65,7 +65,7 @@ namespace ShopExample.Items
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				Orientation = StackOrientation.Vertical,
 				Padding = new Thickness(0, 15, 10, 0),
-				Children = {priceBk,priceLabel}
+				Children = {titleLabel,priceLabel}
 			});
 			var addToCartButton = new Button
 			{
