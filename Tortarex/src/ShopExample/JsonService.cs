@@ -41,9 +41,7 @@ namespace ShopExample
     {
         public static CMSMainPage getData(float dScreenWidth)
         {
-                CMSMainPage item = new CMSMainPage();
-
-            return item;
+            return new CMSMainPage();
         }
     }
 
