@@ -169,7 +169,7 @@ namespace ShopExample.Items
 			}
 		}
 
-		public bool hur		//has user register
+		public bool hur		//has uneven rows
 		{
 			get
 			{
@@ -177,7 +177,7 @@ namespace ShopExample.Items
 			}
 		}
 
-		public int rh		//Register Header
+		public int rh		//row height
 		{
 			get
 			{
@@ -185,7 +185,7 @@ namespace ShopExample.Items
 			}
 		}
 
-		public bool ons		//Order Note Spec.
+		public bool ons		//search on
 		{
 			get
 			{
@@ -207,9 +207,9 @@ namespace ShopExample.Items
             // name once it is replaced.
             RaisePropertyChanged("Title");
 			RaisePropertyChanged("sph");	//search place holder
-			RaisePropertyChanged("hur");	//has user register
-			RaisePropertyChanged("rh");		//Register Header
-			RaisePropertyChanged("ons");	//Order Note Spec.
+			RaisePropertyChanged("hur");	//has uneven rows
+			RaisePropertyChanged("rh");		//row height
+			RaisePropertyChanged("ons");	//search on
 
 
 			var viewModels = mainData.itms.Select(i => {
