@@ -42,12 +42,8 @@ namespace ShopExample.Items
 		public CartItem CartItem { get; private set; }
 
 
-        /// <summary>
-        /// Because the class lists INotifyPropertyChanged again, interface subscribers such as
-        /// bindings attach to this event rather than the inherited one.
-        /// </summary>
-        public new event PropertyChangedEventHandler PropertyChanged;
-        public new void RaisePropertyChanged([CallerMemberName]string propertyName = null)
+        public event PropertyChangedEventHandler PropertyChanged;
+        public void RaisePropertyChanged([CallerMemberName]string propertyName = null)
         {
             var e = PropertyChanged;
             if (e != null)
