@@ -18,22 +18,22 @@ namespace CustomLayouts
 	{
 		public Hashtable HashQueryString(string inputString)
 		{
-			Hashtable keyvaluesql = new Hashtable();
+			Hashtable keyValues = new Hashtable();
 
-			var splt = inputString.Split('&');
+			var pairs = inputString.Split('&');
 
-			foreach (string item in splt)
+			foreach (string item in pairs)
 			{
 				// Pairs without '=' are skipped, and a value containing '=' keeps only the part up
 				// to the next '='. For example, "a=1&b" yields only a→1. A repeated key makes
 				// Hashtable.Add throw.
-				var sp1 = item.Split('=');
-				if (sp1.Length >= 2)
+				var nameValue = item.Split('=');
+				if (nameValue.Length >= 2)
 				{
-					keyvaluesql.Add(sp1[0], sp1[1]);
+					keyValues.Add(nameValue[0], nameValue[1]);
 				}
 			}
-			return keyvaluesql;
+			return keyValues;
 		}
 
 		public static readonly BindableProperty OnUrlCommProperty = BindableProperty.Create<SliderItemLayout, string>(
