@@ -49,7 +49,7 @@ namespace ShopExample.Items
             // The footer's spinner and text show only while the view model reports IsLoading.
             footerContent.SetBinding(IsVisibleProperty, "IsLoading");
 
-            var stList = new Exx.Services.CustomControls.InfiniteListView(ListViewCachingStrategy.RetainElement)
+            var listView = new Exx.Services.CustomControls.InfiniteListView(ListViewCachingStrategy.RetainElement)
 			{
 				IsPullToRefreshEnabled = true,
                 FloatingHeader = search,
@@ -57,22 +57,22 @@ namespace ShopExample.Items
                 SeparatorVisibility = SeparatorVisibility.None,
                 Footer = footer
             };
-            stList.SetBinding(IsVisibleProperty, "ons");
-            stList.SetBinding(ListView.RowHeightProperty, "rh");
-            stList.SetBinding(ListView.HasUnevenRowsProperty, "hur");
-			stList.SetBinding(ListView.ItemsSourceProperty, "Items");
+            listView.SetBinding(IsVisibleProperty, "ons");
+            listView.SetBinding(ListView.RowHeightProperty, "rh");
+            listView.SetBinding(ListView.HasUnevenRowsProperty, "hur");
+			listView.SetBinding(ListView.ItemsSourceProperty, "Items");
 			// Paging goes through LoadNextItemsCommand, which InfiniteListView runs;
 			// pull-to-refresh runs RefreshCommand and shows IsRefreshing.
-			stList.SetBinding(InfiniteListView.LoadMoreCommandProperty, "LoadNextItemsCommand");
-			stList.SetBinding(ListView.IsRefreshingProperty, "IsRefreshing");
-			stList.SetBinding(ListView.RefreshCommandProperty, "RefreshCommand");
-			stList.ItemSelected += OnItemSelected;
-            _listView = stList;
+			listView.SetBinding(InfiniteListView.LoadMoreCommandProperty, "LoadNextItemsCommand");
+			listView.SetBinding(ListView.IsRefreshingProperty, "IsRefreshing");
+			listView.SetBinding(ListView.RefreshCommandProperty, "RefreshCommand");
+			listView.ItemSelected += OnItemSelected;
+            _listView = listView;
 
             var root = new StackLayout {VerticalOptions = LayoutOptions.FillAndExpand, Spacing = 5,
                 Children =
                 {search,
-                    stList
+                    listView
                 }
             };
 
