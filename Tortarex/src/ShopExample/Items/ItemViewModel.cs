@@ -89,7 +89,6 @@ namespace ShopExample.Items
 
 		private Command _addToCartCommand;
 
-		private Cart _cart;
 		public Cart Cart { get; private set; }
 
 		private readonly IOrderService _orderService;
