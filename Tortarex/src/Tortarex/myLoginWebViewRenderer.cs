@@ -25,7 +25,7 @@ namespace Tortarex
 
 			var element = (myLoginWebView)e.NewElement;
 
-			if ((object)element != null) {
+			if (element != null) {
 
 				var webView = new global::Android.Webkit.WebView(Context);
 				webView.Visibility = ViewStates.Invisible;

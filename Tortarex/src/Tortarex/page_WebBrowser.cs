@@ -140,7 +140,7 @@ namespace Tortarex
                     {
                         if (m_sType == sourceType.URL)
                         {
-                            wv.Source = (String)m_Data;
+                            wv.Source = m_Data;
                         }
                         else
                         {
@@ -203,9 +203,9 @@ namespace Tortarex
                     if (m_sType == sourceType.URL)
                     {
                         using System.Net.WebClient webclient = new System.Net.WebClient();
-                        webclient.DownloadString((String)m_Data);
+                        webclient.DownloadString(m_Data);
                         webclient.Dispose();
-                        wv.Source = (String)m_Data;
+                        wv.Source = m_Data;
                     }
                     else
                     {

@@ -82,7 +82,7 @@ namespace Tortarex
                 GlobalVar.dsMap = JsonConvert.DeserializeObject<DataStruc_Map>(strMap);
                 try
                 {
-                    if ((object)GlobalVar.dsMap.toolbars != null)
+                    if (GlobalVar.dsMap.toolbars != null)
                     {
                         foreach (CMSToolbarButton tb in GlobalVar.dsMap.toolbars)
                         {
