@@ -58,9 +58,8 @@ namespace Tortarex
 
 			m_webView.Visibility = global::Android.Views.ViewStates.Visible;
 
-			string strURL = url;
-			if (IsLoginSuccessUrl (strURL, GlobalVar.StartUp.LoginSuccessURL)) {
-				string[] strArrLinks = strURL.Split ('&');
+			if (IsLoginSuccessUrl (url, GlobalVar.StartUp.LoginSuccessURL)) {
+				string[] strArrLinks = url.Split ('&');
 				foreach(string strArrLink in strArrLinks)
 				{
 					if (strArrLink.ToLower ().IndexOf ("guidmmss") >= 0) {

@@ -24,13 +24,11 @@ namespace Tortarex
                 BackgroundColor = Color.Transparent
             };
 
-            var stckMain = new StackLayout
+            return new StackLayout
             {
                 BackgroundColor = GlobalFunc.HexColorCode2Color(GlobalVar.StartUp.alphaBgColor),
                 Children = { m_lstView }
             };
-
-            return stckMain;
         }
     }
 

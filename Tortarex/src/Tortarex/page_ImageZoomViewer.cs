@@ -32,9 +32,7 @@ namespace Tortarex
 
         public static Layout getLayout( MenuDataItem mnuItem,bool renewApp)
         {
-            var sl = new StackLayout();
-            
-            return sl;
+            return new StackLayout();
         }
     }
 }

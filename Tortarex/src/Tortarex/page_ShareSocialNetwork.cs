@@ -124,7 +124,7 @@ namespace Tortarex
 				closeTwitterLayout.Children.Add(close_img);
 				closeTwitterLayout.Children.Add(close_lbl);
 
-				StackLayout l = new StackLayout
+				StackLayout closebar = new StackLayout
 				{
 					Padding = 0,
 					Spacing = 0,
@@ -132,10 +132,9 @@ namespace Tortarex
 					HeightRequest = 29,
 					BackgroundColor = GlobalFunc.HexColorCode2Color("80808030"),
 				};
-				l.Children.Add(closeTwitterLayout);
-				StackLayout s = l;
-				AbsoluteLayout.SetLayoutBounds(s, new Rectangle(0, start_h, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
-				base_layout.Children.Add(s);
+				closebar.Children.Add(closeTwitterLayout);
+				AbsoluteLayout.SetLayoutBounds(closebar, new Rectangle(0, start_h, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
+				base_layout.Children.Add(closebar);
                 start_h += 29;
             }
 

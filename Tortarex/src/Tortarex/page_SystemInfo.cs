@@ -44,11 +44,10 @@ namespace Tortarex
 					lblGuidmmss
 				}
 			};
-			var scrollView = new ScrollView
+			return new ScrollView
 			{
 				Content = stackLayout
 			};
-			return scrollView;
 		}
 	}
 }

@@ -56,9 +56,7 @@ namespace Tortarex
 		}
 		public static Layout getLayout (MenuDataItem mnuItem, bool renewApp)
 		{
-			StackLayout mainLayout = new StackLayout();
-
-			return mainLayout;
+			return new StackLayout();
 		}
 
 

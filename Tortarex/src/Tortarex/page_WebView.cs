@@ -105,7 +105,7 @@ namespace Tortarex
 				try
 				{
 					using WebClient client = new WebClient();
-					String downloadString = client.DownloadString(m_strUrl);
+					client.DownloadString(m_strUrl);
 					client.Dispose();
 
 					wv.Source = m_strUrl;

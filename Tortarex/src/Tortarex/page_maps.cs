@@ -252,8 +252,7 @@ namespace Tortarex
             }
             catch (Exception exc)
             {
-                string msg = exc.Message;
-                GlobalFunc.DisplayMessage("Sorry!!!", msg);
+                GlobalFunc.DisplayMessage("Sorry!!!", exc.Message);
             }
         }
         private static double distance(double lat1, double lon1, double lat2, double lon2, char unit)

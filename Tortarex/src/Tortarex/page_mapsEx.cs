@@ -136,7 +136,7 @@ namespace Tortarex
 
 
 
-                StackLayout l = new StackLayout
+                StackLayout closebar = new StackLayout
                 {
                     Padding = 0,
                     Spacing = 0,
@@ -145,8 +145,7 @@ namespace Tortarex
                     BackgroundColor = GlobalFunc.HexColorCode2Color("80808030"),
 
                 };
-                l.Children.Add(closeTwitterLayout);
-                StackLayout closebar = l;
+                closebar.Children.Add(closeTwitterLayout);
 
                 StackLayout s = new StackLayout { Spacing = 0 };
                 s.Children.Add(emptylabel);
