@@ -29,13 +29,13 @@ namespace Tortarex
 	public class myLoginWebViewClient: global::Android.Webkit.WebViewClient
 	{
 		global::Android.Webkit.WebView m_webView;
-		myLoginWebView m_oldWebView;
+		myLoginWebView m_loginWebView;
 		bool shouldOverride = false;
 
-		public myLoginWebViewClient (global::Android.Webkit.WebView webView, myLoginWebView oldWebView) 
+		public myLoginWebViewClient (global::Android.Webkit.WebView webView, myLoginWebView loginWebView) 
 		{
 			m_webView = webView;
-			m_oldWebView = oldWebView;
+			m_loginWebView = loginWebView;
 		}
 
 		public override bool ShouldOverrideUrlLoading (global::Android.Webkit.WebView view, string url)
@@ -72,10 +72,10 @@ namespace Tortarex
 				}
 
 
-				if (m_oldWebView.exitMode == myLoginWebView.enum_ExitMode.RefreshLayout) {
+				if (m_loginWebView.exitMode == myLoginWebView.enum_ExitMode.RefreshLayout) {
 					GlobalFunc.refreshLayout ();
 				} else {
-					m_oldWebView.Navi.PopModalAsync ();
+					m_loginWebView.Navi.PopModalAsync ();
 				}
 			}
 		}

@@ -15,7 +15,7 @@ namespace Tortarex
 		{
 			Xamarin.Forms.Forms.SetTitleBarVisibility(Xamarin.Forms.AndroidTitleBarVisibility.Default);
 
-			TableView buttonStackLayout = new TableView() {
+			TableView clientTable = new TableView() {
 				Root = new TableRoot(),
 				VerticalOptions = LayoutOptions.StartAndExpand,
 				HeightRequest = GlobalVar.screenHeight,
@@ -39,7 +39,7 @@ namespace Tortarex
 				}
 			}
 
-			buttonStackLayout.Root.Add(tbs);
+			clientTable.Root.Add(tbs);
 			this.Title = "Client List".t();
 
 			StackLayout mainStackLayout = new StackLayout()
@@ -48,7 +48,7 @@ namespace Tortarex
 				BackgroundColor = Color.White,
 				HeightRequest = GlobalVar.screenHeight,
 			};
-			mainStackLayout.Children.Add(buttonStackLayout);
+			mainStackLayout.Children.Add(clientTable);
 			this.Content = mainStackLayout;
 		}
 	}

@@ -88,7 +88,7 @@ namespace Tortarex
 
             if (use_close_bar)
             {
-				StackLayout closeTwitterLayout = new StackLayout
+				StackLayout closeButtonLayout = new StackLayout
 				{
 					Padding = 0,
 					Spacing = 0,
@@ -121,8 +121,8 @@ namespace Tortarex
 				};
 				close_lbl.GestureRecognizers.Add(tap_gesture);
 
-				closeTwitterLayout.Children.Add(close_img);
-				closeTwitterLayout.Children.Add(close_lbl);
+				closeButtonLayout.Children.Add(close_img);
+				closeButtonLayout.Children.Add(close_lbl);
 
 				StackLayout closebar = new StackLayout
 				{
@@ -132,7 +132,7 @@ namespace Tortarex
 					HeightRequest = 29,
 					BackgroundColor = GlobalFunc.HexColorCode2Color("80808030"),
 				};
-				closebar.Children.Add(closeTwitterLayout);
+				closebar.Children.Add(closeButtonLayout);
 				AbsoluteLayout.SetLayoutBounds(closebar, new Rectangle(0, start_h, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 				base_layout.Children.Add(closebar);
                 start_h += 29;

@@ -96,7 +96,7 @@ namespace Tortarex
 
                 Label emptylabel = new Label { HeightRequest = 20 };
 
-                StackLayout closeTwitterLayout = new StackLayout
+                StackLayout closeButtonLayout = new StackLayout
                 {
                     Padding = 0,
                     Spacing = 0,
@@ -130,8 +130,8 @@ namespace Tortarex
                 };
                 close_lbl.GestureRecognizers.Add(tap_gesture);
 
-                closeTwitterLayout.Children.Add(close_img);
-                closeTwitterLayout.Children.Add(close_lbl);
+                closeButtonLayout.Children.Add(close_img);
+                closeButtonLayout.Children.Add(close_lbl);
 
 
 
@@ -145,7 +145,7 @@ namespace Tortarex
                     BackgroundColor = GlobalFunc.HexColorCode2Color("80808030"),
 
                 };
-                closebar.Children.Add(closeTwitterLayout);
+                closebar.Children.Add(closeButtonLayout);
 
                 StackLayout s = new StackLayout { Spacing = 0 };
                 s.Children.Add(emptylabel);
