@@ -153,16 +153,16 @@ namespace Tortarex
                 }
                 Position ps = new Position((maxLat + minLat) / 2, (maxLong + minLong) / 2);
                 Double mapRadius = distance(maxLat, maxLong, minLat, minLong, 'K') * 1000 + GlobalVar.dsMap.MapSpanRadiusMeters;
-                MapSpan ms1;
+                MapSpan span;
                 if (mapRadius > 0)
                 {
-                    ms1 = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(mapRadius));
+                    span = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(mapRadius));
                 }
                 else
                 {
-                    ms1 = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(1000));
+                    span = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(1000));
                 }
-                map.MoveToRegion(ms1);
+                map.MoveToRegion(span);
                 StackLayout parentLayout = new StackLayout()
                 {
                     BackgroundColor = GlobalFunc.HexColorCode2Color(GlobalVar.StartUp.alphaBgColor),

@@ -87,7 +87,7 @@ namespace Tortarex
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            DataStruc_MapAnno[] _ds = { new DataStruc_MapAnno() { lat = m_lat, lon = m_lon, title = m_title, subtitle = m_subtitle } };
+            DataStruc_MapAnno[] annos = { new DataStruc_MapAnno() { lat = m_lat, lon = m_lon, title = m_title, subtitle = m_subtitle } };
 
 
             if (GlobalVar.StartUp.layout == GlobalVar.enum_Layout.MasterDetail)
@@ -150,7 +150,7 @@ namespace Tortarex
                 StackLayout s = new StackLayout { Spacing = 0 };
                 s.Children.Add(emptylabel);
                 s.Children.Add( closebar);
-                s.Children.Add(page_mapsEx.getLayout(_ds));
+                s.Children.Add(page_mapsEx.getLayout(annos));
 
 
                 this.Content = s;
@@ -158,7 +158,7 @@ namespace Tortarex
             }
             else
             {
-                this.Content = page_mapsEx.getLayout(_ds);
+                this.Content = page_mapsEx.getLayout(annos);
             }
         }
 
