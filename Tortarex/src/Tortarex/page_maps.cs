@@ -90,7 +90,7 @@ namespace Tortarex
                             {
                                 ToolbarItem tbi = new ToolbarItem
                                 {
-                                    Icon = (FileImageSource)"listing.png",
+                                    Icon = "listing.png",
                                     Command = new Command(() =>
                                     {
                                         page_UrlComm_LinkClicked(null, new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, tb.OnJsonComm));
