@@ -36,8 +36,6 @@ namespace Tortarex
 
             btn.Clicked += (sender, e) =>
             {
-                _ = GlobalVar.StartUp.VibrateOnClick;
-
                 try
                 {
                     bool ctrlSts = false;
