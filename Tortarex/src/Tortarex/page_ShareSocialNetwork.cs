@@ -88,7 +88,7 @@ namespace Tortarex
 
             if (use_close_bar)
             {
-				StackLayout closeTwitterLayout = new StackLayout
+				StackLayout closeButtonLayout = new StackLayout
 				{
 					Padding = 0,
 					Spacing = 0,
@@ -121,10 +121,10 @@ namespace Tortarex
 				};
 				close_lbl.GestureRecognizers.Add(tap_gesture);
 
-				closeTwitterLayout.Children.Add(close_img);
-				closeTwitterLayout.Children.Add(close_lbl);
+				closeButtonLayout.Children.Add(close_img);
+				closeButtonLayout.Children.Add(close_lbl);
 
-				StackLayout l = new StackLayout
+				StackLayout closebar = new StackLayout
 				{
 					Padding = 0,
 					Spacing = 0,
@@ -132,10 +132,9 @@ namespace Tortarex
 					HeightRequest = 29,
 					BackgroundColor = GlobalFunc.HexColorCode2Color("80808030"),
 				};
-				l.Children.Add(closeTwitterLayout);
-				StackLayout s = l;
-				AbsoluteLayout.SetLayoutBounds(s, new Rectangle(0, start_h, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
-				base_layout.Children.Add(s);
+				closebar.Children.Add(closeButtonLayout);
+				AbsoluteLayout.SetLayoutBounds(closebar, new Rectangle(0, start_h, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
+				base_layout.Children.Add(closebar);
                 start_h += 29;
             }
 

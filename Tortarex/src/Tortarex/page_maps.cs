@@ -82,7 +82,7 @@ namespace Tortarex
                 GlobalVar.dsMap = JsonConvert.DeserializeObject<DataStruc_Map>(strMap);
                 try
                 {
-                    if ((object)GlobalVar.dsMap.toolbars != null)
+                    if (GlobalVar.dsMap.toolbars != null)
                     {
                         foreach (CMSToolbarButton tb in GlobalVar.dsMap.toolbars)
                         {
@@ -90,7 +90,7 @@ namespace Tortarex
                             {
                                 ToolbarItem tbi = new ToolbarItem
                                 {
-                                    Icon = (FileImageSource)"listing.png",
+                                    Icon = "listing.png",
                                     Command = new Command(() =>
                                     {
                                         page_UrlComm_LinkClicked(null, new WebNavigatingEventArgs(WebNavigationEvent.NewPage, null, tb.OnJsonComm));
@@ -153,16 +153,16 @@ namespace Tortarex
                 }
                 Position ps = new Position((maxLat + minLat) / 2, (maxLong + minLong) / 2);
                 Double mapRadius = distance(maxLat, maxLong, minLat, minLong, 'K') * 1000 + GlobalVar.dsMap.MapSpanRadiusMeters;
-                MapSpan ms1;
+                MapSpan span;
                 if (mapRadius > 0)
                 {
-                    ms1 = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(mapRadius));
+                    span = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(mapRadius));
                 }
                 else
                 {
-                    ms1 = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(1000));
+                    span = MapSpan.FromCenterAndRadius(ps, Xamarin.Forms.Maps.Distance.FromMeters(1000));
                 }
-                map.MoveToRegion(ms1);
+                map.MoveToRegion(span);
                 StackLayout parentLayout = new StackLayout()
                 {
                     BackgroundColor = GlobalFunc.HexColorCode2Color(GlobalVar.StartUp.alphaBgColor),
@@ -252,8 +252,7 @@ namespace Tortarex
             }
             catch (Exception exc)
             {
-                string msg = exc.Message;
-                GlobalFunc.DisplayMessage("Sorry!!!", msg);
+                GlobalFunc.DisplayMessage("Sorry!!!", exc.Message);
             }
         }
         private static double distance(double lat1, double lon1, double lat2, double lon2, char unit)

@@ -87,7 +87,7 @@ namespace Tortarex
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            DataStruc_MapAnno[] _ds = { new DataStruc_MapAnno() { lat = m_lat, lon = m_lon, title = m_title, subtitle = m_subtitle } };
+            DataStruc_MapAnno[] annos = { new DataStruc_MapAnno() { lat = m_lat, lon = m_lon, title = m_title, subtitle = m_subtitle } };
 
 
             if (GlobalVar.StartUp.layout == GlobalVar.enum_Layout.MasterDetail)
@@ -96,7 +96,7 @@ namespace Tortarex
 
                 Label emptylabel = new Label { HeightRequest = 20 };
 
-                StackLayout closeTwitterLayout = new StackLayout
+                StackLayout closeButtonLayout = new StackLayout
                 {
                     Padding = 0,
                     Spacing = 0,
@@ -130,13 +130,13 @@ namespace Tortarex
                 };
                 close_lbl.GestureRecognizers.Add(tap_gesture);
 
-                closeTwitterLayout.Children.Add(close_img);
-                closeTwitterLayout.Children.Add(close_lbl);
+                closeButtonLayout.Children.Add(close_img);
+                closeButtonLayout.Children.Add(close_lbl);
 
 
 
 
-                StackLayout l = new StackLayout
+                StackLayout closebar = new StackLayout
                 {
                     Padding = 0,
                     Spacing = 0,
@@ -145,13 +145,12 @@ namespace Tortarex
                     BackgroundColor = GlobalFunc.HexColorCode2Color("80808030"),
 
                 };
-                l.Children.Add(closeTwitterLayout);
-                StackLayout closebar = l;
+                closebar.Children.Add(closeButtonLayout);
 
                 StackLayout s = new StackLayout { Spacing = 0 };
                 s.Children.Add(emptylabel);
                 s.Children.Add( closebar);
-                s.Children.Add(page_mapsEx.getLayout(_ds));
+                s.Children.Add(page_mapsEx.getLayout(annos));
 
 
                 this.Content = s;
@@ -159,7 +158,7 @@ namespace Tortarex
             }
             else
             {
-                this.Content = page_mapsEx.getLayout(_ds);
+                this.Content = page_mapsEx.getLayout(annos);
             }
         }
 
