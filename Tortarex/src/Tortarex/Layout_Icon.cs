@@ -15,9 +15,9 @@ namespace Tortarex
 			for (int i = 0; i < 3; i++)
 				icons.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Star });
 
-			var items = VetData.GetData (mnuItems);
+			var items = MenuRows.GetData (mnuItems);
 			for (int i = 0; i < items.Count; i++) {
-				Vet item = items [i];
+				MenuRow item = items [i];
 				StackLayout icon = new StackLayout () {
 					Spacing = 2,
 					Children = {

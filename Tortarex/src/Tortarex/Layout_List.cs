@@ -43,14 +43,14 @@ namespace Tortarex
 			ListView lstView = new ListView {
 				HasUnevenRows = true,
 			};
-			lstView.ItemTemplate= new DataTemplate(typeof(VetCell));
-			lstView.ItemsSource = VetData.GetData (mnuItems);
+			lstView.ItemTemplate= new DataTemplate(typeof(MenuCell));
+			lstView.ItemsSource = MenuRows.GetData (mnuItems);
 			lstView.SeparatorColor = GlobalFunc.HexColorCode2Color (GlobalVar.StartUp.lstViewSepColor);
 			lstView.HeightRequest = GlobalVar.screenHeight - 100;
 
 			ListView listView = lstView;
 
-			listView.ItemTapped += (sender, e) => menuItemTapped ((Vet)e.Item, renewApp);
+			listView.ItemTapped += (sender, e) => menuItemTapped ((MenuRow)e.Item, renewApp);
 
 			AbsoluteLayout.SetLayoutBounds (lstView, new Rectangle (0f, 0f, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 			ParentLayout.Children.Add (lstView);
@@ -59,7 +59,7 @@ namespace Tortarex
 		}
 
 		// A tap on a menu item: on its row here, or on its icon in Layout_Icon.
-		protected async void menuItemTapped (Vet item, bool renewApp)
+		protected async void menuItemTapped (MenuRow item, bool renewApp)
 		{
 				// populate bounds
 				item.mItem.Bounds = this.Bounds;
@@ -504,14 +504,14 @@ namespace Tortarex
 		}
 	}
 
-    public static class VetData
+    public static class MenuRows
     {
-        public static List<Vet> GetData(MenuDataItem[] mnuItems)
+        public static List<MenuRow> GetData(MenuDataItem[] mnuItems)
         {
-            var Data = new List<Vet>();
+            var Data = new List<MenuRow>();
 
             foreach (MenuDataItem item in mnuItems) {
-                Vet vt = new Vet {
+                MenuRow row = new MenuRow {
                     mItem = item,
                     ImageSource = new FileImageSource { File = item.logo },
                     name = item.name,
@@ -526,19 +526,19 @@ namespace Tortarex
                 };
 
                 if (string.IsNullOrEmpty (item.desc)) {
-                    vt.descVisible = false;
+                    row.descVisible = false;
                 } else {
-                    vt.descVisible = true;
+                    row.descVisible = true;
                 }
 
-				Data.Add(vt);
+				Data.Add(row);
 			}
 
             return Data;
         }
     }
 
-    public class Vet
+    public class MenuRow
     {
         public MenuDataItem mItem;
 
@@ -558,11 +558,11 @@ namespace Tortarex
 		public bool descVisible{get;set;}
 	}
 
-    public class VetCell : ViewCell
+    public class MenuCell : ViewCell
     {
 		public int cellId = 8;
 
-        public VetCell()
+        public MenuCell()
         {
 			var shortNameImg = new Image {
 				HeightRequest=33,
