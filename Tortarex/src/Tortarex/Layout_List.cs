@@ -48,9 +48,7 @@ namespace Tortarex
 			lstView.SeparatorColor = GlobalFunc.HexColorCode2Color (GlobalVar.StartUp.lstViewSepColor);
 			lstView.HeightRequest = GlobalVar.screenHeight - 100;
 
-			ListView listView = lstView;
-
-			listView.ItemTapped += (sender, e) => menuItemTapped ((MenuRow)e.Item, renewApp);
+			lstView.ItemTapped += (sender, e) => menuItemTapped ((MenuRow)e.Item, renewApp);
 
 			AbsoluteLayout.SetLayoutBounds (lstView, new Rectangle (0f, 0f, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
 			ParentLayout.Children.Add (lstView);
