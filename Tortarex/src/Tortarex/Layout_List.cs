@@ -129,25 +129,25 @@ namespace Tortarex
 							strBarcodeData_8 = arrTokens [arrTokens.Length - 1];
 						}
 
-						DataStruc_Scanner_Resp dataResp_3 = GlobalJSon.getData (new DataStruc_Scanner_Req {
+						DataStruc_Scanner_Resp dataResp = GlobalJSon.getData (new DataStruc_Scanner_Req {
 							BarcodeData = strBarcodeData_8,
 							ModuleId = item.mItem.moduleId
 						});
 
 						// update data
-						if(dataResp_3.status == 0){
-							if (dataResp_3.showErr2MobileUser == true) {
-								GlobalFunc.DisplayMessage (item.mItem.name, dataResp_3.errMessage);
+						if(dataResp.status == 0){
+							if (dataResp.showErr2MobileUser == true) {
+								GlobalFunc.DisplayMessage (item.mItem.name, dataResp.errMessage);
 							}
 						} else {
 							// alert message
-							if (!string.IsNullOrEmpty (dataResp_3.alertMsg)) {
-								GlobalFunc.DisplayMessage (dataResp_3.alertTitle, dataResp_3.alertMsg);
+							if (!string.IsNullOrEmpty (dataResp.alertMsg)) {
+								GlobalFunc.DisplayMessage (dataResp.alertTitle, dataResp.alertMsg);
 							}
 
 							// go to another menu f
-							if (!string.IsNullOrEmpty (dataResp_3.urlComm)) {
-								linkClicked (null, new WebNavigatingEventArgs (WebNavigationEvent.NewPage, null, dataResp_3.urlComm));
+							if (!string.IsNullOrEmpty (dataResp.urlComm)) {
+								linkClicked (null, new WebNavigatingEventArgs (WebNavigationEvent.NewPage, null, dataResp.urlComm));
 							}
 						}                        
 					}
@@ -402,25 +402,25 @@ namespace Tortarex
 										strBarcodeData_8 = arrTokens [arrTokens.Length - 1];
 									}
 
-									DataStruc_Scanner_Resp dataResp_3 = GlobalJSon.getData (new DataStruc_Scanner_Req {
+									DataStruc_Scanner_Resp dataResp = GlobalJSon.getData (new DataStruc_Scanner_Req {
 										BarcodeData = strBarcodeData_8,
 										ModuleId = hitMenuItem.moduleId
 									});
 
 									// update data
-									if(dataResp_3.status == 0){
-										if (dataResp_3.showErr2MobileUser == true) {
-											GlobalFunc.DisplayMessage (hitMenuItem.name, dataResp_3.errMessage);
+									if(dataResp.status == 0){
+										if (dataResp.showErr2MobileUser == true) {
+											GlobalFunc.DisplayMessage (hitMenuItem.name, dataResp.errMessage);
 										}
 									} else {
 										// alert message
-										if (!string.IsNullOrEmpty (dataResp_3.alertMsg)) {
-											GlobalFunc.DisplayMessage (dataResp_3.alertTitle, dataResp_3.alertMsg);
+										if (!string.IsNullOrEmpty (dataResp.alertMsg)) {
+											GlobalFunc.DisplayMessage (dataResp.alertTitle, dataResp.alertMsg);
 										}
 
 										// go to another menu f
-										if (!string.IsNullOrEmpty (dataResp_3.urlComm)) {
-											linkClicked (null, new WebNavigatingEventArgs (WebNavigationEvent.NewPage, null, dataResp_3.urlComm));
+										if (!string.IsNullOrEmpty (dataResp.urlComm)) {
+											linkClicked (null, new WebNavigatingEventArgs (WebNavigationEvent.NewPage, null, dataResp.urlComm));
 										}
 									}                        
 								}
