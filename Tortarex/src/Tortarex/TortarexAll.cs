@@ -231,7 +231,7 @@ namespace Tortarex
             m_itms = itms;
             if (this.IsGroupingEnabled)
             {
-                var sortedList = new ObservableCollection<Grouping<string, lstitm>>(itms.OrderBy(monkey => monkey.tt.ToUpper()).GroupBy(monkey => monkey.NameSort).Select(monkeyGroup => new Grouping<string, lstitm>(monkeyGroup.Key, monkeyGroup)));
+                var sortedList = new ObservableCollection<Grouping<string, lstitm>>(itms.OrderBy(itm => itm.tt.ToUpper()).GroupBy(itm => itm.NameSort).Select(group => new Grouping<string, lstitm>(group.Key, group)));
                 this.ItemsSource = sortedList;
             }
             else
@@ -250,7 +250,7 @@ namespace Tortarex
                 {
                     if (this.IsGroupingEnabled)
                     {
-                        var sortedList = new ObservableCollection<Grouping<string, lstitm>>(m_itms.OrderBy(monkey => monkey.tt.ToUpper()).GroupBy(monkey => monkey.NameSort).Select(monkeyGroup => new Grouping<string, lstitm>(monkeyGroup.Key, monkeyGroup)));
+                        var sortedList = new ObservableCollection<Grouping<string, lstitm>>(m_itms.OrderBy(itm => itm.tt.ToUpper()).GroupBy(itm => itm.NameSort).Select(group => new Grouping<string, lstitm>(group.Key, group)));
                         this.ItemsSource = sortedList;
                     }
                     else
@@ -261,7 +261,7 @@ namespace Tortarex
                 }
 
                 if (this.IsGroupingEnabled) {
-                    var sortedList = new ObservableCollection<Grouping<string, lstitm>>((m_itms.Where(x => (x.tt.ToLower().Contains(filter) || (x.desc ?? "").ToLower().Contains(filter)))).OrderBy(monkey => monkey.tt.ToUpper()).GroupBy(monkey => monkey.NameSort).Select(monkeyGroup => new Grouping<string, lstitm>(monkeyGroup.Key, monkeyGroup)));
+                    var sortedList = new ObservableCollection<Grouping<string, lstitm>>((m_itms.Where(x => (x.tt.ToLower().Contains(filter) || (x.desc ?? "").ToLower().Contains(filter)))).OrderBy(itm => itm.tt.ToUpper()).GroupBy(itm => itm.NameSort).Select(group => new Grouping<string, lstitm>(group.Key, group)));
                     this.ItemsSource = sortedList;
                 } else
                 {
