@@ -108,10 +108,10 @@ namespace Tortarex
             base.OnAppearing();
             Forms.SetTitleBarVisibility(AndroidTitleBarVisibility.Default);
 
-            bool boo = false;
+            bool loadFailed = false;
             if (IsFirstTime)
             {
-                IsFirstTime = false;    // this line must not be placed in the if boo section
+                IsFirstTime = false;    // this line must not be placed in the if (!loadFailed) section
                 string url = this.m_Url;
                 if (url.IndexOf("?") >= 0)
                 {
@@ -149,11 +149,11 @@ namespace Tortarex
                 }
                 catch (Exception ex)
                 {
-                    boo = true;
+                    loadFailed = true;
                     GlobalFunc.DisplayMessage("ListView", "Error: " + ex.Message);
                 }
 
-                if (!boo)
+                if (!loadFailed)
                 {
                     this.Title = lstMainData.tt;
 
