@@ -1151,7 +1151,7 @@ namespace Tortarex
 										}
 									}
 									dtItem.Bounds = this.Bounds;
-									dtItem.Bounds.Width = (double)GlobalVar.screenWidth;
+									dtItem.Bounds.Width = GlobalVar.screenWidth;
 									if (dtItem.loginRequired) {
 										if (GlobalVar.StartUp.LoginType == GlobalVar.enum_LoginType.WebLogin) {
 											if (GlobalVar.StartUp.LoginNeeded) {
