@@ -1250,9 +1250,7 @@ namespace Tortarex
 			{
 				IsFirstTime = false;
 
-				MenuDataItem[] mnuItemGPSData = GlobalVar.mnuItemData;
-
-				foreach (MenuDataItem currentMenuData in mnuItemGPSData)
+				foreach (MenuDataItem currentMenuData in GlobalVar.mnuItemData)
 				{
 					if (currentMenuData.func == "11")
 					{
