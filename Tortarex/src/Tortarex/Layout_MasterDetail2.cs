@@ -469,12 +469,12 @@ namespace Tortarex
 		{
 			Hashtable resp = new Hashtable();
 
-			foreach(string expair in inputString.Split('&'))
+			foreach(string pair in inputString.Split('&'))
 			{
-				string[] toke2 = expair.Split('=');
-				if (toke2.Length>=2)
+				string[] parts = pair.Split('=');
+				if (parts.Length>=2)
 				{
-					resp.Add(toke2[0], toke2[1]);
+					resp.Add(parts[0], parts[1]);
 				}
 			}
 			return resp;
