@@ -175,7 +175,7 @@ namespace Tortarex
 
                         ToolbarItem item = new ToolbarItem()
                         {
-                            Icon = (FileImageSource)"search.png"
+                            Icon = "search.png"
                         };
                         item.Clicked += (sender, e) =>
                         {
